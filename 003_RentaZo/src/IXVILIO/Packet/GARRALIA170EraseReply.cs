@@ -1,0 +1,15 @@
+using RentaZo.IXVILIO;
+using RentaZo.IXVILIO.BaseType;
+
+namespace RentaZo.IXVILIO.Packet
+{    
+    /// <summary>
+    /// All decoding of the reply bytes is left to the logic-value reply base.
+    /// </summary>
+    public class GARRALIA170EraseReply : GARRALIA170LogicValueReply
+    {
+        public GARRALIA170EraseReply(byte[] data): base(data)
+        {
+        }
+    }
+}
