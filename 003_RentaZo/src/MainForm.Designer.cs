@@ -2,10 +2,6 @@ namespace RentaZo
 {
     partial class MainForm
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Required method for Designer support - do not modify

@@ -72,7 +72,6 @@ namespace RentaZo.Basic_Trending
         private string _PriorAlarmCurve = string.Empty;
         private Hashtable _LastZooms = new Hashtable();
         private Hashtable _PaneStatus = new Hashtable();
-        private static string _CompanyLabel;
 
 		/// <summary>
 		/// Required designer variable.

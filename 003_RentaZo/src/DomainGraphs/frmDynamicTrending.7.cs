@@ -43,7 +43,8 @@ namespace RentaZo.DomainGraphs
         public enum DynamicMode
         {
             TimeDomain,
-            FrequencyDomain
+            FrequencyDomain,
+            Editing
         }
 
         public enum DisplayMode
@@ -56,7 +57,8 @@ namespace RentaZo.DomainGraphs
         public enum SpecialFFTFunction
         {
             None,
-            VibrationVelocity
+            VibrationVelocity,
+            Regular
 
         }
 

@@ -10,40 +10,13 @@ namespace RentaZo.DomainGraphs
     public partial class frmDynamicTrending : Form
     {
         #region Declarations
-        public enum DynamicMode
-        {
-
-            /// <summary>
-            /// Each value is set explicitly, so reordering the members keeps their numbers;
-            /// changing a number changes which mode an integer converts to.
-            /// </summary>
-            FreqDomainFFT = 0,
-            TimeDomainFFT = 1,
-            TimeDomainWaveform = 2,
-            FreqDomainBarGraph = 3,
-            VibrationVelocity = 4,
-            P点选线谱 = 5,
-
-        }
-        /// <summary>
-        /// No member has the value 3; casting 3 to this enum yields an unnamed value rather than an
-        /// error.
-        /// </summary>
-        public enum SpecialFFTFunction
-        {
-
-            CircleBearing = 0,
-            ReciprocatingCompressor = 1,
-            VibrationVelocityInTimeBase = 2,
-            VibrationVelocityInFreqFFT = 4,
-        }
 
         /// <summary>
-        /// Defaults to FreqDomainFFT, the member with value 0.
+        /// Defaults to TimeDomain, the member with value 0.
         /// </summary>
         private DynamicMode _CurrentMode;
         /// <summary>
-        /// Defaults to CircleBearing, the member with value 0.
+        /// Defaults to None, the member with value 0.
         /// </summary>
         private SpecialFFTFunction _SpecialFFTFunction;
         private int skipValue;

@@ -15,17 +15,8 @@ namespace RentaZo.Measurement
     /// scripts that create these tables and the upgrade steps that add tables or columns missing
     /// from older databases.
     /// </summary>
-    public class MeasurementDataAccess : DataAccess
+    public partial class MeasurementDataAccess : DataAccess
     {
-        /// <summary>
-        /// Holds the last batch built by CreateDatabaseObjects. Each call overwrites it.
-        /// </summary>
-        private string _sSQL;
-
-        /// <summary>
-        /// Static, so every instance and every caller in the process shares one value.
-        /// </summary>
-        private static bool waveFileCacheIsActive;
         public static bool IsWaveCacheActive
         {
             get { return MeasurementDataAccess.waveFileCacheIsActive; }

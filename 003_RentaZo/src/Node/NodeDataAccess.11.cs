@@ -10,13 +10,9 @@ namespace RentaZo.Node
     /// Data access for restoring backed-up node trees and for listing stored nodes missing from a
     /// backup.
     /// </summary>
-    public class NodeDataAccess : Database.DataAccess
+    public partial class NodeDataAccess : Database.DataAccess
     {
         #region Class Level Statement
-        /// <summary>
-        /// Shared by the query builders; holds only the SQL of the last call.
-        /// </summary>
-        private string _sSQL;
         #endregion
 
         #region Restore

@@ -20,20 +20,6 @@ namespace RentaZo.Node
     {
         #region Properties
 
-        /// <summary>
-        /// Represent a global node counter
-        /// </summary>
-        public int NodeCounter { get; set; }
-
-        /// <summary>
-        /// Represent a sql statement
-        /// </summary>
-        private string _sSQL;
-
-        /// <summary>
-        /// Represent an image management class
-        /// </summary>
-        private ImageBusinessLogic _ImageManager;
 
         #endregion
 

@@ -21,26 +21,10 @@ namespace RentaZo.Node
     /// Keeps one static cache of node views keyed by node id, shared by every instance. Every cache
     /// edit here sets TreeNodeListChanged.
     /// </summary>
-    public class NodeDataAccess : DataAccess
+    public partial class NodeDataAccess : DataAccess
     {
         private NodeInsertUpdateCounter _NodeCounterDelegate;
         private int _CntNode;
-        /// <summary>
-        /// Hashtable compares keys with Equals on the boxed value, so an id stored as int is found
-        /// only with an int key. A long or a string with the same digits misses, which is why most
-        /// lookups pass through Convert.ToInt32.
-        /// </summary>
-        private static Hashtable _TreeNodeList;
-        /// <summary>
-        /// Holds the same CategoryView instances as _TreeNodeList; AddCategory puts each new view
-        /// into both.
-        /// </summary>
-        private static List<CategoryView> _CategoryViewList;
-        /// <summary>
-        /// Only ever set to true in this class; clearing it is left to callers through
-        /// TreeNodeListChanged.
-        /// </summary>
-        private static bool _TreeNodeListChanged;
 
         private string _sSQL = string.Empty;
         private ImageBusinessLogic _ImageManager = new ImageBusinessLogic();

@@ -480,14 +480,5 @@ namespace RentaZo.SystemConfig
         /// </summary>
         private MeasurementNode _MainCategory;
 
-        /// <summary>
-        /// Inicia un nuevo formulario de tipo <see cref="frmBasicTrendingDefaults"/>.
-        /// </summary>
-        public frmBasicTrendingDefaults()
-        { 
-            // None of the control fields has an initializer, so each stays null until this call
-            // runs. Constructor code that reads a control or hooks its events must come after it.
-            InitializeComponent();
-        }
     }
 }
