@@ -11,7 +11,7 @@ namespace RentaZo
             : base(ErrorMessage)
         {
             // Logged as "msg: Module Name - M : FunctionName - F".
-            Database.Log.Instance.LogMsg(ErrorMessage + ": Module Name - " + ModuleName + " : FunctionName - " + FunctionName, Database.Log.Level.Error);
+            Log.Instance.LogMsg(ErrorMessage + ": Module Name - " + ModuleName + " : FunctionName - " + FunctionName, Log.Level.Error);
         }
     }
 }

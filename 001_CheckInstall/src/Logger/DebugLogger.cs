@@ -1,10 +1,18 @@
     #region using directives
 
+#if CHECKINSTALL
     using CheckInstall.Logger;
+#endif
 
     #endregion
 
+    // One source for both parts: 001 (which defines CHECKINSTALL) compiles it as
+    // CheckInstall.Logger.DebugLogger, 003 as RentaZo.Logger.DebugLogger.
+#if CHECKINSTALL
     namespace CheckInstall.Logger
+#else
+    namespace RentaZo.Logger
+#endif
     {
         /// <summary>
         /// Logger that discards every message; Terminate, LogMsg and Deactivate do nothing.

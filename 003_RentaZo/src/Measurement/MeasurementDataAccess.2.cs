@@ -631,7 +631,7 @@ namespace RentaZo.Measurement
                 }
 
                 string sMessage = "Cheked for the measurement. DB " + _Database.DbType + " measurementnode id = " + CategoryID + "Prime value = " + PrimeValue + "datetime = " + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss") + " Found - " + bIsExists;
-                Log.Instance.LogMsg(sMessage, RentaZo.Base_Classes.Log.Level.Verbose);
+                Log.Instance.LogMsg(sMessage, Log.Level.Verbose);
 
                 return bIsExists;
             }
@@ -691,7 +691,7 @@ namespace RentaZo.Measurement
 
                 sMessage = "reading from DB " + _Database.DbType + " measurementnode id = " + CategoryID + GetPrimeValueColumnName(CurrentType) + " = " + PrimeValue + "datetime = " + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss");
                 if (MeasurementID != null) { sMessage = sMessage + " id found = " + MeasurementID; }
-                Log.Instance.LogMsg(sMessage, RentaZo.Base_Classes.Log.Level.Verbose);
+                Log.Instance.LogMsg(sMessage, Log.Level.Verbose);
 
                 return MeasurementID;
             }
@@ -859,7 +859,7 @@ namespace RentaZo.Measurement
                 if (nReturnValue != null)
                 {
                     string sLogMessage = "measurement data saved to DB " + _Database.DbType + " new id= " + nReturnValue + " info " + CurrentMeasurement.ToString();
-                    Log.Instance.LogMsg(sLogMessage, RentaZo.Base_Classes.Log.Level.Verbose);
+                    Log.Instance.LogMsg(sLogMessage, Log.Level.Verbose);
                 }
 
                 return nReturnValue;

@@ -182,7 +182,7 @@ namespace RentaZo.SurveyList
                     _Survey.SurverListName = _DR["lst_name"].ToString();
                     _Survey.RootID = System.Convert.ToInt32(_DR["df_id"].ToString());
                     _Survey.ListOrder = System.Convert.ToInt32(_DR["lst_order"].ToString());
-                    Base_Classes.Log.Instance.LogMsg("270 survey read from DB - " + _Database.DbType.ToString() + " Info - " + _Survey.ToString(), Base_Classes.Log.Level.Verbose);
+                    Log.Instance.LogMsg("270 survey read from DB - " + _Database.DbType.ToString() + " Info - " + _Survey.ToString(), Log.Level.Verbose);
 
                     _SurveyList.Add(_Survey);
                 }
@@ -615,7 +615,7 @@ namespace RentaZo.SurveyList
                 if (_DR != null)
                 { _DR.Close(); }
             }
-            Base_Classes.Log.Instance.LogMsg("270 survey reading from DB " + _Database.DbType.ToString() + " info " + CurrentList.ToString() + " exists = " + _IsExist.ToString(), Base_Classes.Log.Level.Verbose);
+            Log.Instance.LogMsg("270 survey reading from DB " + _Database.DbType.ToString() + " info " + CurrentList.ToString() + " exists = " + _IsExist.ToString(), Log.Level.Verbose);
             return _IsExist;
 
         }
@@ -825,7 +825,7 @@ namespace RentaZo.SurveyList
             {
                 command.ExecuteNonQuery();
                 UpdateSurveyListItems(System.Convert.ToInt32(CurrentList.SurverListID), CurrentList.SurveyListItems, _Trans);
-                Base_Classes.Log.Instance.LogMsg("survey updated to DB " + _Database.DbType.ToString() + " info " + CurrentList.ToString(), Base_Classes.Log.Level.Verbose);
+                Log.Instance.LogMsg("survey updated to DB " + _Database.DbType.ToString() + " info " + CurrentList.ToString(), Log.Level.Verbose);
                 return true;
             }
             catch (System.Exception e)
@@ -873,7 +873,7 @@ namespace RentaZo.SurveyList
                 {
                     SaveSurveyListItems(System.Convert.ToInt32(newID), CurrentList.SurveyListItems, Trans);
                 }
-                Base_Classes.Log.Instance.LogMsg("survey saved to DB "+_Database.DbType.ToString()+" new id= "+newID.ToString()+" info "+ CurrentList.ToString(),Base_Classes.Log.Level.Verbose);
+                Log.Instance.LogMsg("survey saved to DB "+_Database.DbType.ToString()+" new id= "+newID.ToString()+" info "+ CurrentList.ToString(),Log.Level.Verbose);
                 return true;
             }
             catch (System.Exception e)

@@ -84,20 +84,20 @@ namespace RentaZo.Base_Classes.XML
                 {
                     // Open XML document file with the specified file name.
                     m_xmlDoc.Load(m_configFileName);
-                    Base_Classes.Log.Instance.LogMsg("Opening XML config file " + m_configFileName, Log.Level.Verbose);
+                    Log.Instance.LogMsg("Opening XML config file " + m_configFileName, Log.Level.Verbose);
                 } 
                 else 
                 {
                     // Open XML document from stream.
                     m_xmlDoc.LoadXml(m_xmlStream);
-                    Base_Classes.Log.Instance.LogMsg("Opening XML stream.", Log.Level.Verbose);
+                    Log.Instance.LogMsg("Opening XML stream.", Log.Level.Verbose);
                 }
             } 
             catch (DirectoryNotFoundException ex) 
             {
                 // A missing directory or file produces a fresh document from CreateNewXML, which a
                 // subclass may override to add default content.
-                Base_Classes.Log.Instance.LogMsg("XML config file " + m_configFileName + "not found, creating new file\n" + ex.Message,
+                Log.Instance.LogMsg("XML config file " + m_configFileName + "not found, creating new file\n" + ex.Message,
                     Log.Level.Warning);
                 // CreateNewXML appends a declaration and a root, so it needs an empty document.
                 m_xmlDoc = new XmlDocument();
@@ -105,7 +105,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (FileNotFoundException) 
             {
-                Base_Classes.Log.Instance.LogMsg("XML config file " + m_configFileName + "not found, creating new file",
+                Log.Instance.LogMsg("XML config file " + m_configFileName + "not found, creating new file",
                     Log.Level.Warning);
                 m_xmlDoc = new XmlDocument();
                 CreateNewXML();
@@ -114,7 +114,7 @@ namespace RentaZo.Base_Classes.XML
             {
                 // Any other failure, such as malformed XML, is logged and not rethrown, so callers
                 // carry on with whatever m_xmlDoc holds.
-                Base_Classes.Log.Instance.LogMsg("Cannot open XML document.\n" + ex.Message, Log.Level.Warning);
+                Log.Instance.LogMsg("Cannot open XML document.\n" + ex.Message, Log.Level.Warning);
             }
         }
 
@@ -150,7 +150,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in ReadInElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in ReadInElement: " + e.Message, Log.Level.Error);
                 // Only the message survives the rethrow, so callers see a plain Exception.
                 throw new Exception(e.Message);
             }
@@ -180,7 +180,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in ReadInElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in ReadInElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
             return result;
@@ -211,7 +211,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in ReadSubElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in ReadSubElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
             return result;
@@ -243,7 +243,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in ReadSubElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in ReadSubElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
 
@@ -272,7 +272,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in ReadElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in ReadElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
             return result;
@@ -335,7 +335,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in WriteInElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in WriteInElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
         }
@@ -368,7 +368,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in WriteSubElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in WriteSubElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
        }
@@ -402,7 +402,7 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in WriteSubElement: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in WriteSubElement: " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
         }
@@ -443,10 +443,10 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in CreateNewXML (" + result + "): " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in CreateNewXML (" + result + "): " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
-            Base_Classes.Log.Instance.LogMsg(result, Log.Level.Warning);
+            Log.Instance.LogMsg(result, Log.Level.Warning);
         }
 
 

@@ -32,7 +32,7 @@ namespace RentaZo.Base_Classes.XML
                 // With no resolver, parsing fetches no external resources.
                 m_xmlDoc.XmlResolver = null;
                 m_xmlDoc.LoadXml(p_XMLStream);
-                Log.Instance.LogMsg("Opening XML stream.", RentaZo.Database.Log.Level.Verbose);
+                Log.Instance.LogMsg("Opening XML stream.", Log.Level.Verbose);
             }
             catch (Exception e)
             {
@@ -45,7 +45,7 @@ namespace RentaZo.Base_Classes.XML
         public void CreateNewDocument()
         {
             // Discards any document already loaded and replaces it.
-            Log.Instance.LogMsg("Creating new XML stream.", RentaZo.Database.Log.Level.Warning);
+            Log.Instance.LogMsg("Creating new XML stream.", Log.Level.Warning);
             m_xmlDoc = new XmlDocument();
             CreateNewXML();
         }
@@ -71,10 +71,10 @@ namespace RentaZo.Base_Classes.XML
             }
             catch (Exception e)
             {
-                Log.Instance.LogMsg("Error reading product version from: \n" + e.Message, RentaZo.Database.Log.Level.Error);
+                Log.Instance.LogMsg("Error reading product version from: \n" + e.Message, Log.Level.Error);
             }
             // Written whether or not the read succeeded, and dumps the whole document.
-            Log.Instance.LogMsg("Reading product version from: \n" + ToString(), RentaZo.Database.Log.Level.Verbose);
+            Log.Instance.LogMsg("Reading product version from: \n" + ToString(), Log.Level.Verbose);
         }
 
         // This function loads product code
@@ -88,9 +88,9 @@ namespace RentaZo.Base_Classes.XML
             }
             catch (Exception e)
             {
-                Log.Instance.LogMsg("Error reading product code from: \n" + e.Message, RentaZo.Database.Log.Level.Error);
+                Log.Instance.LogMsg("Error reading product code from: \n" + e.Message, Log.Level.Error);
             }
-            Log.Instance.LogMsg("Reading product code from: \n" + ToString(), RentaZo.Database.Log.Level.Verbose);
+            Log.Instance.LogMsg("Reading product code from: \n" + ToString(), Log.Level.Verbose);
         }
 
         // This function loads black list
@@ -104,9 +104,9 @@ namespace RentaZo.Base_Classes.XML
             }
             catch (Exception e)
             {
-                Log.Instance.LogMsg("Error reading serial numbers from: \n" + e.Message, RentaZo.Database.Log.Level.Error);
+                Log.Instance.LogMsg("Error reading serial numbers from: \n" + e.Message, Log.Level.Error);
             }
-            Log.Instance.LogMsg("Reading serial numbers from: \n" + ToString(), RentaZo.Database.Log.Level.Verbose);
+            Log.Instance.LogMsg("Reading serial numbers from: \n" + ToString(), Log.Level.Verbose);
         }
 
         /// <summary>
@@ -148,13 +148,13 @@ namespace RentaZo.Base_Classes.XML
             }
             catch (Exception e)
             {
-                Log.Instance.LogMsg("Error in CreateNewXML (" + log_msg + "): " + e.Message, RentaZo.Database.Log.Level.Error);
+                Log.Instance.LogMsg("Error in CreateNewXML (" + log_msg + "): " + e.Message, Log.Level.Error);
                 // Logs the failure, then rethrows so callers know no document was built.
                 throw new Exception(e.Message);
             }
 
             // Reached only on success.
-            Log.Instance.LogMsg(log_msg, RentaZo.Database.Log.Level.Warning);
+            Log.Instance.LogMsg(log_msg, Log.Level.Warning);
         }
     }
 }

@@ -64,12 +64,12 @@ namespace RentaZo.Base_Classes.XML
                 // must check for null.
                 ip = ReadSubElement(m_devConElement, m_devConGARRALIA270_IPAddress);
 
-                Base_Classes.Log.Instance.LogMsg("Reading MINENOR IP address: " + ip, Log.Level.Verbose);
+                Log.Instance.LogMsg("Reading MINENOR IP address: " + ip, Log.Level.Verbose);
                 return true;
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error reading MINENOR IP address: " + e.Message, Log.Level.Error);    
+                Log.Instance.LogMsg("Error reading MINENOR IP address: " + e.Message, Log.Level.Error);    
             }
             // False only when reading threw, and that failure has been logged.
             return false;
@@ -87,13 +87,13 @@ namespace RentaZo.Base_Classes.XML
                 // and saved over them.
                 OpenDocument();
                 WriteSubElement(m_devConElement, m_devConGARRALIA270_IPAddress, ip);
-                Base_Classes.Log.Instance.LogMsg("Reading MINENOR IP address: " + ip, Log.Level.Verbose);
+                Log.Instance.LogMsg("Reading MINENOR IP address: " + ip, Log.Level.Verbose);
             } 
             catch (Exception e) 
             {
                 // Failures are logged and not passed on, so the caller cannot tell that the value
                 // was not stored.
-                Base_Classes.Log.Instance.LogMsg("Error reading MINENOR IP address: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error reading MINENOR IP address: " + e.Message, Log.Level.Error);
             }
         }
 
@@ -108,12 +108,12 @@ namespace RentaZo.Base_Classes.XML
                 OpenDocument();
                 comPort = ReadSubElement(m_devConElement, m_devConIXVILIO_ComPort);
 
-                Base_Classes.Log.Instance.LogMsg("Reading IXVILIO Com port: " + comPort, Log.Level.Verbose);
+                Log.Instance.LogMsg("Reading IXVILIO Com port: " + comPort, Log.Level.Verbose);
                 return true;
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error reading IXVILIO Com port: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error reading IXVILIO Com port: " + e.Message, Log.Level.Error);
             }
             return false;
         }
@@ -129,11 +129,11 @@ namespace RentaZo.Base_Classes.XML
                 // Same reload-then-write order as StoreGARRALIA270IP.
                 OpenDocument();
                 WriteSubElement(m_devConElement, m_devConIXVILIO_ComPort, comPort);
-                Base_Classes.Log.Instance.LogMsg("Reading IXVILIO Com port: " + comPort, Log.Level.Verbose);
+                Log.Instance.LogMsg("Reading IXVILIO Com port: " + comPort, Log.Level.Verbose);
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error reading IXVILIO Com port: " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error reading IXVILIO Com port: " + e.Message, Log.Level.Error);
             }
         }
 
@@ -186,10 +186,10 @@ namespace RentaZo.Base_Classes.XML
             } 
             catch (Exception e) 
             {
-                Base_Classes.Log.Instance.LogMsg("Error in CreateNewXML (" + result + "): " + e.Message, Log.Level.Error);
+                Log.Instance.LogMsg("Error in CreateNewXML (" + result + "): " + e.Message, Log.Level.Error);
                 throw new Exception(e.Message);
             }
-            Base_Classes.Log.Instance.LogMsg(result, Log.Level.Warning);
+            Log.Instance.LogMsg(result, Log.Level.Warning);
         }
     }
 }

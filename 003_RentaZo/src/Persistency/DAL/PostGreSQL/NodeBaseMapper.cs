@@ -43,7 +43,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg("Fail to connect PostGreSQL database.", Logging.Log.Level.Error);
+                Log.Instance.LogMsg("Fail to connect PostGreSQL database.", Log.Level.Error);
                 throw new Exception("Can not connect to specified PostGreSQL Database.", e);
             }
 
@@ -126,7 +126,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Logging.Log.Level.Error);
+                Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Log.Level.Error);
                 throw new Exception("Error during execution of GetFromStorage: " + e);
             }
             finally
@@ -684,7 +684,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Logging.Log.Level.Error);
+                Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Log.Level.Error);
                 throw new Exception("Error during execution of GetFromStorage: " + e);
             }
             finally
@@ -761,7 +761,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Logging.Log.Level.Error);
+                Log.Instance.LogMsg("Error during execution of GetFromStorage: " + e, Log.Level.Error);
                 throw new Exception("Error during execution of GetFromStorage: " + e);
             }
             finally
@@ -781,7 +781,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             {
                 // The log and the exception are written after the finally block, so the reader is
                 // already closed and the depth counter already restored.
-                Logging.Log.Instance.LogMsg(String.Format("Record with GUID {0} was not unique!", myNodeBase.m_guid), Logging.Log.Level.Error);
+                Log.Instance.LogMsg(String.Format("Record with GUID {0} was not unique!", myNodeBase.m_guid), Log.Level.Error);
                 throw new Exception(String.Format("Record with GUID {0} was not unique!", myNodeBase.m_guid));
             }
             
@@ -965,7 +965,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             isRealDelete = true;  // always real delete
             // This warning is logged before the delete runs, so it also appears when the delete
             // then fails.
-            Logging.Log.Instance.LogMsg(String.Format("Force hard delete of NodeBase where uid = '{0}'", myNodeBase.m_guid), Logging.Log.Level.Warning);
+            Log.Instance.LogMsg(String.Format("Force hard delete of NodeBase where uid = '{0}'", myNodeBase.m_guid), Log.Level.Warning);
 
             // init null for exception safety
             string query = null;
@@ -1066,7 +1066,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             //reset to true before call of webservice
             isRealDelete = true;  // always real delete
             // The log shows the list strings as given, before they are parsed.
-            Logging.Log.Instance.LogMsg(String.Format("Force hard delete of NodeBase where uid in ('{0}')", String.Join(@"','", myGuidListFilter.p_GuidList)), Logging.Log.Level.Warning);
+            Log.Instance.LogMsg(String.Format("Force hard delete of NodeBase where uid in ('{0}')", String.Join(@"','", myGuidListFilter.p_GuidList)), Log.Level.Warning);
 
 
             // init null for exception safety
@@ -1157,7 +1157,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg(e.Message, Logging.Log.Level.Warning);
+                Log.Instance.LogMsg(e.Message, Log.Level.Warning);
                 //continue
             }
 
@@ -1168,7 +1168,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             }
             catch (Exception e)
             {
-                Logging.Log.Instance.LogMsg(e.Message, Logging.Log.Level.Error);
+                Log.Instance.LogMsg(e.Message, Log.Level.Error);
                 throw e;
             }
         }
