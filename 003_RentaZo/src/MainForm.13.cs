@@ -67,11 +67,9 @@ using RentaZo.SystemOverview;
 using System.Timers;
 using System.Net.Sockets;
 
-using PortController.NET;
 
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using ChilkatDotNet2;
 using RentaZo;
 
 namespace RentaZo

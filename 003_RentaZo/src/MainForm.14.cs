@@ -22,7 +22,6 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
-using PELVIZA.ProprietorDB;
 using RentaZo.DAL;
 using RentaZo.Base_Classes;
 using RentaZo.Measurement;

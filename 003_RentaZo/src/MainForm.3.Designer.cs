@@ -19,7 +19,6 @@ namespace RentaZo
     using System.IO.Ports;
     using System.ServiceProcess;
     using System.Collections.Generic;
-    using PortController;
     using System.Text;
 
 

@@ -6,7 +6,6 @@ namespace RentaZo
     using System.Drawing;
     using System.ComponentModel;
     using System.Collections.Generic;
-    using UltraWaveGARRALIA.Localization;
 
     public partial class MainForm : System.Windows.Forms.Form
     {

@@ -31,7 +31,6 @@ using RentaZo.Email;
 using RentaZo.Automation;
 using RentaZo.ChartPane;
 using RentaZo.Sensor;
-using PortController;
 using RentaZo.Report_Designer;
 using RentaZo.XRef;
 using RentaZo.EventView;

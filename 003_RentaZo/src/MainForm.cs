@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using System.Data.SQLite;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
@@ -19,7 +18,6 @@ using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinTree;
 using ZedGraph;
 using System.Data.Common;
-using PluginListViewSection;
 using RentaZo.Technical;
 using Microsoft.Win32;
 using System.Threading;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using RentaZo.Database;
 using AlarmBL = RentaZo.Alarm.AlarmBusinessLogic;
-using LogLib;
 using RentaZo.Base_Classes;
 
 namespace RentaZo.Alarm

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using System.Data.SQLite;
 
 using RentaZo.Database;
 

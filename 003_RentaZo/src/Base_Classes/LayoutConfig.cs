@@ -6,7 +6,6 @@ using RentaZo.Measurement;
 using RentaZo.Base_Classes.XML;
 using Infragistics.Win.UltraWinTree;
 using RentaZo.Basic_Trending;
-using PortController;
 
 namespace RentaZo.Base_Classes
 {

@@ -65,7 +65,6 @@ using RentaZo.SensorPlacement;
 using RentaZo.Note;
 using Infragistics.Win;
 using RentaZo.Machine_Information;
-using System.Data.SQLite;
 using RentaZo.Data_Importer._2000T;
 using RentaZo.Sensor.Basic_Sensor_Builder;
 using RentaZo.Account;

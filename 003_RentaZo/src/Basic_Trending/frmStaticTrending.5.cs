@@ -17,13 +17,10 @@ using RentaZo.Node;
 using RentaZo.SystemConfig;
 using RentaZo.Graph;
 using RentaZo.ClientDistribution;
-using UltraWave.Database.Connection;
-using SharedClass;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Dart.PowerTCP.Ftp;
-using PortController.NET;
 using ZedGraph;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinTabs;
@@ -32,13 +29,11 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using FTP_Tools;
 
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using Microsoft.Win32;
 using System.Management;
-using ISM11P_Clint.Class_File;
 
 
 #endregion

@@ -14,7 +14,6 @@ using Infragistics.Shared;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Ultra_Suite_Resource;
 using RentaZo.Base_Classes;
 using RentaZo.Graph;
 using RentaZo.Node;

@@ -6,8 +6,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using ZedGraph;
 using System.Collections.Generic;
-using System.Data.SQLite;
-using GARRALIADatabase;
 using System.Drawing.Drawing2D;
 using System.Resources;
 using RentaZo.Sensor;

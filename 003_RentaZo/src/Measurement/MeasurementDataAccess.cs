@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Npgsql;
 using RentaZo.Database;
 using RentaZo.Sensor;
-using GARRALIA_Extentions;
 using System.ComponentModel;
 using Flac2Wav;
 

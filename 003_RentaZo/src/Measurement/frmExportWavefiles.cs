@@ -13,7 +13,6 @@ using System.Resources;
 using System.Reflection;
 using RentaZo.Views.Setting;
 using Flac2Wav;
-using Ultralize.Replication.LocationChecking;
 using RentaZo.Cylinder;
 using RentaZo.Channel;
 using RentaZo.Views.DigitalIOReport;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using RentaZo.SystemImage.ImageBusinessLogic;
 using RentaZo.Node;
 using RentaZo.Alarm;
-using DatabaseConnection;
 using System.Data.SqlClient;
 using RentaZo.AddressBook;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
 using RentaZo.AppConfigII;
-using UltraChart_Editor;
 
 namespace RentaZo.SystemConfig 
 {

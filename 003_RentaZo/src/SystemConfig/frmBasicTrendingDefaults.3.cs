@@ -13,7 +13,6 @@ using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using GARRALIA2xxDriverInstallation;
 using RentaZo.Classes;
-using Utilities.Helpers;
 using Infragistics.Documents.Excel;
 using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;

@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinGrid;
 
 //Import files
 using SysConfigBusinessLogic;
-using UltraMessageHandler;
 
 
 

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolTip;
-using Ultrawave.Base_Classes.Controls;
 using RentaZo.Base_Classes.BLShared;
 using RentaZo.Node;
 

@@ -6,7 +6,6 @@ using RentaZo.Persistency.Model;
 using RentaZo.RentaZo.Persistency;
 using Npgsql;
 using System.Data;
-using System.Data.SQLite;
 
 namespace RentaZo.Persistency.DAL.PostGreSQL
 {
