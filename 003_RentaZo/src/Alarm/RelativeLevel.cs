@@ -1,6 +1,6 @@
 using System;
 
-using DAShared = SMDataAccess.Shared;
+using DAShared = RentaZo.Database.DAShared;
 
 namespace RentaZo.Alarm
 {

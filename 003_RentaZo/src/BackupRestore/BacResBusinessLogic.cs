@@ -570,7 +570,7 @@ namespace RentaZo.BackupRestore
             finally
             {
                 _SysconfBL.UpdateDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit, _Unit);
-                Database.Database _DB = Database.DAShared.GetDatabase();
+                IDatabase _DB = Database.DAShared.GetDatabase();
                 _DB.CloseConnection();
             }
         }

@@ -124,7 +124,7 @@ namespace RentaZo.IXVILIO
             catch (Exception excp)
             {
                 // Only the original message is passed on in the wrapped exception.
-                throw new RentaZo.IXVILIO.GARRALIAException(excp.Message, "frmGARRALIA170Upload", "LoadSurveys()");
+                throw new RentaZo.GARRALIAException(excp.Message, "frmGARRALIA170Upload", "LoadSurveys()");
             }
         }
 

@@ -1,6 +1,6 @@
 using System;
 using RentaZo.Base_Classes;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 using RentaZo.Database;
 using RentaZo.Persistency.Model;
 using RentaZo.Persistency.Model.Filters;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using RentaZo.Base_Classes;
 using RentaZo.Base_Classes.BLSchema;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 using RentaZo.Database;
 
 #endregion

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using System.Windows;
 using System.Windows.Forms;
-using NodeBusinessLogic;
+using static RentaZo.Node.NodeBusinessLogic;
 using RentaZo.Persistency.Model;
 using RentaZo.Persistency;
 

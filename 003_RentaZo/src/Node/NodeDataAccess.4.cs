@@ -35,11 +35,11 @@ namespace RentaZo.Node {
                 // tree is built.
                 oDatabase.Operators = _OperatorBusinessLogic.RetrieveAttachedOperators(DatabaseID, false);
                 SurverListDataAccess _ListDataAccess = null;
-                _ListDataAccess = new SurveyList.SurveyList170DataAccess();
+                _ListDataAccess = new SurveyList170DataAccess();
                 oDatabase.GARRALIA170Surveys = _ListDataAccess.RetrieveEntireSurvey(DatabaseID, true);
                 // The same variable is reused for the second survey type. Each result is stored in
                 // its own property.
-                _ListDataAccess = new SurveyList.SurveyList270DataAccess();
+                _ListDataAccess = new SurveyList270DataAccess();
                 oDatabase.GARRALIA270Surveys = _ListDataAccess.RetrieveEntireSurvey(DatabaseID, true);
 
                 oTreeStructure = new TreeStructure();

@@ -6,7 +6,7 @@ using RentaZo.Base_Classes;
 using RentaZo.Database;
 using RentaZo.SystemImage;
 using System.Windows.Forms;
-using RentaZo.SystemImage.ImageBusinessLogic;
+using static RentaZo.SystemImage.ImageBusinessLogic;
 using RentaZo.Node;
 using RentaZo.Alarm;
 using System.Data.SqlClient;

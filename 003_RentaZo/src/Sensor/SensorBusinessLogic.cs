@@ -712,9 +712,9 @@ namespace RentaZo.Sensor
         /// Retrieves All Sensor Group with Sensor
         /// </summary>
         /// <returns>Sensor Groups - List</returns>
-        public List<Base_Classes.SensorGroup> RetrieveAllSensorGroups()
+        public List<SensorGroup> RetrieveAllSensorGroups()
         {
-            List<Base_Classes.SensorGroup> _SensorGroup = this._DataAccess.GetAllSensorGroups();
+            List<SensorGroup> _SensorGroup = this._DataAccess.GetAllSensorGroups();
 
             return _SensorGroup;
         }
@@ -723,9 +723,9 @@ namespace RentaZo.Sensor
         /// Retrieves All Sensor Group with Sensor
         /// </summary>
         /// <returns>Sensor Groups - List</returns>
-        public List<Base_Classes.SensorGroup> RetrieveAllSensorGroupsWithSensors()
+        public List<SensorGroup> RetrieveAllSensorGroupsWithSensors()
         {
-            List<Base_Classes.SensorGroup> _SensorGroup = this._DataAccess.GetAllSensorGroupsWithSensors();
+            List<SensorGroup> _SensorGroup = this._DataAccess.GetAllSensorGroupsWithSensors();
 
             return _SensorGroup;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RentaZo.Database;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 using System.Data;
 
 namespace RentaZo.SurveyList

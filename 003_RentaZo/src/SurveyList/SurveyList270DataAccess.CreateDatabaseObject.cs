@@ -1,6 +1,6 @@
 using System.Text;
 using RentaZo.Base_Classes;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 
 namespace RentaZo.SurveyList
 {

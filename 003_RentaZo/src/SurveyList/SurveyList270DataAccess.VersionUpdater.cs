@@ -1,4 +1,4 @@
-using RentaZo.Base_Classes.BLShared;
+using RentaZo.Base_Classes;
 using RentaZo.Database;
 
 namespace RentaZo.SurveyList

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RentaZo.Base_Classes;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 using RentaZo.Database;
 namespace RentaZo.SurveyList
 {

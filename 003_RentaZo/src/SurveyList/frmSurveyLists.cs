@@ -79,7 +79,7 @@ namespace RentaZo.SurveyList
         {
             // The tree is cleared first so that a reload does not add the same lists twice.
             utSurveyLists.Nodes.Clear();
-            List<Base_Classes.DataObjects.SurveyList> SurveyListlist = _SurveyListManager.RetrieveSurveyLists();
+            List<SurveyList> SurveyListlist = _SurveyListManager.RetrieveSurveyLists();
 
             for (int intctr = 0; intctr < SurveyListlist.Count; intctr++)
             {

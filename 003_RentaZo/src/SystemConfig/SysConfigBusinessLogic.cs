@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using RentaZo.Base_Classes;
-using RentaZo.Database.DAShared;
+using static RentaZo.Database.DAShared;
 using RentaZo.SystemImage;
 
 namespace RentaZo.SystemConfig
@@ -879,7 +879,7 @@ namespace RentaZo.SystemConfig
         /// are the PostgreSQL system schemas plus public. Only the _1 temp schemas are listed, so
         /// higher-numbered temp schemas are not excluded by this list.
         /// </summary>
-        public List<RentaZo.Database.DAShared.Schema> RetrieveSchemaList()
+        public List<Schema> RetrieveSchemaList()
         {
             List<string> systemSchemas = new List<string>();
             systemSchemas.Add("'pg_catalog'");

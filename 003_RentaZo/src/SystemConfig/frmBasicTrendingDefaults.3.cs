@@ -18,7 +18,7 @@ using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Events;
 using Microsoft.Win32;
-using SysConfigBusinessLogic;
+using static RentaZo.SystemConfig.SysConfigBusinessLogic;
 using RentaZo.UltratrendDataAccessService;
 using DataTable = System.Data.DataTable;
 

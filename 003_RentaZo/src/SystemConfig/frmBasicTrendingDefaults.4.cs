@@ -19,7 +19,7 @@ using Infragistics.Win.UltraWinGrid;
 
 
 //Import files
-using SysConfigBusinessLogic;
+using static RentaZo.SystemConfig.SysConfigBusinessLogic;
 
 
 

@@ -2,7 +2,7 @@
  using System.Collections.Generic;
  using System.Drawing;
 using System.Windows.Forms;
-using SystemConfigBusinessLogic;
+using static RentaZo.SystemConfig.SysConfigBusinessLogic;
 using RentaZo.ExcelImportExport;
  using RentaZo.Globals;
  using RentaZo.Language;

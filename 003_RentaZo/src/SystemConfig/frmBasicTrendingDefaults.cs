@@ -6,7 +6,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolTip;
-using RentaZo.Base_Classes.BLShared;
+using static RentaZo.Base_Classes.BLShared;
 using RentaZo.Node;
 
 namespace RentaZo.SystemConfig

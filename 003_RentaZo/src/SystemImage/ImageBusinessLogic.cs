@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 
-using RentaZo.Base_Classes; using DAShared = SMDataAccess.Shared;
+using RentaZo.Base_Classes; using DAShared = RentaZo.Database.DAShared;
 using RentaZo.Properties;
 
 namespace RentaZo.SystemImage

@@ -172,7 +172,7 @@ namespace RentaZo.SystemImage
         /// Opens and closes its own connection. On success the new id is written back to
         /// CurrentImage, and the image is cached and listed for paging.
         /// </summary>
-        public int? SaveImage(Database.SysImage CurrentImage)
+        public int? SaveImage(SysImage CurrentImage)
         {     
             int? ImageID = null;
             IDataReader objDR = null;
@@ -246,7 +246,7 @@ namespace RentaZo.SystemImage
         /// closes the connection. Unlike the other overload, it leaves the paged id lists
         /// unchanged.
         /// </summary>
-        public int? SaveImage(Database.SysImage CurrentImage, IDbTransaction Trans)
+        public int? SaveImage(SysImage CurrentImage, IDbTransaction Trans)
         {
             int? ImageID = null;
             IDataReader objDR = null;
@@ -358,8 +358,8 @@ namespace RentaZo.SystemImage
             IDataReader objDR = null;
             string strsql = string.Empty;
             strsql = "Select img_id from tbl_mast_sysimages where img_type in (" +
-                Database.ImageBusinessLogic.ImageTypes.NodeImage.GetHashCode() + "," +
-                Database.ImageBusinessLogic.ImageTypes.DefaultImages.GetHashCode() + ") order by img_id";
+                ImageBusinessLogic.ImageTypes.NodeImage.GetHashCode() + "," +
+                ImageBusinessLogic.ImageTypes.DefaultImages.GetHashCode() + ") order by img_id";
             objDR = ExecuteReader(strsql);
             while (objDR.Read())
             {
@@ -374,7 +374,7 @@ namespace RentaZo.SystemImage
             IDataReader objDR = null;
             string strsql = string.Empty;
             strsql = "Select img_id from tbl_mast_sysimages where img_type=" +
-                Database.ImageBusinessLogic.ImageTypes.NavigationImage.GetHashCode() + " order by img_id";
+                ImageBusinessLogic.ImageTypes.NavigationImage.GetHashCode() + " order by img_id";
             objDR = ExecuteReader(strsql);
             while (objDR.Read())
             {
@@ -511,11 +511,11 @@ namespace RentaZo.SystemImage
         public List<SysImage> GetImagesList(ImageBusinessLogic.ImageTypes ImageType, int Page)
         {
             ClearBrowserList();
-            if (ImageType == Database.ImageBusinessLogic.ImageTypes.NodeImage)
+            if (ImageType == ImageBusinessLogic.ImageTypes.NodeImage)
             {
                 GetIconList(Page);
             }
-            else if (ImageType == Database.ImageBusinessLogic.ImageTypes.NavigationImage)
+            else if (ImageType == ImageBusinessLogic.ImageTypes.NavigationImage)
             {
                 GetNavigationImageList(Page);
             }

@@ -1,5 +1,5 @@
 using System;
-using RentaZo.Sensor.SensorBusinessLogic;
+using static RentaZo.Sensor.SensorBusinessLogic;
 
 namespace RentaZo.Views.Sensor
 {

@@ -152,14 +152,14 @@ namespace RentaZo.Views.TreeView
         //-----------------------------
         // Variables
         //-----------------------------
-        private Alarm.AlarmLevel _AlarmLevel;
+        private RentaZo.Alarm.AlarmLevel _AlarmLevel;
         private NodeBusinessLogic.CategoryIntervels _IntervelType;
         /// <summary>
         /// Null until an interval is assigned.
         /// </summary>
         private Int32? _CategoryIntervel = null;
-        private Sensor.Sensor _CategorySensor;
-        private List<Alarm.Alarm> _AttachedAlarms = new List<Alarm.Alarm>();
+        private RentaZo.Sensor.Sensor _CategorySensor;
+        private List<RentaZo.Alarm.Alarm> _AttachedAlarms = new List<RentaZo.Alarm.Alarm>();
         private Boolean _IsExtended;
 
 
@@ -174,7 +174,7 @@ namespace RentaZo.Views.TreeView
             TreeNodeType = NodeBusinessLogic.TreeNodeTypes.Category;
         }
 
-        public List<Alarm.Alarm> AttachedAlarms
+        public List<RentaZo.Alarm.Alarm> AttachedAlarms
         {
             get { return _AttachedAlarms; }
             set 
@@ -183,7 +183,7 @@ namespace RentaZo.Views.TreeView
             }
         }
 
-        public Alarm.AlarmLevel AlarmLevel
+        public RentaZo.Alarm.AlarmLevel AlarmLevel
         {
             get { return _AlarmLevel; }
             set
@@ -210,7 +210,7 @@ namespace RentaZo.Views.TreeView
             }
         }
 
-        public Sensor.Sensor CategorySensor
+        public RentaZo.Sensor.Sensor CategorySensor
         {
             get { return _CategorySensor; }
             set 

@@ -23,7 +23,7 @@ namespace RentaZo.Views.TreeView
         private List<SysImage> _NodeIcons = new List<SysImage>();
         private SysImage _NavigationImage;
         private AlarmLevel _AlarmLevel;
-        private List<Event.Event> _Events = new List<Event.Event>();
+        private List<RentaZo.Event.Event> _Events = new List<RentaZo.Event.Event>();
 
         public TreeNodeView()
         {
@@ -50,7 +50,7 @@ namespace RentaZo.Views.TreeView
             set { _AlarmLevel = value; }
         }
 
-        public List<Event.Event> Events
+        public List<RentaZo.Event.Event> Events
         {
             get { return _Events; }
             set { _Events = value; }
@@ -60,9 +60,9 @@ namespace RentaZo.Views.TreeView
         /// Returns the first event with that ID. With no match, List.Find gives the type's default
         /// value.
         /// </summary>
-        public Event.Event FindEvent(int EventID)
+        public RentaZo.Event.Event FindEvent(int EventID)
         {
-            Event.Event Result = _Events.Find(delegate(Event.Event CurEvent) {
+            RentaZo.Event.Event Result = _Events.Find(delegate(RentaZo.Event.Event CurEvent) {
                 return CurEvent.EventID == EventID;
                 });
 

@@ -4,7 +4,7 @@ using System.Collections.Concurrent;
 using RentaZo.Database;
 using RentaZo.SystemImage;
 using System.Data;
-using RentaZo.SystemImage.ImageBusinessLogic;
+using static RentaZo.SystemImage.ImageBusinessLogic;
 using System.Linq;
 
 namespace RentaZo.Persistency.DAL.PostGreSQL
