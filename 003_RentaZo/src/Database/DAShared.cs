@@ -34,7 +34,8 @@ namespace RentaZo.Database
             PostGreSQL,
             SQLite,
             MySQL,
-            None
+            None,
+            Access
 		};
 
         #endregion

@@ -15,10 +15,10 @@ namespace RentaZo.Database
             IDatabase database = null;
 
             // Build the connection string
-            String strConnection = String.Format("server={0};port={1};database={2};user={3};pwd={4}", Connection.ServerHost, Connection.ServerPort, Connection.Database, Connection.UserName, Connection.Password);
+            String strConnection = String.Format("server={0};port={1};database={2};userid={3};pwd={4}", Connection.ServerHost, Connection.ServerPort, Connection.Database, Connection.UserName, Connection.Password);
 
             // The match is exact and case-sensitive. SQLite is not handled here, and any other
-            // name returns null. The string reads like "server=h;port=p;database=d;user=u;pwd=x".
+            // name returns null. The string reads like "server=h;port=p;database=d;userid=u;pwd=x".
             switch (Connection.Provider)
             {
                 case "MySQL":

@@ -16,7 +16,7 @@ namespace RentaZo.Database
 		IDbTransaction GetTransaction();
 		IDataParameter GetParameter();
 		string FormatParameterName(string ParameterName);
-		string LastInsertID(string SequenceName);
+		string LastInsertID(string SequenceName = "");
 		bool OpenConnection();
 		bool CloseConnection();
 		/// <summary>

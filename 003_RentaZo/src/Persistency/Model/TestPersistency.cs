@@ -1,5 +1,3 @@
-using RentaZo.Persistency.Attributes;
-using RentaZo.Persistency.Repositories;
 
 namespace RentaZo.Persistency.Model
 {

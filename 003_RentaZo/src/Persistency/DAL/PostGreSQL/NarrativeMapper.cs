@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RentaZo.Database;
 using RentaZo.Persistency.Model;
-using RentaZo.RentaZo.Persistency;
 using Npgsql;
 using System.Data;
 

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using RentaZo.Node;
 using RentaZo.Database;
-using RentaZo.Utility;
 using RentaZo.Persistency.Model.Filters;
 
 namespace RentaZo.Persistency.DAL.PostGreSQL

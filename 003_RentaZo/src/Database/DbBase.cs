@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+
+namespace RentaZo.Database
+{
+    /// <summary>
+    /// Shared part of the providers (PostGreSQL, MySQL, SQLite): the one connection of the
+    /// instance, the transaction begun on it, and which backend it is. DataAccess objects share one
+    /// instance through DAShared, so opening an open connection does nothing, and closing leaves it
+    /// open while a transaction or a transaction scope still needs it.
+    /// </summary>
+    internal abstract class DbBase
+    {
+        protected IDbConnection _DatabaseConnection = null;
+        protected DAShared.DbTypes _DatabaseType = DAShared.DbTypes.None;
+        private IDbTransaction _Transaction = null;
+        private bool _TransactionScopeEnabled = false;
+
+        public bool OpenConnection()
+        {
+            if (_DatabaseConnection.State != ConnectionState.Open)
+                _DatabaseConnection.Open();
+            return true;
+        }
+
+        public bool CloseConnection()
+        {
+            // Closing would end the transaction (or leave the ambient scope), so it waits for
+            // CommitTransaction/RollBackTransaction, or for TransactionScopeEnabled to go false.
+            if ((_Transaction == null) && !_TransactionScopeEnabled)
+                _DatabaseConnection.Close();
+            return true;
+        }
+
+        public bool BeginTransaction()
+        {
+            OpenConnection();
+            _Transaction = _DatabaseConnection.BeginTransaction();
+            return true;
+        }
+
+        /// <summary>
+        /// False when no transaction was begun (callers roll back in catch blocks that may run
+        /// before BeginTransaction).
+        /// </summary>
+        public bool CommitTransaction()
+        {
+            if (_Transaction == null)
+                return false;
+            try
+            {
+                _Transaction.Commit();
+            }
+            finally
+            {
+                EndTransaction();
+            }
+            return true;
+        }
+
+        public bool RollBackTransaction()
+        {
+            if (_Transaction == null)
+                return false;
+            try
+            {
+                _Transaction.Rollback();
+            }
+            finally
+            {
+                EndTransaction();
+            }
+            return true;
+        }
+
+        private void EndTransaction()
+        {
+            _Transaction.Dispose();
+            _Transaction = null;
+            CloseConnection();
+        }
+
+        /// <summary>
+        /// Puts the command into the current transaction (none when no transaction was begun).
+        /// </summary>
+        public bool Attach(IDbCommand Command)
+        {
+            Command.Transaction = _Transaction;
+            return true;
+        }
+
+        public DAShared.DbTypes DbType
+        {
+            get { return _DatabaseType; }
+        }
+
+        public IDbTransaction CurrentTransaction
+        {
+            get { return _Transaction; }
+        }
+
+        /// <summary>
+        /// True while a System.Transactions scope runs the work: the connection then stays open
+        /// until the flag is reset and CloseConnection is called again.
+        /// </summary>
+        public bool TransactionScopeEnabled
+        {
+            get { return _TransactionScopeEnabled; }
+            set { _TransactionScopeEnabled = value; }
+        }
+    }
+}
