@@ -65,14 +65,17 @@ namespace Dart.PowerTCP.Ftp
         }
 
         /// <summary>
-        /// The size in bytes of the remote file; throws when the server gives none.
+        /// The size in bytes of the remote file, asked with the SIZE command in binary type; throws
+        /// when the server gives none.
         /// </summary>
         public long GetSize(string remoteFile)
         {
             EnsureConnected();
-            long size = m_client.GetFileSize(remoteFile, -1);
-            if (size < 0)
-                throw new Exception("Could not get the size of " + remoteFile + ".");
+            m_client.Execute("TYPE I");
+            FtpReply reply = m_client.Execute("SIZE " + remoteFile);
+            long size;
+            if (!reply.Success || !long.TryParse(reply.Message.Trim(), out size))
+                throw new Exception("Could not get the size of " + remoteFile + ": " + reply.Code + " " + reply.Message);
             return size;
         }
 
