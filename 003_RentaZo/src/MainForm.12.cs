@@ -8,33 +8,16 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
-using RentaZo.Authentication;
 using RentaZo.Base_Classes ;
-using RentaZo.Constants;
-using RentaZo.History;
-using RentaZo.MachineGroup;
 using RentaZo.Node;
-using RentaZo.Node.Profile;
-using RentaZo.GARRALIA2xx_Lib;
-using RentaZo.DataCollections;
 using RentaZo.SurveyList;
 using RentaZo.Login;
 using RentaZo.Measurement;
 using RentaZo.BackupRestore;
-using RentaZo.SiteManagement;
 using RentaZo.DatabaseSetup;
-using RentaZo.Datalog;
-using RentaZo.Report;
-using RentaZo.Sensors;
 using RentaZo.Alarm;
 using RentaZo.DomainGraphs;
-using RentaZo.Reminder;
-using RentaZo.Trending;
 using System.Collections.Generic;
-using RentaZo.Location.SiteLayout;
-using RentaZo.Report.Thermography;
-using RentaZo.Alarm.ProfileAlert;
-using RentaZo.Alarm.AlarmEditor;
 
 namespace RentaZo
 {

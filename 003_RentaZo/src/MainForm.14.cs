@@ -22,20 +22,13 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
-using RentaZo.DAL;
 using RentaZo.Base_Classes;
 using RentaZo.Measurement;
-using RentaZo.MeasurementReport;
-using RentaZo.MeasurementSetup;
 using RentaZo.Node;
-using RentaZo.Records;
-using RentaZo.SensorSetup;
 using RentaZo.SystemImage;
 using RentaZo.Views.Alarm;
-using RentaZo.Views.DataSource;
 using RentaZo.Views.Measurement;
 using RentaZo.Views.TreeView;
-using RentaZo.Set;
 
 namespace RentaZo
 {

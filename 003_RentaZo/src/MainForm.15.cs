@@ -23,28 +23,14 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinEditors;
 
-using RentaZo.Collectors;
 using RentaZo.Node;
-using RentaZo.Analyzer;
 using RentaZo.Base_Classes;
-using RentaZo.Base_Classes.Encrypt;
 using RentaZo.Base_Classes.License;
-using RentaZo.Base_Classes.Networking;
-using RentaZo.Base_Classes.Properties;
 using RentaZo.Base_Classes.XML;
-using RentaZo.Base_Classes.XML.Update;
-using RentaZo.Base_Classes.Base_Controls;
 using RentaZo.Basic_Trending;
-using RentaZo.Basic_Trending.Properties;
-using RentaZo.Basic_Trending.Reports;
 using RentaZo.DomainGraphs;
-using RentaZo.DomainGraphs.Properties;
-using RentaZo.Sessions;
 using RentaZo.Views.TreeView;
-using RentaZo.Views.WinControls.Database;
-using RentaZo.DomainGraphs.Functionality;
 using System.Security.Cryptography;
-using RentaZo.Base_Classes.Language;
 
 #endregion
 namespace RentaZo

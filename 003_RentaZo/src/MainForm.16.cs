@@ -38,7 +38,6 @@ using RentaZo.UASUpdate;
 using RentaZo.DomainGraphs;
 using RentaZo.Basic_Trending;
 
-using RentaZo.CustomUIControls;
 
 #endregion Using Statements
 

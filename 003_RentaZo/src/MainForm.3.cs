@@ -17,8 +17,6 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolTip;
 
 using ZedGraph;
-using RentaZo.RelationshipGraph;
-using RentaZo.Matrix;
 using CrystalDecisions.CrystalReports.Engine;
 
 using RentaZo.Base_Classes;
@@ -28,25 +26,11 @@ using RentaZo.Node;
 using RentaZo.Database;
 
 using RentaZo.Login;
-using RentaZo.Categories;
 using RentaZo.DatabaseSetup;
-using RentaZo.Reports.ReportManager;
-using RentaZo.Trending;
-using RentaZo.Import;
-using RentaZo.Export;
-using RentaZo.About;
-using RentaZo.DataMerge;
-using RentaZo.KMDS170;
 using RentaZo.Base_Classes.License;
-using RentaZo.SupportForm;
-using RentaZo.GPS;
-using RentaZo.Database.Transfer;
 using RentaZo.Navigation;
-using RentaZo.KMDS170.UserData;
 using RentaZo.BackupRestore;
-using RentaZo.History;
 using RentaZo.Properties;
-using RentaZo.Patroller;
 
 
 namespace RentaZo

@@ -5,8 +5,6 @@ using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;
 using System.Text;
 using System.Data;
-using RentaZo.Communication;
-using RentaZo.UserControls;
 using System.Resources;
 using System.Runtime.InteropServices;
 using Infragistics.Win;

@@ -12,25 +12,14 @@ using System.Runtime.CompilerServices;
 using System.Management;
 
 using RentaZo.Login;
-using RentaZo.GridContextMenu;
 using RentaZo.Database;
 using RentaZo.Base_Classes;
-using RentaZo.NetIntegration;
 using RentaZo.Measurement;
-using RentaZo.SystemGraph;
 using RentaZo.Properties;
-using RentaZo.NetIntegration.GARRALIA270;
-using RentaZo.NetIntegration.GARRALIAPro160;
-using RentaZo.NetIntegration.AntiCor;
 using RentaZo.SystemConfig;
-using RentaZo.SystemAlarm;
-using RentaZo.SystemUser;
-using RentaZo.RemoteServices;
-using RentaZo.About;
 using RentaZo.Node;
 using RentaZo.SurveyList;
 using RentaZo.Device;
-using RentaZo.Administration;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinStatusBar;
@@ -41,15 +30,9 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 using RentaZo.SystemImage;
-using RentaZo.DriveInfo;
-using RentaZo.RestAPI;
-using RentaZo.Report;
 using System.Data.SqlTypes;
-using RentaZo.Mobile;
-using RentaZo.Org;
 using CUETools.Codecs;
 using CUETools.Codecs.FLAKE;
-using RentaZo.Print;
 
 
 namespace RentaZo

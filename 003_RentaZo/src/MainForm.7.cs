@@ -18,7 +18,6 @@ using RentaZo.Node;
 using Infragistics.Win.UltraWinChart;
 using RentaZo.Measurement;
 using ZedGraph;
-using RentaZo.Data;
 using System.Resources;
 using RentaZo.DomainGraphs;
 using Infragistics.Shared;

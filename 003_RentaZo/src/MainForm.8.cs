@@ -19,24 +19,15 @@ namespace RentaZo
 
     using RentaZo.Alarm;
     using RentaZo.Basic_Trending;
-    using RentaZo.Data_Representation;
     using RentaZo.DomainGraphs;
-    using RentaZo.Graph_Controllers;
-    using RentaZo.Main_Forms;
     using RentaZo.Measurement;
     using RentaZo.Node;
     using RentaZo.Operator;
     using RentaZo.IXVILIO;
-    using RentaZo.IXVILIO.Client;
-    using RentaZo.GARRALIA270;
     using RentaZo.SurveyList;
     using RentaZo.SurveyList.GARRALIA170Log;
 
     using DateTime = System.DateTime;
-    using Department = RentaZo.Building.Department;
-    using SavingSettings = RentaZo.Base_Classes.SavingSettings;
-    using Settings = Base_Classes.Settings;
-    using SurveyItem = RentaZo.FullSurveyWindow.SurveyItem;
 
     #endregion
 

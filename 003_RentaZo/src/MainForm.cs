@@ -18,12 +18,9 @@ using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinTree;
 using ZedGraph;
 using System.Data.Common;
-using RentaZo.Technical;
 using Microsoft.Win32;
 using System.Threading;
 using RentaZo.Properties;
-using RentaZo.DataChangeLogAuditing;
-using RentaZo.Technical.InstUtils;
 
 namespace RentaZo
 {

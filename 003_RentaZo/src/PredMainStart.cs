@@ -13,13 +13,11 @@ namespace RentaZo {
 
     using RentaZo;
     using RentaZo.Database;
-    using RentaZo.Database.Schema;
     using RentaZo.Base_Classes;
     using RentaZo.Base_Classes.XML;
     using RentaZo.Base_Classes.License;
     using RentaZo.Base_Forms;
     using RentaZo.Login;
-    using RentaZo.Database.DataEntity;
     using RentaZo.DatabaseSetup;
 
 

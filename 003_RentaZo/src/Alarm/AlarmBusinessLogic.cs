@@ -14,7 +14,6 @@ using GARRALIA2xxDriverInstallation;
 
 using RentaZo.Views.Alarm;
 using RentaZo.Node;
-using RentaZo.Views.Device;
 using RentaZo.Views.Sensor;
 using RentaZo.Measurement;
 using RentaZo.Sensor;

@@ -5,7 +5,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
-using RentaZo.ApplicationManager;
 using RentaZo.SystemConfig;
 using System.Windows.Forms;
 using ZedGraph;

@@ -11,14 +11,9 @@ using Infragistics.Win;
 
 using RentaZo.Base_Classes;
 using RentaZo.Node;
-using RentaZo.Asset;
 using RentaZo.Sensor;
 using RentaZo.SystemConfig;
 using RentaZo.Graph;
-using RentaZo.Trigger;
-using RentaZo.DialogForm;
-using RentaZo.UserSecurity;
-using RentaZo.ScheduleRoute;
 using RentaZo.Event;
 using RentaZo.Alarm;
 

@@ -18,18 +18,11 @@ using RentaZo.Base_Classes;
 using RentaZo.Graph;
 using RentaZo.Node;
 using RentaZo.Sensor;
-using RentaZo.Cordination;
-using RentaZo.Category;
 using RentaZo.Reports;
-using RentaZo.Slippery_Sands;
-using RentaZo.User_Authentication;
 using RentaZo.SystemConfig;
-using RentaZo.Accessories;
 using RentaZo.Event;
 using RentaZo.Alarm;
 using RentaZo.Measurement;
-using RentaZo.Site;
-using RentaZo.Export;
 using System.Drawing.Printing;
 
 namespace RentaZo.Basic_Trending

@@ -12,16 +12,9 @@ using RentaZo.Sensor;
 using RentaZo.Node;
 using RentaZo.Alarm;
 using RentaZo.Graph;
-using RentaZo.Category;
-using RentaZo.Calibration;
 using RentaZo.SystemConfig;
-using RentaZo.Users;
-using RentaZo.AxisFormatSetting;
-using RentaZo.Category.MeasurementCategory;
 using RentaZo.Event;
-using RentaZo.Location;
 using RentaZo.Base_Classes;
-using RentaZo.History;
 
 namespace RentaZo.Basic_Trending
 {

@@ -14,10 +14,8 @@ using RentaZo.SystemConfig;
 using RentaZo.Base_Classes;
 using RentaZo.Alarm;
 using RentaZo.Node;
-using RentaZo.Node.ClassificationTag;
 using RentaZo.Views.TreeView;
 using RentaZo.Measurement;
-using RentaZo.TreeView;
 
 namespace RentaZo.Basic_Trending 
 {

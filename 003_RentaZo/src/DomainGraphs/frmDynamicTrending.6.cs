@@ -18,8 +18,6 @@ using RentaZo.FFT;
 using RentaZo.Base_Classes;
 using RentaZo.Login;
 using RentaZo.Base_Classes.License;
-using RentaZo.Search_Report;
-using RentaZo.SpectralDynamics;
 
 namespace RentaZo.DomainGraphs
 {

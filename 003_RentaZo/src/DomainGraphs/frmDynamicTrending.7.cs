@@ -12,9 +12,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
 using ZedGraph;
 using RentaZo.Base_Classes;
-using RentaZo.Database_Management;
-using RentaZo.Database_Management.Archive;
-using RentaZo.Database_Management.DatabaseObjects;
 using CUETools.Codecs.FLAKE;
 using Flac2Wav;
 

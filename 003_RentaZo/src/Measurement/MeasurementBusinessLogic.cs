@@ -10,7 +10,6 @@ using RentaZo.Alarm;
 using RentaZo.Node;
 using RentaZo.Operator;
 using RentaZo.Views.TreeView;
-using RentaZo.Utility;
 using RentaZo.Event;
 using RentaZo.Views.Measurement;
 using System.Resources;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using RentaZo.Database;
 using RentaZo.Alarm;
-using RentaZo.Cycle;
 using RentaZo.Sensor;
 using RentaZo.Operator;
 using RentaZo.Node;

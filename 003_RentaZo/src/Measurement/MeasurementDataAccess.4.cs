@@ -6,7 +6,6 @@ using RentaZo.Base_Classes;
 using RentaZo.Database;
 using RentaZo.Sensor;
 using RentaZo.Operator;
-using RentaZo.TreeGroupPoint;
 
 namespace RentaZo.Measurement
 {

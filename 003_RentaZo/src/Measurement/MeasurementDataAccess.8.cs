@@ -4,10 +4,6 @@ using RentaZo.Base_Classes;
 using RentaZo.Sensor;
 using RentaZo.Operator;
 using RentaZo.Database;
-using RentaZo.Database.DBUpgrade;
-using RentaZo.Database.DADataSetTableAdapters;
-using RentaZo.Classification_and_Plant_Structure;
-using RentaZo.AlarmLevel;
 using MySql.Data.MySqlClient;
 using System.Data;
 

@@ -5,17 +5,12 @@ using System.Text;
 using System.Windows.Forms;
 using RentaZo.Base_Classes;
 using RentaZo.Measurement;
-using RentaZo.Measurement.WaveForm;
 using RentaZo.Views.Sensor;
 using RentaZo.Sensor;
 using System.IO;
 using System.Resources;
 using System.Reflection;
-using RentaZo.Views.Setting;
 using Flac2Wav;
-using RentaZo.Cylinder;
-using RentaZo.Channel;
-using RentaZo.Views.DigitalIOReport;
 using Infragistics.Win.UltraWinListView;
 namespace RentaZo.Measurement
 {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using RentaZo.Base_Classes;
-using RentaZo.Base_Classes.BLSchema;
 using static RentaZo.Base_Classes.BLShared;
 using RentaZo.Database;
 

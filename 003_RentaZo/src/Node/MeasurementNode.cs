@@ -2,9 +2,7 @@ using System.Windows.Forms;
 
 using RentaZo.Base_Classes;
 using RentaZo.Sensor;
-using RentaZo.Sensor.Measurement;
 using System.Collections.Generic;
-using RentaZo.Word;
 
 namespace RentaZo.Node
 {

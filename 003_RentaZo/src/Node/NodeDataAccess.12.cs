@@ -14,7 +14,6 @@ using RentaZo.Database;
 using RentaZo.Persistency.DAL;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
-using RentaZo.ReportDataSource;
 
 namespace RentaZo.Node
 {

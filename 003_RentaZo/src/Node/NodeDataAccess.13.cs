@@ -10,8 +10,6 @@ using RentaZo.SurveyList;
 using RentaZo.Node;
 using RentaZo.Views.TreeView;
 using RentaZo.Persistency.DAL;
-using RentaZo.Persistency.SQLBuilder;
-using RentaZo.Persistency.QueryBuilder;
 using RentaZo.Database;
 
 namespace RentaZo.Node

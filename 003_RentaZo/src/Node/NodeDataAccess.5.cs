@@ -10,7 +10,6 @@ using static RentaZo.SystemImage.ImageBusinessLogic;
 using RentaZo.Node;
 using RentaZo.Alarm;
 using System.Data.SqlClient;
-using RentaZo.AddressBook;
 
 namespace RentaZo.Node
 {

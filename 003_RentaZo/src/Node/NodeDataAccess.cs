@@ -7,7 +7,6 @@ using Npgsql;
 
 using RentaZo.Views.TreeView;
 using RentaZo.Node;
-using RentaZo.Video;
 using RentaZo.Database;
 using RentaZo.Persistency.DAL;
 using RentaZo.Sensor;

@@ -1,4 +1,3 @@
-using RentaZo.Application.Network;
 
 namespace RentaZo.Sensor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RentaZo.Base_Classes.DataObjects;
 
 namespace RentaZo.SurveyList
 {

@@ -8,8 +8,6 @@ namespace RentaZo.SystemConfig
 	using System.Xml.Serialization;
 	
 	using RentaZo.Database;
-	using RentaZo.Infragistic;
-	using RentaZo.Resource;
 
 	/// <summary>
 	/// Data access for settings and alarm tables and for schema and connection queries on the

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
-using RentaZo.AppConfigII;
 
 namespace RentaZo.SystemConfig 
 {

@@ -12,14 +12,12 @@ using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using GARRALIA2xxDriverInstallation;
-using RentaZo.Classes;
 using Infragistics.Documents.Excel;
 using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Events;
 using Microsoft.Win32;
 using static RentaZo.SystemConfig.SysConfigBusinessLogic;
-using RentaZo.UltratrendDataAccessService;
 using DataTable = System.Data.DataTable;
 
 namespace RentaZo.SystemConfig

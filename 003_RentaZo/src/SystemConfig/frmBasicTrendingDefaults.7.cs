@@ -3,10 +3,6 @@
  using System.Drawing;
 using System.Windows.Forms;
 using static RentaZo.SystemConfig.SysConfigBusinessLogic;
-using RentaZo.ExcelImportExport;
- using RentaZo.Globals;
- using RentaZo.Language;
-using RentaZo.PreferencesObj;
 
  namespace RentaZo.SystemConfig
  {

@@ -4,7 +4,6 @@ using System.Resources;
 
 using RentaZo.Base_Classes;
 using RentaZo.IXVILIO;
-using RentaZo.IXVILIO.BaseType;
 
 
 namespace RentaZo.SystemConfig

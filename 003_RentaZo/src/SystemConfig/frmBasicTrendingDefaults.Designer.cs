@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using RentaZo.Configuration;
-using RentaZo.Launcher;
 using Infragistics.Win.UltraWinGrid;
 
 namespace RentaZo.SystemConfig

@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using RentaZo.Base_Classes;
 using RentaZo.Base_Classes.License;
-using RentaZo.UAS_Update;
 
 namespace RentaZo.UASUpdate
 {

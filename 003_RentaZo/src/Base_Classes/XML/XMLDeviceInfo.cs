@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using RentaZo.Database;
-using RentaZo.Single_Channel_Database;
 using RentaZo.Sensor;
-using RentaZo.Waveform;
 
 
 namespace RentaZo.Base_Classes.XML

@@ -1,5 +1,4 @@
 using RentaZo.IXVILIO;
-using RentaZo.IXVILIO.BaseType;
 
 namespace RentaZo.IXVILIO.Packet
 {    

@@ -1,4 +1,3 @@
-using RentaZo.Interface.STL34M16.Packet;
 
 using RentaZo.IXVILIO.Packet;
 

@@ -1,5 +1,4 @@
 using System;
-using RentaZo.IXVILIO.BaseType;
 
 namespace RentaZo.IXVILIO.Packet
 {   

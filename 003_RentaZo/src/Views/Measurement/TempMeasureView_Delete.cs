@@ -1,5 +1,4 @@
 using RentaZo.Event;
-using RentaZo.Modbus;
 
 namespace RentaZo.Views.Measurement
 {
