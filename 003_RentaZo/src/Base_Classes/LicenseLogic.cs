@@ -1,11 +1,14 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
 using System.Resources;
-using System.ServiceProcess;
-using Flac2Wav;
 
+// One source for both parts: 003 compiles it as RentaZo.Base_Classes.License.LicenseLogic, 001
+// (which defines CHECKINSTALL, for Installer1) as CheckInstall.Base_Classes.License.LicenseLogic.
+#if CHECKINSTALL
+namespace CheckInstall.Base_Classes
+#else
 namespace RentaZo.Base_Classes
+#endif
 {
     #region License
 
@@ -163,9 +166,9 @@ namespace RentaZo.Base_Classes
 
                         try
                         {   // StaticKMUS
-                            xmlLicenceInfo.LoadStaticKMUSLicenceParameters(ref licenceInformation);
-                            activationCode = Convert.ToInt32(licenceInformation.p_StaticKMUSLicenseNr);
-                            m_staticKMUSLicence = objLicenseEncrypt.VerifyStaticKMUSLicenceCode(serialNr, hardwareCode, activationCode);
+                            xmlLicenceInfo.LoadStaticMINENORLicenceParameters(ref licenceInformation);
+                            activationCode = Convert.ToInt32(licenceInformation.p_StaticMINENORLicenseNr);
+                            m_staticKMUSLicence = objLicenseEncrypt.VerifyStaticMINENORLicenceCode(serialNr, hardwareCode, activationCode);
                             if (m_staticKMUSLicence)
                                 m_staticKMUSLicenceNumber = activationCode.ToString();
                         }
@@ -189,9 +192,9 @@ namespace RentaZo.Base_Classes
 
                         try
                         {   // Dynamic KMUS
-                            xmlLicenceInfo.LoadDynamicKMUSLicenceParameters(ref licenceInformation);
-                            activationCode = Convert.ToInt32(licenceInformation.p_DynamicKMUSLicenseNr);
-                            m_dynamicKMUSLicence = objLicenseEncrypt.VerifyDynamicKMUSLicenceCode(serialNr, hardwareCode, activationCode);
+                            xmlLicenceInfo.LoadDynamicMINENORLicenceParameters(ref licenceInformation);
+                            activationCode = Convert.ToInt32(licenceInformation.p_DynamicMINENORLicenseNr);
+                            m_dynamicKMUSLicence = objLicenseEncrypt.VerifyDynamicMINENORLicenceCode(serialNr, hardwareCode, activationCode);
                             if (m_dynamicKMUSLicence)
                                 m_dynamicKMUSLicenceNumber = activationCode.ToString();
                         }
@@ -228,9 +231,9 @@ namespace RentaZo.Base_Classes
 
                         try
                         {   //Static Network KMUS
-                            xmlLicenceInfo.LoadStaticNetworkKMUSLicenceParameters(ref licenceInformation);
-                            activationCode = Convert.ToInt32(licenceInformation.p_StaticNetworkKMUSLicenseNr);
-                            m_staticNetworkKMUSLicence = objLicenseEncrypt.VerifyStaticNetworkKMUSLicenceCode(serialNr, hardwareCode, activationCode);
+                            xmlLicenceInfo.LoadStaticNetworkMINENORLicenceParameters(ref licenceInformation);
+                            activationCode = Convert.ToInt32(licenceInformation.p_StaticNetworkMINENORLicenseNr);
+                            m_staticNetworkKMUSLicence = objLicenseEncrypt.VerifyStaticNetworkMINENORLicenceCode(serialNr, hardwareCode, activationCode);
                             if (m_staticNetworkKMUSLicence)
                                 m_staticNetworkKMUSLicenceNumber = activationCode.ToString();
                         }
@@ -254,9 +257,9 @@ namespace RentaZo.Base_Classes
 
                         try
                         {   //Dynamic Network KMUS
-                            xmlLicenceInfo.LoadDynamicNetworkKMUSLicenceParameters(ref licenceInformation);
-                            activationCode = Convert.ToInt32(licenceInformation.p_DynamicNetworkKMUSLicenseNr);
-                            m_dynamicNetworkKMUSLicence = objLicenseEncrypt.VerifyDynamicNetworkKMUSLicenceCode(serialNr, hardwareCode, activationCode);
+                            xmlLicenceInfo.LoadDynamicNetworkMINENORLicenceParameters(ref licenceInformation);
+                            activationCode = Convert.ToInt32(licenceInformation.p_DynamicNetworkMINENORLicenseNr);
+                            m_dynamicNetworkKMUSLicence = objLicenseEncrypt.VerifyDynamicNetworkMINENORLicenceCode(serialNr, hardwareCode, activationCode);
                             if (m_dynamicNetworkKMUSLicence)
                                 m_dynamicNetworkKMUSLicenceNumber = activationCode.ToString();
                         }

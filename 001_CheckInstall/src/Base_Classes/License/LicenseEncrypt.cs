@@ -1,7 +1,12 @@
-using CheckInstall.Base_Classes.XML;
 using System;
 
+// One source for both parts: 001 (which defines CHECKINSTALL) compiles it as
+// CheckInstall.Base_Classes.License.LicenseEncrypt, 003 as RentaZo.Base_Classes.License.LicenseEncrypt.
+#if CHECKINSTALL
 namespace CheckInstall.Base_Classes.License
+#else
+namespace RentaZo.Base_Classes.License
+#endif
 {
     /// <summary>
     ///    License key encryption

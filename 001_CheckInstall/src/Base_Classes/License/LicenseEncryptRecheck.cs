@@ -1,7 +1,13 @@
 using System;
 using System.Management;
 
+// One source for both parts: 001 (which defines CHECKINSTALL) compiles it as
+// CheckInstall.Base_Classes.License.LicenseEncryptRecheck, 003 as RentaZo.Base_Classes.License.LicenseEncryptRecheck.
+#if CHECKINSTALL
 namespace CheckInstall.Base_Classes.License
+#else
+namespace RentaZo.Base_Classes.License
+#endif
 {
     internal class LicenseEncryptRecheck
     {

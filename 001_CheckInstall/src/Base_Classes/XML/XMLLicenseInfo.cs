@@ -1,8 +1,16 @@
 using System;
+// One source for both parts: 001 (which defines CHECKINSTALL) compiles it as
+// CheckInstall.Base_Classes.XML.XMLLicenseInfo, 003 as RentaZo.Base_Classes.XML.XMLLicenseInfo.
+#if CHECKINSTALL
 using CheckInstall.Base_Classes.License;
 using CheckInstall.Logger;
 
 namespace CheckInstall.Base_Classes.XML
+#else
+using RentaZo.Base_Classes.License;
+
+namespace RentaZo.Base_Classes.XML
+#endif
 {
     /// <summary>
     /// Derives from XML, which supplies m_xmlDoc, p_FileName, m_rootElement, m_additionalNote and

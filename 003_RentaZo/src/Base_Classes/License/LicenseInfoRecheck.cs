@@ -15,7 +15,7 @@ namespace RentaZo.Base_Classes.License
     {
        /// <summary>
        /// Each licence number is kept as text exactly as given. The static, dynamic and network
-       /// kinds each have a separate KMUS variant.
+       /// kinds each have a separate MINENOR variant.
        /// </summary>
        string m_DealerLicenseNr;
        string m_StaticLicenseNr;
@@ -44,7 +44,7 @@ namespace RentaZo.Base_Classes.License
             set { m_StaticLicenseNr = value; }
         }
 
-        public string p_StaticKMUSLicenseNr
+        public string p_StaticMINENORLicenseNr
         {
             get { return m_StaticKMUSLicenseNr; }
             set { m_StaticKMUSLicenseNr = value; }
@@ -56,7 +56,7 @@ namespace RentaZo.Base_Classes.License
             set { m_DynamicLicenseNr = value; }
         }
 
-        public string p_DynamicKMUSLicenseNr
+        public string p_DynamicMINENORLicenseNr
         {
             get { return m_DynamicKMUSLicenseNr; }
             set { m_DynamicKMUSLicenseNr = value; }
@@ -74,7 +74,7 @@ namespace RentaZo.Base_Classes.License
             set { m_StaticNetworkLicenseNr = value; }
         }
 
-        public string p_StaticNetworkKMUSLicenseNr
+        public string p_StaticNetworkMINENORLicenseNr
         {
             get { return m_StaticNetworkKMUSLicenseNr; }
             set { m_StaticNetworkKMUSLicenseNr = value; }
@@ -86,7 +86,7 @@ namespace RentaZo.Base_Classes.License
             set { m_DynamicNetworkLicenseNr = value; }
         }
 
-       public string p_DynamicNetworkKMUSLicenseNr
+       public string p_DynamicNetworkMINENORLicenseNr
         {
             get { return m_DynamicNetworkKMUSLicenseNr; }
             set { m_DynamicNetworkKMUSLicenseNr = value; }

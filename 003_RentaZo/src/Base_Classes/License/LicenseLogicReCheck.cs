@@ -205,9 +205,9 @@ namespace RentaZo.Base_Classes.License
                     //---check static KMUS licence---
                     try
                     {//check static
-                        xmlLicenceInfo.LoadStaticKMUSLicenceParameters(ref licenceInfo);
-                        licenseCode = Convert.ToInt32(licenceInfo.p_StaticKMUSLicenseNr);
-                        m_trendingKMUSLicence = licenceEncrypt.VerifyStaticKMUSLicenceCode
+                        xmlLicenceInfo.LoadStaticMINENORLicenceParameters(ref licenceInfo);
+                        licenseCode = Convert.ToInt32(licenceInfo.p_StaticMINENORLicenseNr);
+                        m_trendingKMUSLicence = licenceEncrypt.VerifyStaticMINENORLicenceCode
                             (serial, hardwareCode, licenseCode);
                         
                     }
@@ -234,9 +234,9 @@ namespace RentaZo.Base_Classes.License
                     //---check dynamic KMUS licence---
                     try
                     { //check dynamic
-                        xmlLicenceInfo.LoadDynamicKMUSLicenceParameters(ref licenceInfo);
-                        licenseCode = Convert.ToInt32(licenceInfo.p_DynamicKMUSLicenseNr);
-                        m_analysisKMUSLicence = licenceEncrypt.VerifyDynamicKMUSLicenceCode
+                        xmlLicenceInfo.LoadDynamicMINENORLicenceParameters(ref licenceInfo);
+                        licenseCode = Convert.ToInt32(licenceInfo.p_DynamicMINENORLicenseNr);
+                        m_analysisKMUSLicence = licenceEncrypt.VerifyDynamicMINENORLicenceCode
                             (serial, hardwareCode, licenseCode);
                     }
                     catch
@@ -272,9 +272,9 @@ namespace RentaZo.Base_Classes.License
                     //---check static network KMUS licence---
                     try
                     {
-                        xmlLicenceInfo.LoadStaticNetworkKMUSLicenceParameters(ref licenceInfo);
-                        licenseCode = Convert.ToInt32(licenceInfo.p_StaticNetworkKMUSLicenseNr);
-                        m_staticNetworkKMUSLicense = licenceEncrypt.VerifyStaticNetworkKMUSLicenceCode
+                        xmlLicenceInfo.LoadStaticNetworkMINENORLicenceParameters(ref licenceInfo);
+                        licenseCode = Convert.ToInt32(licenceInfo.p_StaticNetworkMINENORLicenseNr);
+                        m_staticNetworkKMUSLicense = licenceEncrypt.VerifyStaticNetworkMINENORLicenceCode
                             (serial, hardwareCode, licenseCode);
                     }
                     catch
@@ -297,9 +297,9 @@ namespace RentaZo.Base_Classes.License
                     //---check dynamic network KMUS licence---
                     try
                     {
-                        xmlLicenceInfo.LoadDynamicNetworkKMUSLicenceParameters(ref licenceInfo);
-                        licenseCode = Convert.ToInt32(licenceInfo.p_DynamicNetworkKMUSLicenseNr);
-                        m_dynamicNetworkKMUSLicense = licenceEncrypt.VerifyDynamicNetworkKMUSLicenceCode
+                        xmlLicenceInfo.LoadDynamicNetworkMINENORLicenceParameters(ref licenceInfo);
+                        licenseCode = Convert.ToInt32(licenceInfo.p_DynamicNetworkMINENORLicenseNr);
+                        m_dynamicNetworkKMUSLicense = licenceEncrypt.VerifyDynamicNetworkMINENORLicenceCode
                             (serial, hardwareCode, licenseCode);
                     }
                     catch

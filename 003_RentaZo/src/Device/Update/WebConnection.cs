@@ -102,9 +102,9 @@ namespace RentaZo.Device.Update
                 m_licenseNr = "1234";
                 parser.LoadDealerLicenceParameters(ref license);
                 parser.LoadStaticLicenceParameters(ref license);
-                parser.LoadStaticKMUSLicenceParameters(ref license);
+                parser.LoadStaticMINENORLicenceParameters(ref license);
                 parser.LoadDynamicLicenceParameters(ref license);
-                parser.LoadDynamicKMUSLicenceParameters(ref license);
+                parser.LoadDynamicMINENORLicenceParameters(ref license);
                 parser.LoadStaticNetworkLicenceParameters(ref license);
                 parser.LoadDynamicNetworkLicenceParameters(ref license);
                 if (license.p_DealerLicenseNr != null)
@@ -116,40 +116,40 @@ namespace RentaZo.Device.Update
                     parser.LoadStaticLicenceParameters(ref license);
                     m_licenseNr = license.p_StaticLicenseNr;
                 }
-                if (license.p_StaticKMUSLicenseNr != null)
+                if (license.p_StaticMINENORLicenseNr != null)
                 {
-                    parser.LoadStaticKMUSLicenceParameters(ref license);
-                    m_licenseNr = license.p_StaticKMUSLicenseNr;
+                    parser.LoadStaticMINENORLicenceParameters(ref license);
+                    m_licenseNr = license.p_StaticMINENORLicenseNr;
                 }
                 if (license.p_DynamicLicenseNr != null)
                 {
                     parser.LoadDynamicLicenceParameters(ref license);
                     m_licenseNr = license.p_DynamicLicenseNr;
                 }
-                if (license.p_DynamicKMUSLicenseNr != null)
+                if (license.p_DynamicMINENORLicenseNr != null)
                 {
-                    parser.LoadDynamicKMUSLicenceParameters(ref license);
-                    m_licenseNr = license.p_DynamicKMUSLicenseNr;
+                    parser.LoadDynamicMINENORLicenceParameters(ref license);
+                    m_licenseNr = license.p_DynamicMINENORLicenseNr;
                 }
                 if (license.p_StaticNetworkLicenseNr != null)
                 {
                     parser.LoadStaticNetworkLicenceParameters(ref license);
                     m_licenseNr = license.p_StaticNetworkLicenseNr;
                 }
-                if (license.p_StaticNetworkKMUSLicenseNr != null)
+                if (license.p_StaticNetworkMINENORLicenseNr != null)
                 {
-                    parser.LoadStaticNetworkKMUSLicenceParameters(ref license);
-                    m_licenseNr = license.p_StaticNetworkKMUSLicenseNr;
+                    parser.LoadStaticNetworkMINENORLicenceParameters(ref license);
+                    m_licenseNr = license.p_StaticNetworkMINENORLicenseNr;
                 }
                 if (license.p_DynamicNetworkLicenseNr != null)
                 {
                     parser.LoadDynamicNetworkLicenceParameters(ref license);
                     m_licenseNr = license.p_DynamicNetworkLicenseNr;
                 }
-                if (license.p_DynamicNetworkKMUSLicenseNr != null)
+                if (license.p_DynamicNetworkMINENORLicenseNr != null)
                 {
-                    parser.LoadDynamicNetworkKMUSLicenceParameters(ref license);
-                    m_licenseNr = license.p_DynamicNetworkKMUSLicenseNr;
+                    parser.LoadDynamicNetworkMINENORLicenceParameters(ref license);
+                    m_licenseNr = license.p_DynamicNetworkMINENORLicenseNr;
                 }
             }
             catch (Exception LicEx)
