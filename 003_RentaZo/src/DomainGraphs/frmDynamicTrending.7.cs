@@ -47,7 +47,8 @@ namespace RentaZo.DomainGraphs
         public enum DisplayMode
         {
             QuickView,
-            Graph
+            Graph,
+            Text
 
         }
 
