@@ -67,6 +67,44 @@ namespace RentaZo.Base_Classes
             return returndata;
         }
 
+        /// <summary>
+        /// Encodes a complete WAV file (header included) as FLAC with the flac command-line
+        /// encoder, the counterpart of Decompress, which gives the WAV file back.
+        /// </summary>
+        public static byte[] Compress(byte[] filedata)
+        {
+            byte[] returndata = null;
+
+            string filename = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".wav");
+            string filenameout = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".flac");
+
+            try
+            {
+                File.WriteAllBytes(filename, filedata);
+
+                System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("flac", "-f -s -o \"" + filenameout + "\" \"" + filename + "\"");
+                start.UseShellExecute = false;
+                start.CreateNoWindow = true;
+                start.RedirectStandardError = true;
+                using (System.Diagnostics.Process encoder = System.Diagnostics.Process.Start(start))
+                {
+                    string error = encoder.StandardError.ReadToEnd();
+                    encoder.WaitForExit();
+                    if (encoder.ExitCode != 0 || !File.Exists(filenameout))
+                        throw new Exception("flac could not encode " + filename + ": " + error.Trim());
+                }
+
+                returndata = File.ReadAllBytes(filenameout);
+            }
+            finally
+            {
+                File.Delete(filename);
+                File.Delete(filenameout);
+            }
+
+            return returndata;
+        }
+
         public static bool IsFlacPossible(int? samplerate)
         {
             // A null sample rate returns false; only entries 4 through 11 of the Flake rate table

@@ -351,7 +351,11 @@ namespace RentaZo.SystemConfig
         public enum StaticTrendModes
         {
             SystemSetting,
-            GraphSetting
+            GraphSetting,
+            /// <summary>
+            /// The system-wide defaults, under the name the defaults dialog tests for.
+            /// </summary>
+            Default = SystemSetting
         }
         /// <summary>
         /// String lookups use BLShared.CurrentUICulture, so message text follows the culture set
