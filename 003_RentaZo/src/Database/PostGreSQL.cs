@@ -13,7 +13,9 @@ namespace RentaZo.Database
 
         public PostGreSQL(string ConnectionString)
         {
-            _DatabaseConnection = new NpgsqlConnection(ConnectionString);
+            // The session keeps its search_path (SET once by SetSessionSchema) across Close/Open:
+            // Npgsql 4 would reset a pooled session on close unless told not to.
+            _DatabaseConnection = new NpgsqlConnection(ConnectionString + ";No Reset On Close=true");
             _DatabaseType = DAShared.DbTypes.PostGreSQL;
         }
 
