@@ -255,7 +255,7 @@ namespace RentaZo.Base_Classes
                     // Loaded lazily. A failed lookup is logged and null is returned, and the
                     // lookup is retried on the next access.
                     if (_DefaultUser == null)                    
-                        _DefaultUser = LoginUserManager.RetrieveLoginUser("minenor", "minenor");
+                        _DefaultUser = LoginUserManager.RetrieveLoginUser("kmus", "kmus");
                 }
                 catch (Exception ex)
                 {
