@@ -14,6 +14,7 @@ namespace RentaZo.Database
         protected IDbConnection _DatabaseConnection = null;
         protected DAShared.DbTypes _DatabaseType = DAShared.DbTypes.None;
         private IDbTransaction _Transaction = null;
+        private int _TransactionLevel = 0;
         private bool _TransactionScopeEnabled = false;
 
         public bool OpenConnection()
@@ -32,10 +33,17 @@ namespace RentaZo.Database
             return true;
         }
 
+        /// <summary>
+        /// A transaction begun while another runs joins it (a restore saves each measurement in
+        /// its own Begin/Commit inside the restore's transaction): only the outermost commit
+        /// commits, and any rollback undoes the whole.
+        /// </summary>
         public bool BeginTransaction()
         {
             OpenConnection();
-            _Transaction = _DatabaseConnection.BeginTransaction();
+            if (_Transaction == null)
+                _Transaction = _DatabaseConnection.BeginTransaction();
+            _TransactionLevel++;
             return true;
         }
 
@@ -47,6 +55,8 @@ namespace RentaZo.Database
         {
             if (_Transaction == null)
                 return false;
+            if (--_TransactionLevel > 0)
+                return true;
             try
             {
                 _Transaction.Commit();
@@ -64,7 +74,9 @@ namespace RentaZo.Database
                 return false;
             try
             {
-                _Transaction.Rollback();
+                // A transaction whose connection was closed under it has already ended.
+                if (_DatabaseConnection.State == ConnectionState.Open)
+                    _Transaction.Rollback();
             }
             finally
             {
@@ -77,6 +89,7 @@ namespace RentaZo.Database
         {
             _Transaction.Dispose();
             _Transaction = null;
+            _TransactionLevel = 0;
             CloseConnection();
         }
 
