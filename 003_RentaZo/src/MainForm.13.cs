@@ -170,6 +170,41 @@ namespace RentaZo
                 DisplayException(ex, "deleteToolStripMenuItem1_Click(object sender, EventArgs e)");
             }
         }
+
+        /// <summary>
+        /// Opens the active event row in frmEvent for editing; the event grid is reloaded when the
+        /// edit is completed.
+        /// </summary>
+        private void EditEvent()
+        {
+            if (ugEventList.ActiveRow == null)
+                return;
+            if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Write))
+                return;
+
+            Event.frmEvent eventForm = new RentaZo.Event.frmEvent(BLShared.UIModes.EditEntry,
+                Convert.ToInt32(ugEventList.ActiveRow.Cells["NodeID"].Value.ToString()),
+                Convert.ToInt32(ugEventList.ActiveRow.Cells["EventID"].Value.ToString()));
+            eventForm.ShowDialog();
+            if (eventForm.CurrentStatus == BLShared.UIStatus.Completted)
+                LoadEvents();
+        }
+
+        /// <summary>
+        /// Deletes the event of the active row; EventBusinessLogic.DeleteEvent asks for the
+        /// confirmation. The event grid is reloaded after a delete.
+        /// </summary>
+        private void DeleteEvent()
+        {
+            if (ugEventList.ActiveRow == null)
+                return;
+            if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Write))
+                return;
+
+            RentaZo.Event.EventBusinessLogic eventManager = new RentaZo.Event.EventBusinessLogic();
+            if (eventManager.DeleteEvent(Convert.ToInt32(ugEventList.ActiveRow.Cells["EventID"].Value.ToString())))
+                LoadEvents();
+        }
         #endregion
 
         /// <summary>

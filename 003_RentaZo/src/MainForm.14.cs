@@ -761,7 +761,7 @@ namespace RentaZo
                             if (IsValidDepth(TgtTreeNode, DragTreeNode) == true)
                             {
                                 // Root targets accept only tree nodes, never categories.
-                                if (TgtNode.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.Root)
+                                if (TgtNode.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.Database)
                                 {
                                     if (DragNode.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.TreeNode)
                                     {

@@ -935,6 +935,33 @@ namespace RentaZo
         }
 
         /// <summary>
+        /// Removes a deleted node from the tree; its parent becomes the active node and is
+        /// reloaded with fresh measurement views.
+        /// </summary>
+        private void DeleteNode(int ParentID, int NodeID)
+        {
+            try
+            {
+                UltraTreeNode Node = this.utMainTree.GetNodeByKey(NodeID.ToString());
+                if (Node != null)
+                {
+                    Node.Remove();
+                }
+
+                UltraTreeNode ParentNode = this.utMainTree.GetNodeByKey(ParentID.ToString());
+                if (ParentNode != null)
+                {
+                    MeasurementBusinessLogic.RefershMeasurementViews(ParentID);
+                    this.LoadDataForSelectedNode(ParentNode);
+                }
+            }
+            catch (Exception ex)
+            {
+                DisplayException(ex, "DeleteNode(int ParentID, int NodeID)");
+            }
+        }
+
+        /// <summary>
         /// Edit Tree node -> only text and image
         /// </summary>
         private void EditTreeNode(int NodeID)

@@ -1744,10 +1744,10 @@ namespace RentaZo.Alarm
                     Measurement.MeasurementBase _MeasurementBase = _MeasurementBL.RetrieveMeasurementBasicDetails(Convert.ToInt32(_AlarmReference.MeasurementID));
                     if (_MeasurementBase != null)
                     {
-                        // Acoustic_Basic and ULTRASOUND both use BasicMeasurement, so they share
+                        // Acoustic_Basic and Ultrasound_Basic both use BasicMeasurement, so they share
                         // one mapping of trigger field to reading.
                         if (_AlarmReference.Sensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic ||
-                                _AlarmReference.Sensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.ULTRASOUND)
+                                _AlarmReference.Sensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                         {
                             Measurement.BasicMeasurement _BasicMeasurement = _MeasurementBase as Measurement.BasicMeasurement;
                             if (_BasicMeasurement != null)
@@ -1909,7 +1909,7 @@ namespace RentaZo.Alarm
                     if (_MeasurementBase != null)
                     {
                         if (_MeasurementBL.CurrentType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic ||
-                                _MeasurementBL.CurrentType == Sensor.SensorBusinessLogic.SensorGroups.ULTRASOUND)
+                                _MeasurementBL.CurrentType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                         {
                             Measurement.BasicMeasurement _BasicMeasurement = _MeasurementBase as Measurement.BasicMeasurement;
                             if (_BasicMeasurement != null)

@@ -2682,7 +2682,7 @@ namespace RentaZo.Measurement
                     _Lst.Add(m);
                 }
 
-                if (_Parameter.MeasureLimitType == MesParaBusinessLogic.MeasurementLimits.None)
+                if (_Parameter.MeasureLimitType == MesParaBusinessLogic.MeasurementLimits.All)
                 {
                     Measurements.AddRange(_Lst);
                 }

@@ -198,9 +198,9 @@ namespace RentaZo.Measurement
                                 osi3.Value = ExtMeas.AttachedWaveFile.BitsPerSample;
 
                                 String d = String.Format(BLShared.PCCulture, "{0:d}", ExtMeas.MeasuredDateTime);
-                                String t = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
+                                String time = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
                                 UltraListViewSubItem osi4 = new UltraListViewSubItem();
-                                osi4.Value = d + " " + t;
+                                osi4.Value = d + " " + time;
 
                                 // Sub-items bind to the columns by index in SubItemColumns (sample
                                 // rate, samples, bits, time stamp), not by display position, so
@@ -289,10 +289,10 @@ namespace RentaZo.Measurement
                                     osi3.Value = accDynMeas.AttachedWaveFile.BitsPerSample;
 
                                     String d = String.Format(BLShared.PCCulture, "{0:d}", accDynMeas.MeasuredDateTime);
-                                    String t = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
+                                    String time = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
 
                                     UltraListViewSubItem osi4 = new UltraListViewSubItem();
-                                    osi4.Value = d + " " + t;
+                                    osi4.Value = d + " " + time;
 
                                     UltraListViewSubItem[] osilist = new UltraListViewSubItem[4] { osi1, osi2, osi3, osi4 };
 

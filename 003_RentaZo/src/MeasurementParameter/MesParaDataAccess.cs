@@ -286,7 +286,7 @@ namespace RentaZo.MeasurementParameter
 
             //When all the Data is 0 (Default / All) only the stored Parameters are removed
 
-            if (((CurrentParameter.MeasureLimitType == MesParaBusinessLogic.MeasurementLimits.Default) &&
+            if (((CurrentParameter.MeasureLimitType == MesParaBusinessLogic.MeasurementLimits.All) &&
                     (CurrentParameter.StaticUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All) &&
                     (CurrentParameter.DynamicUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All) &&
                     (CurrentParameter.StaticVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.All) &&

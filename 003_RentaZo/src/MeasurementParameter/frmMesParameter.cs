@@ -83,7 +83,7 @@ namespace RentaZo.MeasurementParameter
                         uvlSensors.Items.Add(LVItem);
                     }
                 }
-                else if (Sensors[i].SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Undefined_Sensor_Group || Sensors[i].SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
+                else if (Sensors[i].SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.None || Sensors[i].SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
                 {
                     // Undefined and basic-accelerometer sensors follow the same rule using the
                     // static flags. Every other group is added as static with no suffix.

@@ -348,7 +348,7 @@ namespace RentaZo.Node
 
                         ParentID = Convert.ToInt32(_CurrentNode.ParentID);
                     }
-                    else if (_Root.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.DatabaseNode)
+                    else if (_Root.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.Database)
                     {
                         break;
                     }
@@ -401,7 +401,7 @@ namespace RentaZo.Node
             while (true)
             {
                 NodeBase _PNodeBase = GetNode(Convert.ToInt32(ParentID));
-                if (_PNodeBase.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.DatabaseNode)
+                if (_PNodeBase.TreeNodeType == NodeBusinessLogic.TreeNodeTypes.Database)
                     break;
 
                 if (_PNodeBase.TreeNodeType == RentaZo.Node.NodeBusinessLogic.TreeNodeTypes.TreeNode)

@@ -310,14 +310,14 @@ namespace RentaZo.Node
                                             MyCategoryNode.NodeID = iCheckCategoryNodeID;
                                             CategoryNodeID = MyCategoryNode.NodeID;
                                         }
-                                        else if (GetChildNodeType(Convert.ToInt32(iNodeID)) == NodeBusinessLogic.TreeNodeTypes.Database)
+                                        else if (GetChildNodeType(Convert.ToInt32(iNodeID)) == NodeBusinessLogic.ChildNodeTypes.TreeNode)
                                         {
                                             // insert the rescue node
                                             NodeBusinessLogic NDL = new NodeBusinessLogic();
                                             //query the download rescue nodes id
                                             int? iRescueNodeID = NDL.RetrieveRescueNodeID();
                                             // This branch runs when GetChildNodeType reports
-                                            // Database for the stored parent. The category is then
+                                            // tree-node children for the stored parent. The category is then
                                             // not placed under that parent but at the end of a
                                             // rescue chain built like the one for tree nodes.
                                             if (iRescueNodeID != null)

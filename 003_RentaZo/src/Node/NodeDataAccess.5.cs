@@ -330,7 +330,7 @@ namespace RentaZo.Node
             // Defaults only fill fields that are null; a value already set by the user is never
             // overwritten. The group branches are tested before the SoftID branches, so the SoftID
             // cases below only apply to sensors that matched no earlier branch.
-            if(CurrentCategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound)
+            if(CurrentCategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
             {
                 // if Samplerate is null then set default values 
                 if(CurrentCategoryDetail.Samplerate == null)

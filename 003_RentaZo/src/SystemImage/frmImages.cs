@@ -77,7 +77,7 @@ namespace RentaZo.SystemImage
             usPages.Maximum = _ImageManager.RetrievePageCount();
             usPages.Value = 0;
 
-            if (_ImageType == ImageBusinessLogic.ImageTypes.Point ||
+            if (_ImageType == ImageBusinessLogic.ImageTypes.NodeImage ||
                 _ImageType == ImageBusinessLogic.ImageTypes.DefaultImages)
             {
                 // Point and default images are drawn at tree-icon size in the icon, thumbnail and
@@ -157,7 +157,7 @@ namespace RentaZo.SystemImage
                     usPages.Maximum = _ImageManager.RetrievePageCount();
                     usPages.Value = 0;
 
-                    if (_ImageType == ImageBusinessLogic.ImageTypes.Point ||
+                    if (_ImageType == ImageBusinessLogic.ImageTypes.NodeImage ||
                         _ImageType == ImageBusinessLogic.ImageTypes.DefaultImages)
                     {
                         ultraListView1.ViewSettingsIcons.ImageSize = RentaZo.Base_Classes.BLShared.TreeNodeIconSize;
