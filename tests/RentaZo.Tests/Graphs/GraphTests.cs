@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Npgsql;
+using RentaZo.Alarm;
+using RentaZo.Base_Classes;
+using RentaZo.Basic_Trending;
+using RentaZo.DatabaseSetup;
+using RentaZo.DomainGraphs;
+using RentaZo.Measurement;
+using RentaZo.Node;
+using RentaZo.Operator;
+using RentaZo.Persistency.DAL;
+using RentaZo.SystemImage;
+using Xunit;
+using ZedGraph;
+
+namespace RentaZo.Tests.Graphs
+{
+    [Collection("Database")]
+    public class GraphTests
+    {
+        [Fact]
+        public void StaticTrendShowsTheStoredMeasurementsAndTheAlarmBands()
+        {
+            MeasurementNode shaft = NewMeasurementNode("0x0801"); // RPM sensor
+            DateTime first = new DateTime(2024, 3, 5, 10, 0, 0);
+            double[] values = { 1200, 1480.5, 1910.25 };
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)shaft.NodeID);
+            for (int i = 0; i < values.Length; i++)
+                Assert.True(measurements.SaveMeasurement(first.AddDays(i), values[i], false, true, null));
+
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            Alarm.Alarm overspeed = new Alarm.Alarm { AlarmName = "Overspeed", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.RPM, AlarmSensor = shaft.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
+            overspeed.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 1500 });
+            overspeed.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 1800 });
+            Assert.True(alarms.AttachAlarm((int)shaft.NodeID, (int)alarms.SaveAndRetrieveAlarm(overspeed).AlarmID));
+
+            // The stored defaults limit nothing, so every reading comes back, oldest first.
+            DataTable layer = new StatTrendBusinessLogic((int)shaft.NodeID).RetrieveGraphLayerData(StatTrendBusinessLogic.LayerTypes.MainGraph);
+            Assert.Equal(values, layer.Rows.Cast<DataRow>().Select(r => (double)r[StatTrendBusinessLogic.LayerDataColumns.RPMValue.ToString()]));
+
+            // The trend as the tree opens it, drawn with one pane per curve: the pane shows the alarm bands.
+            using (frmStaticTrending trend = new frmStaticTrending((int)shaft.NodeID))
+            {
+                typeof(frmStaticTrending).GetMethod("CreateGraph", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(trend, new object[] { true });
+                GraphPane pane = ((ZedGraphControl)trend.Controls.Find("zedGraphControl", true).Single()).MasterPane.PaneList.Single();
+                IPointList curve = pane.CurveList.Single().Points;
+                Assert.Equal(values, Enumerable.Range(0, curve.Count).Select(i => curve[i].Y));
+                Assert.Equal(values.Select((v, i) => (double)new XDate(first.AddDays(i))), Enumerable.Range(0, curve.Count).Select(i => curve[i].X));
+
+                ArrowObj[] bands = pane.GraphObjList.OfType<ArrowObj>().OrderBy(a => a.Location.Y).ToArray();
+                Assert.Equal(new[] { 1500.0, 1800.0 }, bands.Select(a => a.Location.Y));
+                Assert.Equal(alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger).LevelColor.LevelColor, bands[1].Line.Color);
+            }
+        }
+
+        [Fact]
+        public void FrequencyGraphOfAStoredSinePeaksAtItsFrequency()
+        {
+            MeasurementNode bearing = NewMeasurementNode("0x0301"); // ultrasound recording sensor
+            // One second of a 1 kHz sine at 8 kHz, 16-bit mono, imported as a wave file (stored FLAC-compressed).
+            string file = Path.Combine(Path.GetTempPath(), "sine1k.wav");
+            using (BinaryWriter wav = new BinaryWriter(File.Create(file)))
+            {
+                wav.Write(Encoding.ASCII.GetBytes("RIFF")); wav.Write(36 + 16000); wav.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+                wav.Write(16); wav.Write((short)1); wav.Write((short)1); wav.Write(8000); wav.Write(16000); wav.Write((short)2); wav.Write((short)16);
+                wav.Write(Encoding.ASCII.GetBytes("data")); wav.Write(16000);
+                for (int i = 0; i < 8000; i++)
+                    wav.Write((short)(10000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0)));
+            }
+            Directory.CreateDirectory(BLShared.TempWavFolder);
+            ExtendedMeasurement recording = new ExtendedMeasurement
+            {
+                CategoryID = bearing.NodeID, Sensor = bearing.CategoryDetail.CategorySensor, IsManuallyEntered = true,
+                MeasuredDateTime = new DateTime(2024, 3, 5, 10, 0, 0), MeasuredPrimeValue = 40,
+                Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(), AttachedWaveFile = new WaveFile(file, (int)bearing.NodeID)
+            };
+            int? id = new MeasurementBusinessLogic((int)bearing.NodeID).SaveMeasurementAndRetrieveLastID(recording, false);
+            Assert.NotNull(id);
+
+            WaveFile stored = MeasurementBusinessLogic.RetrieveWaveFile((int)bearing.NodeID, (int)id);
+            Assert.True(stored.IsValid());
+            using (frmDynamicTrending fft = new frmDynamicTrending(frmDynamicTrending.DynamicMode.FrequencyDomain, stored, frmDynamicTrending.DisplayMode.Graph, frmDynamicTrending.SpecialFFTFunction.None))
+            {
+                typeof(frmDynamicTrending).GetMethod("CreateGraph", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fft, null);
+                GraphPane pane = ((ZedGraphControl)fft.Controls.Find("zedGraphControl", true).Single()).GraphPane;
+                IPointList spectrum = pane.CurveList.Single().Points;
+                PointPair peak = Enumerable.Range(0, spectrum.Count).Select(i => spectrum[i]).OrderByDescending(p => p.Y).First();
+                Assert.Equal("kHz", pane.XAxis.Title.Text);
+                Assert.InRange(peak.X, 0.999, 1.001); // 8 kHz over 8192 points: 1 kHz is bin 1024
+            }
+        }
+
+        /// <summary>
+        /// A fresh database set up by the program, holding a plant, a pump and one measurement node of the given sensor.
+        /// </summary>
+        private static MeasurementNode NewMeasurementNode(string SoftID)
+        {
+            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
+            {
+                admin.Open();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_graphs WITH (FORCE)", admin).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE rentazo_graphs", admin).ExecuteNonQuery();
+            }
+            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
+                "PostGreSQL", "localhost", "5432", "rentazo_graphs", "rentazo", "postgres", "postgres");
+            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
+            Assert.True(setup.InitializeDatabase(true));
+
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            return nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, SoftID, null, null, null, null, null);
+        }
+    }
+}
