@@ -100,7 +100,14 @@ namespace RentaZo.Alarm
         {
             PreviousValue = 0,
             ReferenceValue = 1,
-            StartingValue = 2
+            StartingValue = 2,
+            // The names the callers use for the previous-value mode; they store the same number.
+            One_Before_Latest_Measure = PreviousValue,
+            LastValue = PreviousValue,
+            LatestValue = PreviousValue,
+            LastMeasurement = PreviousValue,
+            MaximumValue = PreviousValue,
+            CurrentMax = PreviousValue
         }
         public enum ValidOn
         {

@@ -159,9 +159,9 @@ namespace RentaZo.Listings
                             Alarm.CompareWith = _ResManager.GetString("String78", BLShared.CurrentUICulture);
                         }
                     }
-                    else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.UltraSonic)
+                    else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                     {
-                        if (Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.USAverageRMS)
+                        if (Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.USRMS)
                         {
                             Alarm.CompareWith = _ResManager.GetString("String83", BLShared.CurrentUICulture);
                         }
@@ -711,12 +711,12 @@ namespace RentaZo.Listings
                             // Differences for temperature, the Dry field of humidity groups and
                             // RMS or peak acceleration are converted and rounded to two decimals.
                             // Every other case falls to the last branch and prints the stored
-                            // difference unrounded. Increase prefixes "+" and any other level type
+                            // difference unrounded. GrowingUp prefixes "+" and any other level type
                             // "-", so a stored 10 prints "+10" or "-10". WarningDifference.Value
                             // throws InvalidOperationException if the difference is null.
                             if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture) // Tempreture
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     Level.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertTemperaturePercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].WarningDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -728,7 +728,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Humidity_Temperature &&
                                     Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.Dry) // Tempreture
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     Level.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertTemperaturePercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].WarningDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -740,7 +740,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic &&
                                 Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RMSAcceleration) // Acceleration
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     Level.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].WarningDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -752,7 +752,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic &&
                                 Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.PeakAcceleration) // Peak Acc
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     Level.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].WarningDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -763,7 +763,7 @@ namespace RentaZo.Listings
                             }
                             else
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     Level.ValueRange = "+" + Alarms[i].RelativeModeAlarm.RelativeLevels[j].WarningDifference.Value.ToString(BLShared.CurrentCulture);
                                 }
@@ -849,7 +849,7 @@ namespace RentaZo.Listings
 
                             if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture) // Tempreture
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     RelativeLevel.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertTemperaturePercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].DangerDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -861,7 +861,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Humidity_Temperature &&
                                     Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.Dry) // Tempreture
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     RelativeLevel.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertTemperaturePercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].DangerDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -873,7 +873,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic &&
                                 Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RMSAcceleration) // Acceleration
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     RelativeLevel.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].DangerDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -885,7 +885,7 @@ namespace RentaZo.Listings
                             else if (_SensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic &&
                                 Alarms[i].TriggerField == AlarmBusinessLogic.FieldsOnTrigger.PeakAcceleration) // Acceleration
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     RelativeLevel.ValueRange = "+" + Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Alarms[i].RelativeModeAlarm.RelativeLevels[j].DangerDifference.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
@@ -896,7 +896,7 @@ namespace RentaZo.Listings
                             }
                             else
                             {
-                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.LevelTypes.Increase)
+                                if (Alarms[i].RelativeModeAlarm.RelativeLevels[j].LevelType == AlarmBusinessLogic.RelativeLevelTypes.GrowingUp)
                                 {
                                     RelativeLevel.ValueRange = "+" + Alarms[i].RelativeModeAlarm.RelativeLevels[j].DangerDifference.Value.ToString(BLShared.CurrentCulture);
                                 }
@@ -922,7 +922,7 @@ namespace RentaZo.Listings
                     }
                     Alarm.RelativeLevels = relativeLevels;
 
-                    List<CurrentPoints> ConcernedPoints = _AlarmManager.RetrieveAttachedNodes(Convert.ToInt32(Alarms[i].AlarmID));
+                    List<NodeBase> ConcernedPoints = _AlarmManager.RetrieveAttachedNodes(Convert.ToInt32(Alarms[i].AlarmID));
                     for (int j = 0; j < ConcernedPoints.Count; j++)
                     {
                         // A node is listed only if the tree returned by

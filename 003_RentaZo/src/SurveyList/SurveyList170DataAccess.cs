@@ -759,9 +759,9 @@ namespace RentaZo.SurveyList
             IDataReader CurrentReader = null;
             bool Exisits = false;
 
-            // In ADD mode any list under the root with this name counts as a clash. Otherwise the
+            // In NewEntry mode any list under the root with this name counts as a clash. Otherwise the
             // list's own row is excluded, so saving a list under its current name is not a clash.
-            if (CurrentMode == BLUASShared.UIModes.ADD)
+            if (CurrentMode == BLUASShared.UIModes.NewEntry)
             {
                 _SQL = "Select survey_id from tbl_mast_survey_ixvilio where tree_id={0} and survey_name='{1}';";
                 // The name is escaped but not uppercased, while every save stores names in upper

@@ -578,7 +578,7 @@ namespace RentaZo.SurveyList
             return _SurveyList;
         }
         /// <summary>
-        /// In New mode, any list under the same root with this name counts. In other modes, the
+        /// In NewEntry mode, any list under the same root with this name counts. In other modes, the
         /// list's own lst_id is excluded, so saving a list under its unchanged name is not reported
         /// as a clash.
         /// </summary>
@@ -587,7 +587,7 @@ namespace RentaZo.SurveyList
             System.Data.IDataReader _DR = null;
             bool _IsExist = false;
 
-            if (CurrentMode == UIModes.New)
+            if (CurrentMode == UIModes.NewEntry)
             {
                 _SQL = "Select lst_id from tbl_mast_lists where df_id={0} and lst_name='{1}';";
                 _SQL = string.Format(_SQL, CurrentList.RootID, CurrentList.SurverListName.Replace("'", "''"));
