@@ -100,8 +100,8 @@ namespace RentaZo.Basic_Trending
 
 
 
-					// Both acoustic sensor groups share the ultrasonic curves and settings.
-					if (_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic || _GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.AcousticDetail)
+					// Ultrasound and acoustic basic sensors share the ultrasonic curves and settings.
+					if (_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic || _GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
 					{
 						// A setting that cannot be converted to an integer makes this curve
 						// visible by default. Any nonzero integer shows it and 0 hides it, so "2"

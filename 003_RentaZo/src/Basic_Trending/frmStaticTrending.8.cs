@@ -80,10 +80,10 @@ namespace RentaZo.Basic_Trending
                     {
                         #region"Ultrasonic Sensors Overlay" 
 
-                        // Acoustic_Basic sensors take the ultrasonic path. The group checks are
+                        // Ultrasound_Basic and Acoustic_Basic sensors take the ultrasonic path. The group checks are
                         // separate ifs, not else-if, but each compares one SensorGroupType against
                         // a different value, so at most one block runs per overlay.
-                        if (objOverlayCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasonic || objOverlayCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic)
+                        if (objOverlayCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic || objOverlayCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic)
                         {
                             #region"Prepares the overlay display settings"
                             // Flags are read afresh for each overlay before the switch uses them,
