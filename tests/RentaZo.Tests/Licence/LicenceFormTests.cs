@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using RentaZo.Base_Classes;
+using RentaZo.Base_Classes.License;
+using RentaZo.Base_Forms;
+using RentaZo.SystemConfig;
+using RentaZo.Tests.Login;
+using Xunit;
+
+namespace RentaZo.Tests.Licence
+{
+    public class LicenceFormTests
+    {
+        private static Control Find(Form form, string name)
+        {
+            return form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void LicenceDataThatLicenseLogicRefusesIsNotActivated()
+        {
+            using (LicenceForm form = new LicenceForm())
+            {
+                form.Show();
+                Find(form, "txtSerial").Text = "1234567";
+                Find(form, "txtUser").Text = "Tester";
+                Find(form, "txtCompany").Text = "Test company";
+                Find(form, "txtLicenceCode").Text = "7654321";
+                ((Button)Find(form, "cmdActivate")).PerformClick();
+
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.False(new LicenseLogic().CheckActiveLicence());
+            }
+        }
+
+        [Fact]
+        public void TrialModeIsEnteredOnlyWhileTheTrialIsValid()
+        {
+            ProgramDatabase.Create("rentazo_licence_tests");
+            BLShared.IsTrialMode = false;
+            SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
+            settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings,
+                SysConfigBusinessLogic.DefaultSettings.TrialLaunches, BLShared.TrialLaunchesAllowed.ToString()));
+            settings.ReloadDefaultSettings();
+
+            using (LicenceForm form = new LicenceForm())
+            {
+                form.Show();
+                Assert.False(Find(form, "cmdTrial").Enabled); // all trial launches used
+                ((Button)Find(form, "cmdTrial")).PerformClick();
+                Assert.False(BLShared.IsTrialMode);
+            }
+
+            BLShared.ResetLaunchCounter();
+            using (LicenceForm form = new LicenceForm())
+            {
+                form.Show();
+                ((Button)Find(form, "cmdTrial")).PerformClick();
+                Assert.True(BLShared.IsTrialMode);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+    }
+}
