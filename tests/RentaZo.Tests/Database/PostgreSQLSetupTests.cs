@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Npgsql;
+using RentaZo.Base_Classes;
 using RentaZo.DatabaseSetup;
 using RentaZo.Node;
 using RentaZo.Persistency.DAL;
@@ -27,9 +28,13 @@ namespace RentaZo.Tests.Database
             PersistenceFacade facade = PersistenceFacade.GetInstance;
             facade.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL; // mappers on the database just set up
             Assert.True(setup.InitializeDatabase(true));
+            // A new schema stores version 0, so the first start runs every version update on it.
+            BLShared.ReadCurrentVersion();
+            Assert.True(DbSetupBusinessLogic.NewVersionUpdates());
 
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            Assert.True(nodes.SaveDatabase("Plant", null));
+            DatabaseNode plant = nodes.RetrieveDatabase("Plant");
             TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             Assert.Equal("Pump 1", nodes.RetrieveTreeNode((int)pump.NodeID).NodeName);
 
