@@ -668,6 +668,25 @@ namespace RentaZo
         }
 
         /// <summary>
+        /// The MDI tabs carry their window's tag as tool tip (set when a graph opens), which the
+        /// tab shows by itself; entering or leaving a tab element needs nothing more.
+        /// </summary>
+        private void utmMidiManager_MouseEnterElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void utmMidiManager_MouseLeaveElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// The desktop alert shows no links (TreatCaptionAsLink and TreatTextAsLink are off).
+        /// </summary>
+        private void ultraDesktopAlert1_DesktopAlertLinkClicked(object sender, Infragistics.Win.Misc.DesktopAlertLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
         /// Categories may drop onto a tree node whose children are categories or that has no
         /// children yet. Measurements may drop only onto a category whose sensor group type matches
         /// the source category's. Any exception is reported and the method returns false.

@@ -54,7 +54,7 @@ namespace RentaZo
 						{
 							if (oWaveFile.IsValid())
 							{
-								if (GraphType == DomainGraphs.DomainGraphBusinessLogic.DomainGraphs.Time)
+								if (GraphType == DomainGraphs.DomainGraphBusinessLogic.DomainGraphs.TimeDomain)
 								{
 									DomainGraphs.frmDynamicTrending oTimeDomainGraph = null;
 									// Windows are looked up by category ID and measurement ID. A
