@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+using Npgsql;
+using RentaZo.Alarm;
+using RentaZo.Base_Classes;
+using RentaZo.DatabaseSetup;
+using RentaZo.Node;
+using RentaZo.Persistency.DAL;
+using RentaZo.SystemImage;
+using RentaZo.Views.Alarm;
+using Xunit;
+
+namespace RentaZo.Tests.Alarm
+{
+    [Collection("Database")]
+    public class AlarmTests
+    {
+        [Fact]
+        public void AbsoluteAndRelativeAlarmsOnANodeReadBackThroughTheAlarmViews()
+        {
+            MeasurementNode point = NewPoints(1)[0];
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+
+            // As frmAlarm builds them: an absolute alarm on the RMS value, a relative one (previous measurement) on the peak.
+            RentaZo.Alarm.Alarm absolute = NewAlarm("Bearing RMS", AlarmBusinessLogic.FieldsOnTrigger.USRMS, point);
+            absolute.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+            absolute.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 40 });
+            absolute.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 55.5 });
+            RentaZo.Alarm.Alarm relative = NewAlarm("Peak drift", AlarmBusinessLogic.FieldsOnTrigger.USPeak, point);
+            relative.RelativeModeAlarm = new RelativeModeAlarm { Mode = AlarmBusinessLogic.RelativeModes.PreviousValue };
+            relative.RelativeModeAlarm.RelativeLevels.Add(new RelativeLevel(AlarmBusinessLogic.RelativeLevelTypes.GrowingUp) { WarningDifference = 5, DangerDifference = 10 });
+            relative.RelativeModeAlarm.RelativeLevels.Add(new RelativeLevel(AlarmBusinessLogic.RelativeLevelTypes.GrowingDown) { WarningDifference = 4, DangerDifference = 8 });
+            Assert.True(alarms.AttachAlarm((int)point.NodeID, (int)alarms.SaveAndRetrieveAlarm(absolute).AlarmID));
+            Assert.True(alarms.AttachAlarm((int)point.NodeID, (int)alarms.SaveAndRetrieveAlarm(relative).AlarmID));
+
+            // The main window's alarm grid for the point.
+            List<AlarmHeaderView> views = new NodeBusinessLogic().RetrieveAlarmViews((int)point.NodeID);
+            Assert.Equal(new[] { "Bearing RMS", "Peak drift" }, views.Select(v => v.AlarmName).OrderBy(n => n));
+
+            AlarmHeaderView absoluteView = views.Single(v => v.AlarmName == "Bearing RMS");
+            Assert.Equal(point.NodeID, absoluteView.CategoryID);
+            Assert.Equal("USRMS", absoluteView.TriggerOn);
+            Assert.Equal(new[] { "40", "55.5" }, absoluteView.AbsoluteLevels.Select(l => l.ThValue).OrderBy(t => t));
+            Assert.Empty(absoluteView.SafeAlarm);
+            Assert.Empty(absoluteView.RelativeAlarm);
+
+            AlarmRelativeHeaderView relativeView = views.Single(v => v.AlarmName == "Peak drift").RelativeAlarm.Single();
+            string previousMeasurement = new ResourceManager("RentaZo.Node.NodeStrings", typeof(NodeBusinessLogic).Assembly).GetString("String60", BLShared.CurrentUICulture);
+            Assert.Equal(previousMeasurement, relativeView.CompareWith);
+            Assert.Equal(new[] { "5", "10", "4", "8" }, new[] { relativeView.GrowUpWarningValue, relativeView.GrowUpDangerValue, relativeView.GrowDownWarningValue, relativeView.GrowDownDangerValue });
+        }
+
+        [Fact]
+        public void AnAlarmAttachedToSeveralPointsIsDetachedOneByOneAndAllFromAPoint()
+        {
+            List<MeasurementNode> points = NewPoints(3);
+            string[] ids = points.Select(p => p.NodeID.ToString()).ToArray();
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm alarm = NewAlarm("Crest factor", AlarmBusinessLogic.FieldsOnTrigger.USCrestFactor, points[0]);
+            alarm.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+            alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 6 });
+            int alarmID = (int)alarms.SaveAndRetrieveAlarm(alarm).AlarmID;
+            Assert.False(alarms.IsAttached(alarmID));
+
+            // Explorer bar "attach with existing": frmAlarm attaches the chosen alarm to every selected point.
+            Assert.True(alarms.AttachAlarm(ids, alarmID));
+            Assert.Equal(ids, alarms.RetrieveAttachedNodes(alarmID).Select(n => n.NodeID.ToString()).OrderBy(i => int.Parse(i)));
+
+            // Alarm grid "detach" on the second point, tree "detach all alarms" on the first.
+            Assert.True(alarms.DetachAlarm((int)points[1].NodeID, alarmID));
+            Assert.True(alarms.DetachAllAlarms((int)points[0].NodeID));
+            Assert.Equal(new[] { ids[2] }, alarms.RetrieveAttachedNodes(alarmID).Select(n => n.NodeID.ToString()));
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            Assert.Empty(nodes.RetrieveAlarmViews((int)points[0].NodeID));
+            Assert.Equal("Crest factor", nodes.RetrieveAlarmViews((int)points[2].NodeID).Single().AlarmName);
+
+            Assert.True(alarms.DetachAlarm((int)points[2].NodeID, alarmID));
+            Assert.False(alarms.IsAttached(alarmID));
+        }
+
+        private static RentaZo.Alarm.Alarm NewAlarm(string Name, AlarmBusinessLogic.FieldsOnTrigger Trigger, MeasurementNode Point)
+        {
+            return new RentaZo.Alarm.Alarm { AlarmName = Name, TriggerField = Trigger, AlarmSensor = Point.CategoryDetail.CategorySensor };
+        }
+
+        /// <summary>
+        /// A fresh database set up by the program, with Count ultrasound measurement points (cable sensor 0x0201) under one machine.
+        /// </summary>
+        private static List<MeasurementNode> NewPoints(int Count)
+        {
+            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
+            {
+                admin.Open();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_alarms WITH (FORCE)", admin).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE rentazo_alarms", admin).ExecuteNonQuery();
+            }
+            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
+                "PostGreSQL", "localhost", "5432", "rentazo_alarms", "rentazo", "postgres", "postgres");
+            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
+            Assert.True(setup.InitializeDatabase(true));
+            AlarmBusinessLogic.AlarmList.Clear(); // as on a switch of database: cached alarms belong to the last one
+
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            List<MeasurementNode> points = new List<MeasurementNode>();
+            for (int i = 1; i <= Count; i++)
+                points.Add(nodes.SaveAndRetrieveCategory("Bearing " + i, (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            return points;
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Npgsql;
+using RentaZo.Base_Classes;
+using RentaZo.DatabaseSetup;
+using RentaZo.Node;
+using RentaZo.Persistency.DAL;
+using RentaZo.SurveyList;
+using RentaZo.SystemImage;
+using Xunit;
+using TreeNode = RentaZo.Node.TreeNode;
+
+namespace RentaZo.Tests.SurveyList
+{
+    [Collection("Database")]
+    public class SurveyListTests
+    {
+        [Fact]
+        public void AListCreatedInTheDialogTakesThePointsAndIsRenamedInTheDialog()
+        {
+            TreeNode pump = NewMachine();
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+
+            // Explorer bar "attach to new list": the dialog saves the list, the caller adds the points to LastSavedListID.
+            int listID = SaveInDialog(new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270), null, "Route A");
+            SurveyListBusinessLogic lists = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+            Assert.True(lists.SaveSurveyListItemsForSurvey270(listID, new[] { driveEnd.NodeID.ToString(), freeEnd.NodeID.ToString() }));
+
+            List<SurveyListItem> items = lists.RetrieveSurveyListItems(listID);
+            Assert.Equal(new[] { "Drive end", "Free end" }, items.Select(i => i.TreeNodeName));
+            Assert.Equal(new[] { driveEnd.NodeID, freeEnd.NodeID }, items.Select(i => i.TreeNodeID));
+
+            // List menu "edit": the dialog shows the stored name and saves the new one under the same ID.
+            Assert.Equal(listID, SaveInDialog(new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270, BLShared.UIModes.EditEntry, listID), "Route A", "Route B"));
+            Assert.Equal(new[] { "Route B" }, lists.RetrieveSurveyLists().Select(l => l.SurverListName));
+            Assert.Equal(2, lists.RetrieveSurveyListItems(listID).Count);
+        }
+
+        [Fact]
+        public void AnIxvilioSurveyIsStoredInCapitalsAndTakesTheMachine()
+        {
+            TreeNode pump = NewMachine();
+
+            int surveyID = SaveInDialog(new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO), null, "route 7");
+            SurveyListBusinessLogic surveys = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO);
+            Assert.Equal("ROUTE 7", surveys.RetrieveSurveyList(surveyID).SurverListName);
+
+            // IXVILIO surveys hold machines, named by their GARRALIA170 name.
+            Assert.True(surveys.SaveSurveyListItemsForSurvey170(surveyID, new[] { pump.NodeID.ToString() }));
+            Assert.Equal("PUMP1", surveys.RetrieveSurveyListItems(surveyID).Single().TreeNodeName);
+        }
+
+        /// <summary>
+        /// Types the name into the dialog and presses Save, as the user does; returns LastSavedListID.
+        /// </summary>
+        private static int SaveInDialog(frmSurveyList Dialog, string ShownName, string NewName)
+        {
+            using (Dialog)
+            {
+                Dialog.Show();
+                TextBox name = (TextBox)Dialog.Controls.Find("txtListName", true).Single();
+                if (ShownName != null)
+                    Assert.Equal(ShownName, name.Text);
+                name.Text = NewName;
+                ((Button)Dialog.Controls.Find("cmdSave", true).Single()).PerformClick();
+                Assert.Equal(BLShared.UIStatus.Completted, Dialog.CurrentStatus);
+                return (int)Dialog.LastSavedListID;
+            }
+        }
+
+        /// <summary>
+        /// A fresh database set up by the program, opened as the current database, with one machine.
+        /// </summary>
+        private static TreeNode NewMachine()
+        {
+            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
+            {
+                admin.Open();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_surveys WITH (FORCE)", admin).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE rentazo_surveys", admin).ExecuteNonQuery();
+            }
+            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
+                "PostGreSQL", "localhost", "5432", "rentazo_surveys", "rentazo", "postgres", "postgres");
+            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
+            Assert.True(setup.InitializeDatabase(true));
+
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            BLShared.CurrentDatabaseID = plant.NodeID; // lists belong to the open database
+            return nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+        }
+    }
+}
