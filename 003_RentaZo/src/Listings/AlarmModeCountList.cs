@@ -4,23 +4,23 @@ namespace RentaZo.Listings
 {
     class AlarmModeCountList
     {
-        public int NodeID;  
+        public int NodeID { get; set; }  
         /// <summary>
-        /// Text fields start empty, not null.
+        /// Texts start empty, not null.
         /// </summary>
-        public string NodeAlarmLevel = string.Empty;
-        public string NodePath = string.Empty;        
-        public string PrimeValue = string.Empty;
+        public string NodeAlarmLevel { get; set; } = string.Empty;
+        public string NodePath { get; set; } = string.Empty;        
+        public string PrimeValue { get; set; } = string.Empty;
         /// <summary>
-        /// This field hides the System.DateTime type inside this class; write System.DateTime
+        /// This property hides the System.DateTime type inside this class; write System.DateTime
         /// there.
         /// </summary>
-        public string DateTime = string.Empty;
-        public string Unit = string.Empty;
-        public string AlarmName = string.Empty;
-        public string LevelName = string.Empty;
-        public string AlarmMode = string.Empty;
-        public string ModeCount = string.Empty;
-        public string Narrative = string.Empty;
+        public string DateTime { get; set; } = string.Empty;
+        public string Unit { get; set; } = string.Empty;
+        public string AlarmName { get; set; } = string.Empty;
+        public string LevelName { get; set; } = string.Empty;
+        public string AlarmMode { get; set; } = string.Empty;
+        public string ModeCount { get; set; } = string.Empty;
+        public string Narrative { get; set; } = string.Empty;
     }
 }

@@ -263,11 +263,11 @@ namespace RentaZo.Listings
             if (this.optReport.Checked == true)
             {
                 SystemConfig.SysConfigBusinessLogic _SysConfigManager = new SystemConfig.SysConfigBusinessLogic();
-                // Only A4Page and Letter produce a report. Any other stored size shows nothing and
+                // Only A4 and Letter produce a report. Any other stored size shows nothing and
                 // gives no message.
                 SystemConfig.SysConfigBusinessLogic.PaperSizes _PaperSize = (SystemConfig.SysConfigBusinessLogic.PaperSizes)Convert.ToInt32(_SysConfigManager.RetrieveDefaultSetting(SystemConfig.SysConfigBusinessLogic.DefaultSettings.ReportPaperSize));
                 Node.DatabaseNode _DatabaseNode = _NodeManager.RetrieveDatabase(Convert.ToInt32(BLShared.CurrentDatabaseID));
-                if (_PaperSize == SystemConfig.SysConfigBusinessLogic.PaperSizes.A4Page)
+                if (_PaperSize == SystemConfig.SysConfigBusinessLogic.PaperSizes.A4)
                 {
                     rptMesMissed _rptMissed = new rptMesMissed();
                     _rptMissed.SetDataSource(MisList);

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
+using Npgsql;
+using RentaZo.Alarm;
+using RentaZo.Base_Classes;
+using RentaZo.DatabaseSetup;
+using RentaZo.Listings;
+using RentaZo.Measurement;
+using RentaZo.Node;
+using RentaZo.Persistency.DAL;
+using RentaZo.Reports;
+using RentaZo.SurveyList;
+using RentaZo.SystemImage;
+using Xunit;
+using TreeNode = RentaZo.Node.TreeNode;
+
+namespace RentaZo.Tests.Reports
+{
+    /// <summary>
+    /// Each listing form, on the report option, fills its report and shows it in frmReportViewer:
+    /// the rows of a small tree made for the test are on screen, one grid per report and subreport.
+    /// </summary>
+    [Collection("Database")]
+    public class ListingReportTests
+    {
+        private static readonly ResourceManager Strings = new ResourceManager("RentaZo.Listings.ListingStrings", typeof(frmTreeStructure).Assembly);
+
+        [Fact]
+        public void NodeListShowsEveryPointOfTheTree()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            TreeNode pump = NewTree();
+            MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+
+            using (frmTreeStructure form = new frmTreeStructure())
+            using (frmReportViewer viewer = Report(form, f => ((RadioButton)f.Controls.Find("optEntireTree", true).Single()).Checked = true, "cmdOk"))
+            {
+                Assert.Equal("rptNodeList", viewer.Text);
+                Assert.Equal(new[] {
+                    new[] { "Drive end", nodes.RetrieveNodeFullPath((int)driveEnd.NodeID) },
+                    new[] { "Free end", nodes.RetrieveNodeFullPath((int)freeEnd.NodeID) } },
+                    Rows(viewer, "rptNodeList", "NodeName", "NodePath"));
+            }
+        }
+
+        [Fact]
+        public void AlarmListShowsTheAlarmItsLevelsAndItsPoint()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            MeasurementNode bearing = nodes.SaveAndRetrieveCategory("Bearing 1", (int)NewTree().NodeID, "0x0201", null, null, null, null, null);
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm alarm = new RentaZo.Alarm.Alarm { AlarmName = "Bearing RMS", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.USRMS, AlarmSensor = bearing.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
+            alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 40 });
+            alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 55.5 });
+            string alarmID = alarms.SaveAndRetrieveAlarm(alarm).AlarmID.ToString();
+            Assert.True(alarms.AttachAlarm((int)bearing.NodeID, int.Parse(alarmID)));
+
+            // Attached points are listed when the main window's tree holds them.
+            UltraTree mainTree = new UltraTree();
+            mainTree.Nodes.Add(new UltraTreeNode(bearing.NodeID.ToString(), "Bearing 1"));
+            BLShared.SetRefutMainTree(ref mainTree);
+            using (RentaZo.Listings.frmAlarmList form = new RentaZo.Listings.frmAlarmList())
+            using (frmReportViewer viewer = Report(form, f => { }, "cmdOk"))
+            {
+                Assert.Equal(new[] { new[] { alarmID, "Bearing RMS" } }, Rows(viewer, "rptAlarmList", "HeaderID", "AlarmName"));
+                Assert.Equal(new[] { new[] { "Danger", alarmID }, new[] { "Warning", alarmID } }, Rows(viewer, "rptAlarmLevels", "AlarmLevel", "HeaderID"));
+                Assert.Equal(new[] { new[] { "Bearing 1", alarmID } }, Rows(viewer, "rptAttachNodes", "CategoryName", "HeaderID"));
+            }
+            mainTree = null;
+            BLShared.SetRefutMainTree(ref mainTree);
+        }
+
+        [Fact]
+        public void MissedMeasurementsListsPointsNeverMeasuredOrOverdueOnly()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            TreeNode pump = NewTree();
+            // RPM points measured once a day.
+            nodes.SaveAndRetrieveCategory("Never measured", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
+            MeasurementNode recent = nodes.SaveAndRetrieveCategory("Measured today", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
+            MeasurementNode overdue = nodes.SaveAndRetrieveCategory("Overdue", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
+            DateTime lastMeasured = DateTime.Now.AddDays(-3).AddMinutes(-5);
+            Assert.True(new MeasurementBusinessLogic((int)recent.NodeID).SaveMeasurement(DateTime.Now.AddHours(-1), 1500, false, true, null));
+            Assert.True(new MeasurementBusinessLogic((int)overdue.NodeID).SaveMeasurement(lastMeasured, 1500, false, true, null));
+
+            using (frmMissedMeasure form = new frmMissedMeasure())
+            using (frmReportViewer viewer = Report(form, f => { }, "cmdOk"))
+            {
+                Assert.Equal(new[] {
+                    new[] { "Never measured", Strings.GetString("String54", BLShared.CurrentUICulture), Strings.GetString("String55", BLShared.CurrentUICulture) },
+                    new[] { "Overdue", string.Format(BLShared.PCCulture, "{0:d}", lastMeasured), "3 " + Strings.GetString("String56", BLShared.CurrentUICulture) } },
+                    Rows(viewer, "rptMesMissed", "NodeName", "LastMeasureDate", "Delay"));
+            }
+        }
+
+        [Fact]
+        public void MeasurementDetailsShowEachReadingOfTheTickedPoints()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            MeasurementNode shaft = nodes.SaveAndRetrieveCategory("Shaft", (int)NewTree().NodeID, "0x0801", null, null, null, null, null);
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)shaft.NodeID);
+            Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 5, 10, 0, 0), 1200, false, true, null));
+            Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 6, 10, 0, 0), 1480.5, false, true, null));
+
+            // The form lists every point ticked; View builds the rows.
+            using (MeasurePara form = new MeasurePara())
+            using (frmReportViewer viewer = Report(form, f => { }, "cmdView"))
+            {
+                string path = nodes.RetrieveNodeFullPath((int)shaft.NodeID);
+                Assert.Equal(new[] {
+                    new[] { (1200.0).ToString(BLShared.CurrentCulture), path, "RPM" },
+                    new[] { (1480.5).ToString(BLShared.CurrentCulture), path, "RPM" } },
+                    Rows(viewer, "repMeasureDetails", "PrimeValue", "CategoryPath", "Group"));
+            }
+        }
+
+        [Fact]
+        public void SurveyListShowsTheRouteAndItsPoints()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            TreeNode pump = NewTree();
+            MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            SurveyListBusinessLogic lists = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
+            string listID = lists.SaveAndRetriveSurveyList("Route A").SurverListID.ToString();
+            Assert.True(lists.SaveSurveyListItemsForSurvey270(int.Parse(listID), new[] { driveEnd.NodeID.ToString(), freeEnd.NodeID.ToString() }));
+
+            using (frmSurveys form = new frmSurveys(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270))
+            using (frmReportViewer viewer = Report(form, f => ((ListView)f.Controls.Find("lstLists", true).Single()).Items[0].Checked = true, "cmdOk"))
+            {
+                Assert.Equal(new[] { new[] { listID, "Route A" } }, Rows(viewer, "rptSurveyList", "ListID", "ListName"));
+                Assert.Equal(new[] {
+                    new[] { "Drive end", nodes.RetrieveNodeFullPath((int)driveEnd.NodeID), listID },
+                    new[] { "Free end", nodes.RetrieveNodeFullPath((int)freeEnd.NodeID), listID } },
+                    Rows(viewer, "rptSurveyDetails", "Node170Name", "NodeName", "ListID"));
+            }
+        }
+
+        /// <summary>
+        /// Shows the listing form, sets its options and presses its button as the user does;
+        /// returns the report window that opened.
+        /// </summary>
+        private static frmReportViewer Report(Form Listing, Action<Form> Options, string ButtonName)
+        {
+            Listing.Show();
+            Options(Listing);
+            ((Button)Listing.Controls.Find(ButtonName, true).Single()).PerformClick();
+            Application.DoEvents();
+            return Application.OpenForms.OfType<frmReportViewer>().Single();
+        }
+
+        /// <summary>
+        /// The cells of the given columns in the viewer's grid of that report or subreport, one
+        /// array per row, ordered by the first column.
+        /// </summary>
+        private static string[][] Rows(frmReportViewer Viewer, string ReportName, params string[] Columns)
+        {
+            TabPage page = Viewer.ReportViewer.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Single(p => p.Text == ReportName);
+            DataGridView grid = page.Controls.OfType<DataGridView>().Single();
+            return grid.Rows.Cast<DataGridViewRow>()
+                .Select(r => Columns.Select(c => Convert.ToString(r.Cells[c].Value)).ToArray())
+                .OrderBy(r => r[0]).ToArray();
+        }
+
+        /// <summary>
+        /// A fresh database set up by the program and opened as the current one by the system
+        /// user, holding a plant and one machine.
+        /// </summary>
+        private static TreeNode NewTree()
+        {
+            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
+            {
+                admin.Open();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_reports WITH (FORCE)", admin).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE rentazo_reports", admin).ExecuteNonQuery();
+            }
+            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
+                "PostGreSQL", "localhost", "5432", "rentazo_reports", "rentazo", "postgres", "postgres");
+            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
+            Assert.True(setup.InitializeDatabase(true));
+
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            BLShared.CurrentDatabaseID = plant.NodeID;
+            BLShared.CurrentUser = BLShared.DefaultUser;
+            return nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+        }
+    }
+}
