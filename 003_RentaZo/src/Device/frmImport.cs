@@ -74,7 +74,7 @@ namespace RentaZo.Device
                 progressBar1.Value = m_progress_value;
             }
         }
-        private BLShared.UIStatus _CurrentStatus = BLShared.UIStatus.NotStarted;
+        private BLShared.UIStatus _CurrentStatus = BLShared.UIStatus.None;
 
         /// <summary>
         /// Gets the current status of the user interface.
