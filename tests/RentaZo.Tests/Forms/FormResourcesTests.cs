@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RentaZo.Tests.Login;
+using Xunit;
+
+namespace RentaZo.Tests.Forms
+{
+    public class FormResourcesTests
+    {
+        // Every form whose InitializeComponent reads its layout and captions from the form's .resx.
+        private static readonly Func<Form>[] LocalizableForms =
+        {
+            () => new AboutSystem(),
+            () => new Basic_Trending.GraphOprions(new Node.MeasurementNode(), new List<Node.MeasurementNode>()),
+            () => new MainForm(),
+            () => new Reports.MeasurePara(),
+            () => new ProgressDialog(),
+            () => new Base_Forms.SplashForm(),
+            () => UASUpdate.UpdateForm.GetInstance(),
+            () => new Alarm.frmAlarm(),
+            () => new Listings.frmAlarmList(),
+            () => new SystemConfig.frmBasicTrendingDefaults(),
+            () => new Node.frmCategory(),
+            () => new Node.frmCategoryAlarm(),
+            () => new Node.frmCategoryIntervel(),
+            () => new DatabaseSetup.frmDbSetup(),
+            () => new SystemConfig.frmDefaultSettings(),
+            () => new DomainGraphs.frmDynamicTrending(DomainGraphs.frmDynamicTrending.DynamicMode.TimeDomain,
+                new Measurement.WaveFile(), DomainGraphs.frmDynamicTrending.DisplayMode.Graph,
+                DomainGraphs.frmDynamicTrending.SpecialFFTFunction.None),
+            () => new BackupRestore.frmEntDatabase(),
+            () => new Event.frmEvent(),
+            () => new Device.frmExport(),
+            () => new Measurement.frmExportWavefiles(),
+            () => new IXVILIO.frmGARRALIA170Download(),
+            () => new IXVILIO.frmGARRALIA170Upload(),
+            () => new SystemImage.frmImages(),
+            () => new Device.frmImport(),
+            () => new IXVILIO.frmImportDMData(),
+            () => new Measurement.frmMeasurement(),
+            () => new MeasurementParameter.frmMesParameter(),
+            () => new Listings.frmMissedMeasure(),
+            () => new Node.frmSchema("1234567", "default"),
+            () => new Node.frmSchemaInfo("default"),
+            () => new Basic_Trending.frmStaticTrending(),
+            () => new SurveyList.frmSurveyLists(),
+            () => new Listings.frmSurveys(SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO),
+            () => new Node.frmToDoList(),
+            () => new Node.frmTreeNode(),
+            () => new Listings.frmTreeStructure(),
+            () => new FFT.frmYValues(DomainGraphs.frmDynamicTrending.DynamicMode.TimeDomain),
+        };
+
+        [Fact]
+        public void EachLocalizableFormOpensWithItsResources()
+        {
+            ProgramDatabase.Create("rentazo_form_resources_tests");
+            List<string> failures = new List<string>();
+            foreach (Func<Form> create in LocalizableForms)
+            {
+                try
+                {
+                    using (Form form = create())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        form.Close();
+                    }
+                }
+                catch (Exception error)
+                {
+                    failures.Add(error.ToString());
+                }
+            }
+            Assert.Empty(failures);
+        }
+    }
+}
