@@ -25,25 +25,28 @@ namespace RentaZo.Tests.Reports
     /// the rows of a small tree made for the test are on screen, one grid per report and subreport.
     /// </summary>
     [Collection("Database")]
-    public class ListingReportTests
+    public class ListingReportTests : IDisposable
     {
         private static readonly ResourceManager Strings = new ResourceManager("RentaZo.Listings.ListingStrings", typeof(frmTreeStructure).Assembly);
+
+        /// <summary>
+        /// The main window's tree: the listings read the points' paths from it.
+        /// </summary>
+        private UltraTree MainTree = new UltraTree();
 
         [Fact]
         public void NodeListShowsEveryPointOfTheTree()
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             TreeNode pump = NewTree();
-            MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
-            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            Shown(nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
 
             using (frmTreeStructure form = new frmTreeStructure())
             using (frmReportViewer viewer = Report(form, f => ((RadioButton)f.Controls.Find("optEntireTree", true).Single()).Checked = true, "cmdOk"))
             {
                 Assert.Equal("rptNodeList", viewer.Text);
-                Assert.Equal(new[] {
-                    new[] { "Drive end", nodes.RetrieveNodeFullPath((int)driveEnd.NodeID) },
-                    new[] { "Free end", nodes.RetrieveNodeFullPath((int)freeEnd.NodeID) } },
+                Assert.Equal(new[] { new[] { "Drive end", @"Plant\Pump 1\Drive end" }, new[] { "Free end", @"Plant\Pump 1\Free end" } },
                     Rows(viewer, "rptNodeList", "NodeName", "NodePath"));
             }
         }
@@ -52,7 +55,7 @@ namespace RentaZo.Tests.Reports
         public void AlarmListShowsTheAlarmItsLevelsAndItsPoint()
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            MeasurementNode bearing = nodes.SaveAndRetrieveCategory("Bearing 1", (int)NewTree().NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode bearing = Shown(nodes.SaveAndRetrieveCategory("Bearing 1", (int)NewTree().NodeID, "0x0201", null, null, null, null, null));
             AlarmBusinessLogic alarms = new AlarmBusinessLogic();
             RentaZo.Alarm.Alarm alarm = new RentaZo.Alarm.Alarm { AlarmName = "Bearing RMS", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.USRMS, AlarmSensor = bearing.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
             alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 40 });
@@ -60,19 +63,13 @@ namespace RentaZo.Tests.Reports
             string alarmID = alarms.SaveAndRetrieveAlarm(alarm).AlarmID.ToString();
             Assert.True(alarms.AttachAlarm((int)bearing.NodeID, int.Parse(alarmID)));
 
-            // Attached points are listed when the main window's tree holds them.
-            UltraTree mainTree = new UltraTree();
-            mainTree.Nodes.Add(new UltraTreeNode(bearing.NodeID.ToString(), "Bearing 1"));
-            BLShared.SetRefutMainTree(ref mainTree);
             using (RentaZo.Listings.frmAlarmList form = new RentaZo.Listings.frmAlarmList())
             using (frmReportViewer viewer = Report(form, f => { }, "cmdOk"))
             {
                 Assert.Equal(new[] { new[] { alarmID, "Bearing RMS" } }, Rows(viewer, "rptAlarmList", "HeaderID", "AlarmName"));
                 Assert.Equal(new[] { new[] { "Danger", alarmID }, new[] { "Warning", alarmID } }, Rows(viewer, "rptAlarmLevels", "AlarmLevel", "HeaderID"));
-                Assert.Equal(new[] { new[] { "Bearing 1", alarmID } }, Rows(viewer, "rptAttachNodes", "CategoryName", "HeaderID"));
+                Assert.Equal(new[] { new[] { "Bearing 1", @"Plant\Pump 1", alarmID } }, Rows(viewer, "rptAttachNodes", "CategoryName", "NodeName", "HeaderID"));
             }
-            mainTree = null;
-            BLShared.SetRefutMainTree(ref mainTree);
         }
 
         [Fact]
@@ -102,7 +99,7 @@ namespace RentaZo.Tests.Reports
         public void MeasurementDetailsShowEachReadingOfTheTickedPoints()
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            MeasurementNode shaft = nodes.SaveAndRetrieveCategory("Shaft", (int)NewTree().NodeID, "0x0801", null, null, null, null, null);
+            MeasurementNode shaft = Shown(nodes.SaveAndRetrieveCategory("Shaft", (int)NewTree().NodeID, "0x0801", null, null, null, null, null));
             MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)shaft.NodeID);
             Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 5, 10, 0, 0), 1200, false, true, null));
             Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 6, 10, 0, 0), 1480.5, false, true, null));
@@ -111,7 +108,7 @@ namespace RentaZo.Tests.Reports
             using (MeasurePara form = new MeasurePara())
             using (frmReportViewer viewer = Report(form, f => { }, "cmdView"))
             {
-                string path = nodes.RetrieveNodeFullPath((int)shaft.NodeID);
+                string path = @"Plant\Pump 1\Shaft";
                 Assert.Equal(new[] {
                     new[] { (1200.0).ToString(BLShared.CurrentCulture), path, "RPM" },
                     new[] { (1480.5).ToString(BLShared.CurrentCulture), path, "RPM" } },
@@ -124,8 +121,8 @@ namespace RentaZo.Tests.Reports
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             TreeNode pump = NewTree();
-            MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
-            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode driveEnd = Shown(nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            MeasurementNode freeEnd = Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
             SurveyListBusinessLogic lists = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
             string listID = lists.SaveAndRetriveSurveyList("Route A").SurverListID.ToString();
             Assert.True(lists.SaveSurveyListItemsForSurvey270(int.Parse(listID), new[] { driveEnd.NodeID.ToString(), freeEnd.NodeID.ToString() }));
@@ -135,8 +132,8 @@ namespace RentaZo.Tests.Reports
             {
                 Assert.Equal(new[] { new[] { listID, "Route A" } }, Rows(viewer, "rptSurveyList", "ListID", "ListName"));
                 Assert.Equal(new[] {
-                    new[] { "Drive end", nodes.RetrieveNodeFullPath((int)driveEnd.NodeID), listID },
-                    new[] { "Free end", nodes.RetrieveNodeFullPath((int)freeEnd.NodeID), listID } },
+                    new[] { "Drive end", @"Plant\Pump 1\Drive end", listID },
+                    new[] { "Free end", @"Plant\Pump 1\Free end", listID } },
                     Rows(viewer, "rptSurveyDetails", "Node170Name", "NodeName", "ListID"));
             }
         }
@@ -167,11 +164,26 @@ namespace RentaZo.Tests.Reports
                 .OrderBy(r => r[0]).ToArray();
         }
 
+        public void Dispose()
+        {
+            UltraTree none = null;
+            BLShared.SetRefutMainTree(ref none);
+        }
+
+        /// <summary>
+        /// Shows the point in the main window's tree, under its machine.
+        /// </summary>
+        private MeasurementNode Shown(MeasurementNode Point)
+        {
+            MainTree.GetNodeByKey(Point.ParentID.ToString()).Nodes.Add(new UltraTreeNode(Point.NodeID.ToString(), Point.NodeName));
+            return Point;
+        }
+
         /// <summary>
         /// A fresh database set up by the program and opened as the current one by the system
-        /// user, holding a plant and one machine.
+        /// user, holding a plant and one machine, both shown in the main window's tree.
         /// </summary>
-        private static TreeNode NewTree()
+        private TreeNode NewTree()
         {
             using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
             {
@@ -188,7 +200,12 @@ namespace RentaZo.Tests.Reports
             DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
             BLShared.CurrentDatabaseID = plant.NodeID;
             BLShared.CurrentUser = BLShared.DefaultUser;
-            return nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            UltraTreeNode plantNode = new UltraTreeNode(plant.NodeID.ToString(), "Plant");
+            MainTree.Nodes.Add(plantNode);
+            plantNode.Nodes.Add(new UltraTreeNode(pump.NodeID.ToString(), "Pump 1"));
+            BLShared.SetRefutMainTree(ref MainTree);
+            return pump;
         }
     }
 }
