@@ -6,6 +6,7 @@ using System.Linq;
 using RentaZo.Base_Classes;
 using RentaZo.Base_Classes.XML;
 using RentaZo.Database;
+using RentaZo.DatabaseSetup;
 using RentaZo.Device;
 using RentaZo.Device.Synchronisation;
 using RentaZo.Measurement;
@@ -41,7 +42,14 @@ namespace RentaZo.Tests.GARRALIA270
             Assert.Equal(BLShared.DeviceType.GARRALIA270_mk2, ReadDeviceType(ip));
             DeviceBusinessLogic export = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Export, ip);
             Assert.True(export.Export());
+            new TransferForm(ip, false, null, null, null).SetTimeDate(DateTime.Now);
             Run(ip, t => t.AddUploadScpFile(export.SQLiteFileName, DeviceDatabase));
+            // then the instrument program is restarted and the recordings removed
+            Run(ip, t => t.AddProcessScp("garralia270app"));
+            Run(ip, t => t.AddCommandScp("garralia270app", true));
+            File.WriteAllText(_StandIns.DeviceFile("/home/old.wav"), "recording");
+            Run(ip, t => t.AddSystemCommandScp("rm -rf /home/*.wav", false));
+            Assert.False(File.Exists(_StandIns.DeviceFile("/home/old.wav")));
 
             IDatabase device = DatabaseFactory.GetDatabase("SQLite", "Data Source=" + _StandIns.DeviceFile(DeviceDatabase) + ";Version=3;");
             Assert.Equal("Route A", Scalar(device, "select lst_name from tbl_mast_lists"));
@@ -127,14 +135,24 @@ namespace RentaZo.Tests.GARRALIA270
             }
         }
 
+        private static bool _DatabaseCreated;
+
         /// <summary>
-        /// A fresh database with one machine, its drive end and the GARRALIA270 route "Route A" holding it.
+        /// A new plant with one machine, its drive end and the GARRALIA270 route "Route A" holding it, in a
+        /// database the program set up for these tests (once).
         /// </summary>
         private static MeasurementNode NewPlantWithRoute()
         {
-            ProgramDatabase.Create("rentazo_garralia270");
+            if (!_DatabaseCreated)
+            {
+                ProgramDatabase.Create("rentazo_garralia270");
+                // the first start runs the version updates on the new schema
+                BLShared.ReadCurrentVersion();
+                Assert.True(DbSetupBusinessLogic.NewVersionUpdates());
+                _DatabaseCreated = true;
+            }
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
+            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant " + Guid.NewGuid().ToString("N").Substring(0, 8), null);
             BLShared.CurrentDatabaseID = plant.NodeID;
             Node.TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
