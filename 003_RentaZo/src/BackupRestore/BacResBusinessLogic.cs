@@ -947,14 +947,14 @@ namespace RentaZo.BackupRestore
                     if (SchemaName != string.Empty)
                     {
                         // -F c writes the custom archive format that pg_restore reads, and -n
-                        // limits the dump to one schema. Example: -h "host" -U "user" -F c -i -v
+                        // limits the dump to one schema. Example: -h "host" -U "user" -F c -v
                         // -f "C:\b.backup" -n "public" "db".
-                        _Param = " -h " + QuoteArgument(_Connection.ServerHost) + " -U " + QuoteArgument(_Connection.UserName) + " -F c -i -v -f " + _File + " -n " + QuoteArgument(SchemaName) + " " + QuoteArgument(_Connection.Database);
+                        _Param = " -h " + QuoteArgument(_Connection.ServerHost) + " -U " + QuoteArgument(_Connection.UserName) + " -F c -v -f " + _File + " -n " + QuoteArgument(SchemaName) + " " + QuoteArgument(_Connection.Database);
                     }
                     else
                     {
                         // An empty schema name dumps every schema of the configured database.
-                        _Param = " -h " + QuoteArgument(_Connection.ServerHost) + " -U " + QuoteArgument(_Connection.UserName) + " -F c -i -v -f " + _File + " " + QuoteArgument(_Connection.Database);
+                        _Param = " -h " + QuoteArgument(_Connection.ServerHost) + " -U " + QuoteArgument(_Connection.UserName) + " -F c -v -f " + _File + " " + QuoteArgument(_Connection.Database);
                     }
 
 

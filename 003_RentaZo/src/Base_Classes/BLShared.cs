@@ -123,7 +123,9 @@ namespace RentaZo.Base_Classes
             Update_root_parent_id_2013February15,
             Add_SpecialFFTFunction_Column_To_FFTComments_2014May06,
             Update_ParaDish1_Default_Mixer_2014December12,
-            Update_CategoryDetails_Columns_2014December12
+            Update_CategoryDetails_Columns_2014December12,
+            UBS_Sensor_Type,
+            ADC_column_in_WaveformTable
         }
 
         public enum UILanguages

@@ -389,7 +389,7 @@ namespace RentaZo.Node
             }
             else
             {
-                List<Persistency.Model.BaseObject> list;
+                List<object> list;
 
                 try
                 {
@@ -471,7 +471,7 @@ namespace RentaZo.Node
             }
             else
             {
-                List<Persistency.Model.BaseObject> list;
+                List<object> list;
 
                 try
                 {
@@ -555,7 +555,7 @@ namespace RentaZo.Node
             }
             else
             {
-                List<Persistency.Model.BaseObject> list;
+                List<object> list;
 
                 try
                 {
@@ -756,7 +756,7 @@ namespace RentaZo.Node
         {
             IDataReader dataReader=null;
             NodeBusinessLogic.TreeNodeTypes nodeType =NodeBusinessLogic.TreeNodeTypes.None;
-            List<RentaZo.Persistency.Model.BaseObject> list;
+            List<object> list;
 
             if (_Database.DbType == Database.DAShared.DbTypes.SQLite)
             {
