@@ -57,7 +57,7 @@ namespace CheckInstall
                 postgresqlDump.StartInfo.UseShellExecute = false;
                 postgresqlDump.StartInfo.CreateNoWindow = true;
                 postgresqlDump.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-                postgresqlDump.StartInfo.FileName = "\"" + Context.Parameters["targ"] + "Setup files\\pg_dump.exe\"";
+                postgresqlDump.StartInfo.FileName = Context.Parameters["targ"] + "Setup files\\pg_dump.exe";
                 postgresqlDump.StartInfo.Arguments = "-h localhost -U postgres -F c -i -v -f \"" + Context.Parameters["targ"] + "Setup files\\migration.backup\" postgres";
                 postgresqlDump.Start();
                 postgresqlDump.WaitForExit();
@@ -76,7 +76,7 @@ namespace CheckInstall
                     postgresqlUninstall.StartInfo.UseShellExecute = false;
                     postgresqlUninstall.StartInfo.CreateNoWindow = true;
                     postgresqlUninstall.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-                    postgresqlUninstall.StartInfo.FileName = "\"" + sqlParentFolder + "unins000.exe\"";
+                    postgresqlUninstall.StartInfo.FileName = sqlParentFolder + "unins000.exe";
                     postgresqlUninstall.Start();
                     postgresqlUninstall.WaitForExit();
                     int resultCode2 = postgresqlUninstall.ExitCode;
@@ -122,7 +122,7 @@ namespace CheckInstall
             postgresqlRestore.StartInfo.UseShellExecute = false;
             postgresqlRestore.StartInfo.CreateNoWindow = true;
             postgresqlRestore.StartInfo.WorkingDirectory = Context.Parameters["targ"];
-            postgresqlRestore.StartInfo.FileName = "\"" + Context.Parameters["targ"] + "Setup files\\pg_restore.exe\"";
+            postgresqlRestore.StartInfo.FileName = Context.Parameters["targ"] + "Setup files\\pg_restore.exe";
             postgresqlRestore.StartInfo.Arguments = " -h localhost -U postgres -c -d postgres -v \"" + Context.Parameters["targ"] + "Setup files\\migration.backup\"";
             postgresqlRestore.Start();
             postgresqlRestore.WaitForExit();
