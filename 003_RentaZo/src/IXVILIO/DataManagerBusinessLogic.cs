@@ -660,7 +660,7 @@ namespace RentaZo.IXVILIO
 				}
 				else
 				{
-					if (sen.SensorGroupType == Sensor.Sensor.TipologyGroup.Static)
+					if (sen.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
 					{
 						if (sen.IsStaticHeterodyned)
 							sensorName = sen.SensorName + "(ST-Ht)";

@@ -599,6 +599,21 @@ namespace RentaZo.IXVILIO
 
 		}
 
+		/// <summary>
+		/// Sets the device clock (DS1339) to time, register by register: seconds, minutes, hours,
+		/// date, month and the year's last two digits. Register 3, the day of the week, is not
+		/// written.
+		/// </summary>
+		public void SetClockReg(DateTime time)
+		{
+			SetClockReg(0, time.Second);
+			SetClockReg(1, time.Minute);
+			SetClockReg(2, time.Hour);
+			SetClockReg(4, time.Day);
+			SetClockReg(5, time.Month);
+			SetClockReg(6, time.Year % 100);
+		}
+
 		public int	GetClockReg(int clockRegAddr)
 		{
 			Log.Instance.LogMsg(String.Format("Get clock registry."), Log.Level.Verbose);

@@ -328,15 +328,15 @@ namespace RentaZo.IXVILIO
                         Node.TreeNode treeNode = null;
                         
                         // The reading is attached there only when exactly one node comes back and
-                        // its child type is not Measurement; every other case goes to the rescue
-                        // tree.
+                        // its children are not tree nodes (a category cannot sit beside them);
+                        // every other case goes to the rescue tree.
                         if (objectTreeNode.Count == 1)
                         {
                             treeNode = (Node.TreeNode)objectTreeNode[0];
                             Node.NodeBusinessLogic treeLogic = new Node.NodeBusinessLogic();
                             Node.TreeNode existingRelatedTreeNode = treeLogic.RetrieveTreeNode(treeNode.NodeID.Value);
 
-                            if(existingRelatedTreeNode.ChildNodeType != Node.TreeNode.TreeNodeType.Measurement)
+                            if(existingRelatedTreeNode.ChildNodeType != Node.NodeBusinessLogic.ChildNodeTypes.TreeNode)
                             {
                                 RentaZo.Node.MeasurementNode mNode = dataManager.CreateCategory(meas.p_sensorType, meas.p_contactType.ToString(),
                                                         meas.p_MFLType.ToString(), UploadTreeNodeID.Value, tran);

@@ -18,7 +18,7 @@ namespace RentaZo.IXVILIO
     System.Resources.ResourceManager _ResManager = new System.Resources.ResourceManager("RentaZo.IXVILIO.GARRALIA170Strings", Assembly.GetExecutingAssembly());
     List<string> _CategoryIDs = new List<string>();
 
-    GARRALIA170Controller m_ixvilio;
+    GARRALIA170Communication m_ixvilio;
     public enum TransferState
     {
       InProgress,
@@ -38,7 +38,7 @@ namespace RentaZo.IXVILIO
       InitializeComponent();
 
       //enumerate serial ports
-      m_ixvilio = new GARRALIA170Controller();
+      m_ixvilio = new GARRALIA170Communication();
       System.Collections.Specialized.StringCollection strCollection = m_ixvilio.AvailableSystemPorts;
       foreach (string port in strCollection)
       {
@@ -63,7 +63,7 @@ namespace RentaZo.IXVILIO
     {
       // Cleared on each click so category IDs from an earlier download are not reported again.
       _CategoryIDs.Clear();
-      m_ixvilio.Open((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
+      m_ixvilio.OpenPort((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
       if (m_ixvilio.p_PortState == GARRALIA170Communication.PortState.Opened)
       {
         m_TransferState = TransferState.InProgress;
@@ -103,7 +103,7 @@ namespace RentaZo.IXVILIO
           //repaint first before 
           Application.DoEvents();
 
-          m_ixvilio.DownloadFile(null, "MD");
+          m_ixvilio.Download();
           // The transfer is polled until it completes. Pumping messages keeps the progress dialog
           // painted and its cancel button clickable.
           while (m_ixvilio.p_TransferState != GARRALIA170Communication.TransferState.Completed)
@@ -116,9 +116,9 @@ namespace RentaZo.IXVILIO
           if (m_ixvilio.p_TransferMsg == null)
           {
             String strMsg = string.Empty;
-            // Data is only parsed and saved in DW_WS2 mode. In any other mode the success box
+            // Data is only parsed and saved by a download sync. In any other mode the success box
             // shows with an empty detail and CurrentStatus is unchanged.
-            if (clsGARRALIA170Sync.p_mode == GARRALIA170Sync.Mode.DW_WS2)
+            if (clsGARRALIA170Sync.p_mode == GARRALIA170Sync.TransferDirection.Download)
             {
               clsGARRALIA170Sync.m_DelegateSetupProgressBar =
                 new DelegateSetupProgressBarSync170(progress.SetupProgressBar);
@@ -166,7 +166,7 @@ namespace RentaZo.IXVILIO
     private void frmGARRALIA170Download_FormClosed(object sender, FormClosedEventArgs e)
     {
       // Releases the serial port that the download click opened.
-      m_ixvilio.Close();
+      m_ixvilio.ClosePort();
     }
 
     private void TransferCompleted(

@@ -42,7 +42,7 @@ namespace RentaZo.IXVILIO
 
         private Base_Classes.BLShared.UIStatus _CurrentStatus;
         
-        private GARRALIA170Controller m_ixvilio;                          // Use to manage message exchange with the IXVILIO
+        private GARRALIA170Communication m_ixvilio;                          // Use to manage message exchange with the IXVILIO
         private frmGARRALIA170Upload.TransferState m_TransferState;              // Use to monitor the state of the data transfer process
         private string m_TransferMsg;                                       // Message returned by IXVILIO at the end of data transfer
         #endregion
@@ -55,7 +55,7 @@ namespace RentaZo.IXVILIO
             _CurrentStatus = RentaZo.Base_Classes.BLShared.UIStatus.None;
            
             InitializeComponent();
-            m_ixvilio = new GARRALIA170Controller();
+            m_ixvilio = new GARRALIA170Communication();
 
             // Refresh serial port list
 
@@ -285,7 +285,7 @@ namespace RentaZo.IXVILIO
 
                  // With no port selected SelectedIndex is -1, so this indexer throws and the catch
                  // below reports it before anything is sent.
-                 m_ixvilio.Open((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex] );
+                 m_ixvilio.OpenPort((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex] );
              
                  if (m_ixvilio.p_PortState == GARRALIA170Communication.PortState.Opened)
                  {
@@ -320,7 +320,8 @@ namespace RentaZo.IXVILIO
                      int serNum = m_ixvilio.ReadSernum();
 
                      // This runs only after PrepareFile returned true and the clock was set.
-                     m_ixvilio.UploadFile(Base_Classes.BLShared.GetAllUsersPublicFolder() + "\\Documents\\GARRALIA\\UAS\\" + "~IXVILIO.bin", "MD");
+                     string uploadFile = Base_Classes.BLShared.GetAllUsersPublicFolder() + "\\Documents\\GARRALIA\\UAS\\" + "~IXVILIO.bin";
+                     m_ixvilio.Upload(System.IO.File.ReadAllBytes(uploadFile), uploadFile);
 
 
 
@@ -380,7 +381,7 @@ namespace RentaZo.IXVILIO
         private void frmGARRALIA170Upload_FormClosed(object sender, FormClosedEventArgs e)
         {
             // This releases the serial port opened by cmdUpload_Click.
-            m_ixvilio.Close();
+            m_ixvilio.ClosePort();
         }
 
         public void ShowReport(Int32 SerialNumber)
