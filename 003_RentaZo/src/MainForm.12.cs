@@ -337,7 +337,7 @@ namespace RentaZo
             {
                 if (ugAlarmList.ActiveRow == null) return;
 
-                if ((e.Button == MouseButtons.Right) && (ugAlarmList.ActiveRow.Band.Key.Equals(typeof(List<UltraWaveAlarm>).Name)))
+                if ((e.Button == MouseButtons.Right) && (ugAlarmList.ActiveRow.Band.Key.Equals(typeof(List<RentaZo.Views.Alarm.AlarmHeaderView>).Name)))
                 {
                     cntMesAlarms.Show(ugAlarmList, e.Location);
                 }

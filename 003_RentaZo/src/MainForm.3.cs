@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
@@ -77,7 +78,7 @@ namespace RentaZo
         {
             InitializeComponent();
 
-            this.Icon=Properties.Resources.KMPDM_icon;
+            this.Icon=Properties.Resources.GARRALIAIcon;
             BLShared.SetRefutMainTree(ref utMainTree);
 
             #region Grid key mapping
@@ -167,7 +168,7 @@ namespace RentaZo
         {
             try
             {
-                 this.SetDoubleBuffered(this);
+                 SetDoubleBuffered(this);
                 AddUILanguageMenu();
                 ArrangeMenus();
                
@@ -577,7 +578,7 @@ namespace RentaZo
                         case BLShared.UILanguages.Spanish:
                             cultureInfo = new CultureInfo("es-ES");
                             break;
-                        case BLShared.UILanguages.EnglishKMUS:
+                        case BLShared.UILanguages.EnglishMINENOR:
                             cultureInfo = new CultureInfo("yo-NG");
                             break;
                             case BLShared.UILanguages.Russian: cultureInfo = new CultureInfo("ru-RU");

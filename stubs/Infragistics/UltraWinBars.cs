@@ -56,7 +56,7 @@ namespace Infragistics.Win.UltraWinScrollBar
         }
 
         public ScrollBarInfo ScrollBarInfo { get; }
-        public bool NonAutoSize { get; set; }
+        public System.Drawing.Size NonAutoSize { get; set; }
 
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }

@@ -116,6 +116,7 @@ namespace Infragistics.Win.UltraWinListView
 
         public int Count => columns.Count;
         public UltraListViewSubItemColumn this[int index] => columns[index];
+        public UltraListViewSubItemColumn this[string key] => columns.Find(c => c.Key == key);
 
         public void AddRange(UltraListViewSubItemColumn[] columns)
         {

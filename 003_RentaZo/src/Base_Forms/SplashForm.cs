@@ -39,7 +39,7 @@ namespace RentaZo.Base_Forms
 			MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterScreen;
 			ControlBox = false;
-	           pictureBox1.Image = RentaZo.Properties.Resources.Splash_UltrAnalysis_KMUS;
+	           pictureBox1.Image = RentaZo.Properties.Resources.Splash_UltrAnalysis_MINENOR;
             string strBeta = _ResManager.GetString("z_msgbetaversion", BLShared.CurrentUICulture);
             lbl_SplashVersion.Text = string.Format("{0} {1}", strBeta, AssemblyVersion);
 		}
