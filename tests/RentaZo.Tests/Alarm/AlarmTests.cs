@@ -11,7 +11,7 @@ using RentaZo.SystemImage;
 using RentaZo.Views.Alarm;
 using Xunit;
 
-namespace RentaZo.Tests.Alarm
+namespace RentaZo.Tests.Alarms
 {
     [Collection("Database")]
     public class AlarmTests

@@ -18,7 +18,7 @@ using RentaZo.SystemImage;
 using Xunit;
 using TreeNode = RentaZo.Node.TreeNode;
 
-namespace RentaZo.Tests.Reports
+namespace RentaZo.Tests.Reporting
 {
     /// <summary>
     /// Each listing form, on the report option, fills its report and shows it in frmReportViewer:

@@ -11,7 +11,7 @@ using RentaZo.SystemImage;
 using Xunit;
 using TreeNode = RentaZo.Node.TreeNode;
 
-namespace RentaZo.Tests.SurveyList
+namespace RentaZo.Tests.SurveyLists
 {
     [Collection("Database")]
     public class SurveyListTests
