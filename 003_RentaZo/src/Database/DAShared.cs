@@ -75,7 +75,8 @@ namespace RentaZo.Database
                     Connection.ServerHost = "localhost";
                     // Stored back to the file so that later reads and the next start already use
                     // localhost.
-                    XMLAppConfig.StoreDataBaseParameters(Connection);
+                    // (a new instance: the load above closed this one's document)
+                    new RentaZo.Base_Classes.XML.XMLAppConfig().StoreDataBaseParameters(Connection);
                     _Connection = Connection;
                     Log.Instance.LogMsg("No network license active but remote database server found in configuration file, overruling to localhost.", Log.Level.Error);
                     // A modal box, so startup waits here until the user closes it.
