@@ -671,6 +671,7 @@ namespace RentaZo.Node
             _CurrentMode = UIModes.NewEntry;
             DatabaseNode CurrentDatabase = new DatabaseNode();
             CurrentDatabase.NodeName = DatabaseName;
+            CurrentDatabase.NodeOrder = 0;
             CurrentDatabase.NodeName170 = string.Empty;
             CurrentDatabase.DatabaseIcon = DatabaseIcon;
 

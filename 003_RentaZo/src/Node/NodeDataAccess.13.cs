@@ -114,8 +114,8 @@ namespace RentaZo.Node
             {
                 //for openbase          
                 _Database.OpenConnection();
-                // This branch ignores Trans. It opens the connection and starts its own
-                // transaction, and the detail and alarm saves run on _Database.CurrentTransaction.
+                // This branch ignores Trans. Its transaction joins the caller's one when there is
+                // one, and the detail and alarm saves run on _Database.CurrentTransaction.
                 _Database.BeginTransaction();
                 // NodeID and m_guid are reset before Set. The id used afterwards comes only from
                 // the object that Get returns.
@@ -151,6 +151,7 @@ namespace RentaZo.Node
                     if (_TreeNodeList.ContainsKey(iID))
                         _TreeNodeList.Remove(iID);
                     AddCategory(clone);
+                    _Database.CommitTransaction();
                     return iID;
 
                 }

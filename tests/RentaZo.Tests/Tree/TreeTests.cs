@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using RentaZo.BackupRestore;
+using RentaZo.Base_Classes;
+using RentaZo.Database;
+using RentaZo.Measurement;
+using RentaZo.Node;
+using RentaZo.Operator;
+using RentaZo.Sensor;
+using RentaZo.SystemImage;
+using RentaZo.Tests.Login;
+using RentaZo.Views.Measurement;
+using Xunit;
+
+namespace RentaZo.Tests.Tree
+{
+    /// <summary>
+    /// The asset tree and the administration lists, through the business classes as frmNodeList, frmMeasurement,
+    /// the backup dialogs, frmOperatorList and frmIntelligentSensorList call them, on a database set up by the program.
+    /// </summary>
+    [Collection("Database")]
+    public class TreeTests
+    {
+        [Fact]
+        public void ADatabaseCreatedInTheNodeListIsOpenedAsTheCurrentOne()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            // frmNodeList "New", then MainForm on "Open".
+            DatabaseNode site = nodes.SaveAndRetrieveDatabase("Site B", nodes.RetrieveDatabaseIcon());
+            Assert.Contains(nodes.RetrieveDatabaseViews(), v => v.DatabaseID == site.NodeID && v.DatabaseName == "Site B");
+            Assert.NotEqual(site.NodeID, BLShared.CurrentDatabaseID);
+            Assert.True(nodes.SetDefaultDatabase((int)site.NodeID, DAShared.ConnectionSettings.Schema));
+            Assert.Equal(site.NodeID, BLShared.CurrentDatabaseID);
+        }
+
+        [Fact]
+        public void AManualHumidityMeasurementOfANewPointIsListedInTheMeasurementView()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            MeasurementNode point = NewPoint(nodes, out int pumpID);
+            Assert.Equal(pumpID, nodes.RetrieveCategory((int)point.NodeID).ParentID);
+
+            // frmMeasurement.CreateHumidity: relative humidity and dry temperature (the prime value).
+            HumidityMeasurement entered = new HumidityMeasurement
+            {
+                CategoryID = point.NodeID, IsManuallyEntered = true, MeasuredDateTime = new DateTime(2024, 5, 6, 7, 8, 0),
+                MeasuredRelativeHumidityValue = 55.5, MeasuredPrimeValue = 21.25, SensorSerial = 12,
+                Sensor = new SensorBusinessLogic().RetrieveSensor("0x0501"), Operator = new OperatorBusinessLogic().RetrieveDefaultOperator()
+            };
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)point.NodeID, SensorBusinessLogic.SensorGroups.Humidity_Temperature);
+            Assert.True(measurements.SaveMeasurement(entered));
+
+            HumidityMeasurement stored = measurements.RetrieveHumidityMeasurements().Single();
+            Assert.Equal(55.5, stored.MeasuredRelativeHumidityValue);
+            Assert.Equal(21.25, stored.MeasuredPrimeValue);
+            Assert.Equal(12, stored.SensorSerial);
+            Assert.Equal(DateTime.MinValue, stored.SensorLCDateTime);
+
+            // Edited in frmMeasurement: the humidity changes, the sensor calibration date is entered.
+            stored.MeasuredRelativeHumidityValue = 60;
+            stored.SensorLCDateTime = new DateTime(2024, 1, 2);
+            Assert.True(measurements.UpdateMeasurement(stored));
+            HumidityMeasurement edited = measurements.RetrieveHumidityMeasurement((int)stored.MeasurementID);
+            Assert.Equal(60, edited.MeasuredRelativeHumidityValue);
+            Assert.Equal(new DateTime(2024, 1, 2), edited.SensorLCDateTime);
+
+            // MainForm.LoadMeasurements for the machine: one row for the point, the measurement in its humidity band.
+            MeasurementBusinessLogic.ResetMeasurementViews();
+            MeasurementView view = MeasurementBusinessLogic.RetrieveMeasurementViews(pumpID).Single(v => v.CategoryID == point.NodeID);
+            HumidityFullMeasureView row = view.BasicFullHumidityViewList.Single();
+            Assert.Equal(stored.MeasurementID, row.MeasurementID);
+            Assert.Equal("60", row.MeasuredRelativeHumidityValue);
+            Assert.Equal("21.25", row.MeasuredPrimeValue);
+            Assert.True(row.IsMannual);
+            Assert.Empty(view.BasicFullMeasureViewList);
+        }
+
+        [Fact]
+        public void ARestoredTreeBackupBringsBackADeletedMachine()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            NewPoint(nodes, out int pumpID);
+            int plantID = (int)BLShared.CurrentDatabaseID;
+            string file = Path.Combine(Path.GetTempPath(), "rentazo_tree_backup.xml");
+
+            // Backup > Tree structure, then the machine is deleted, then Restore > Tree structure.
+            Assert.True(new BacResBusinessLogic().CreateTreeStructureBackup(plantID, file));
+            Assert.True(nodes.DeleteNode(pumpID));
+            Assert.DoesNotContain(nodes.RetrieveEntireDatabase(plantID).ChildNodes, n => n.NodeName == "Pump 1");
+
+            Assert.True(new BacResBusinessLogic().RestoreTreeStructureBackup(file));
+            NodeBase pump = nodes.RetrieveEntireDatabase(plantID).ChildNodes.Single(n => n.NodeName == "Pump 1");
+            Assert.Equal("Bearing", pump.ChildNodes.Single().NodeName);
+        }
+
+        [Fact]
+        public void AnOperatorAddedInTheOperatorListIsAttachedToTheChosenDatabase()
+        {
+            NewPlant();
+            int plantID = (int)BLShared.CurrentDatabaseID;
+            OperatorBusinessLogic operators = new OperatorBusinessLogic();
+
+            Assert.True(operators.SaveOperator("Anna", true, new List<string> { plantID.ToString() }));
+            RentaZo.Operator.Operator anna = operators.RetrieveOperators().Single(o => o.OperatorName == "Anna");
+            Assert.True(anna.OperatorActive);
+            Assert.Equal(new int?[] { plantID }, anna.AttachedDatabases.Select(d => d.NodeID));
+
+            // Changed in the list: inactive, no database.
+            Assert.True(operators.UpdateOperator((int)anna.OperatorID, "Anna", false, new List<string>()));
+            Assert.False(operators.RetrieveOperator((int)anna.OperatorID).OperatorActive);
+        }
+
+        [Fact]
+        public void AnIntelligentSensorGetsTheNextFreeSoftIDOfItsGroup()
+        {
+            NewPlant();
+            SensorBusinessLogic sensors = new SensorBusinessLogic();
+            int humidity = (int)sensors.RetrieveSensorGroup(SensorBusinessLogic.SensorGroups.Humidity_Temperature).SensorGroupID;
+
+            // frmIntelligentSensorList "Save" of a new sensor: soft IDs of the group are handed out from 0x05FF down.
+            string softID = sensors.CreateIntellSensorSoftID(humidity);
+            Assert.StartsWith("0x05", softID);
+            Assert.True(sensors.SaveSensor(null, humidity, softID, "Hygrometer 2", "H-2", null, null, null, null));
+            Assert.Equal(Convert.ToInt32(softID, 16) - 1, Convert.ToInt32(sensors.CreateIntellSensorSoftID(humidity), 16));
+
+            Views.Sensor.SensorView added = sensors.RetrieveAllIntelligentSensorViews().Single(v => v.SoftID == softID);
+            Assert.Equal("Hygrometer 2", added.SensorName);
+            Assert.True(added.SensorID >= 100);
+            Assert.Equal(SensorBusinessLogic.SensorGroups.Humidity_Temperature, added.SensorGroupType);
+        }
+
+        /// <summary>
+        /// A database (tree root) of the test's own, opened as MainForm opens the default one.
+        /// </summary>
+        private static NodeBusinessLogic NewPlant()
+        {
+            BLShared.CurrentCulture = new CultureInfo("en-US");
+            BLShared.PCCulture = new CultureInfo("en-US");
+            int plantID = (int)ProgramDatabase.NewPlant().NodeID;
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            Assert.True(nodes.SetDefaultDatabase(plantID, DAShared.ConnectionSettings.Schema));
+            return nodes;
+        }
+
+        /// <summary>
+        /// Machine "Pump 1" with humidity measurement point "Bearing" (sensor 0x0501), as frmTreeNode and frmCategory save them.
+        /// </summary>
+        private static MeasurementNode NewPoint(NodeBusinessLogic Nodes, out int PumpID)
+        {
+            RentaZo.Node.TreeNode pump = Nodes.SaveAndRetrieveTreeNode((int)BLShared.CurrentDatabaseID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            PumpID = (int)pump.NodeID;
+            return Nodes.SaveAndRetrieveCategory("Bearing", PumpID, "0x0501", null, null, null, null, null);
+        }
+    }
+}
