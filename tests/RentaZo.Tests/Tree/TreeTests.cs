@@ -94,6 +94,7 @@ namespace RentaZo.Tests.Tree
             Assert.True(new BacResBusinessLogic().RestoreTreeStructureBackup(file));
             NodeBase pump = nodes.RetrieveEntireDatabase(plantID).ChildNodes.Single(n => n.NodeName == "Pump 1");
             Assert.Equal("Bearing", pump.ChildNodes.Single().NodeName);
+            File.Delete(file);
         }
 
         [Fact]
