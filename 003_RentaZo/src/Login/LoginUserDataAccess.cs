@@ -27,6 +27,12 @@ namespace RentaZo.Login
 
         private string _sSQL = string.Empty;
 
+        /// <summary>
+        /// LoginUserManager keeps one instance for the whole run, so each call takes the database
+        /// DAShared holds at that moment (frmDbSetup replaces it when it sets up another one).
+        /// </summary>
+        private new IDatabase _Database { get { return DAShared.GetDatabase(); } }
+
         #region Database Creation SQL
         /// <summary>
         /// Drops and recreates the table empty. CASCADE also drops the foreign key of
@@ -64,7 +70,7 @@ namespace RentaZo.Login
         public bool CreateDatabaseObjects()
         {
             _sSQL = CreateUserMaster();
-            ExecuteSQL(_sSQL);
+            ExecuteCommand(_sSQL);
             return true;
         }
         #endregion
