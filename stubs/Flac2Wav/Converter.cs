@@ -30,9 +30,12 @@ namespace Flac2Wav
             }
         }
 
+        /// <summary>
+        /// The name as flac takes it: quoted, with this system's directory separator.
+        /// </summary>
         private static string Quote(string path)
         {
-            return "\"" + path.Replace("\"", "\\\"") + "\"";
+            return "\"" + path.Replace('\\', Path.DirectorySeparatorChar).Replace("\"", "\\\"") + "\"";
         }
     }
 }

@@ -75,8 +75,9 @@ namespace RentaZo.Base_Classes
         {
             byte[] returndata = null;
 
-            string filename = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".wav");
-            string filenameout = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".flac");
+            // The encoder is another program: it gets the names with this system's separator.
+            string filename = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".wav").Replace('\\', Path.DirectorySeparatorChar);
+            string filenameout = System.IO.Path.Combine(BLShared.TempWavFolder, Guid.NewGuid().ToString() + ".flac").Replace('\\', Path.DirectorySeparatorChar);
 
             try
             {
