@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
-using Npgsql;
 using RentaZo.Alarm;
 using RentaZo.Base_Classes;
-using RentaZo.DatabaseSetup;
 using RentaZo.Node;
-using RentaZo.Persistency.DAL;
 using RentaZo.SystemImage;
+using RentaZo.Tests.Login;
 using RentaZo.Views.Alarm;
 using Xunit;
 
@@ -85,28 +83,19 @@ namespace RentaZo.Tests.Alarms
         }
 
         /// <summary>
-        /// A fresh database set up by the program, with Count ultrasound measurement points (cable sensor 0x0201) under one machine.
+        /// A plant of its own in the program database, with Count ultrasound measurement points (cable sensor 0x0201), each under a machine of its own
+        /// (a machine has one point per sensor).
         /// </summary>
         private static List<MeasurementNode> NewPoints(int Count)
         {
-            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
-            {
-                admin.Open();
-                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_alarms WITH (FORCE)", admin).ExecuteNonQuery();
-                new NpgsqlCommand("CREATE DATABASE rentazo_alarms", admin).ExecuteNonQuery();
-            }
-            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
-                "PostGreSQL", "localhost", "5432", "rentazo_alarms", "rentazo", "postgres", "postgres");
-            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
-            Assert.True(setup.InitializeDatabase(true));
-            AlarmBusinessLogic.AlarmList.Clear(); // as on a switch of database: cached alarms belong to the last one
-
+            DatabaseNode plant = ProgramDatabase.NewPlant();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
-            TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             List<MeasurementNode> points = new List<MeasurementNode>();
             for (int i = 1; i <= Count; i++)
+            {
+                TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump " + i, "PUMP" + i, new List<SysImage>(), null);
                 points.Add(nodes.SaveAndRetrieveCategory("Bearing " + i, (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            }
             return points;
         }
     }

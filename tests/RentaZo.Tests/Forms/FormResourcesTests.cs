@@ -8,7 +8,10 @@ namespace RentaZo.Tests.Forms
 {
     public class FormResourcesTests
     {
-        // Every form whose InitializeComponent reads its layout and captions from the form's .resx.
+        // Every form whose InitializeComponent reads its layout and captions from the form's .resx, made as
+        // its callers make it (a measurement point's forms on a point of the test's own).
+        private static int PointID;
+
         private static readonly Func<Form>[] LocalizableForms =
         {
             () => new AboutSystem(),
@@ -35,15 +38,15 @@ namespace RentaZo.Tests.Forms
             () => new Measurement.frmExportWavefiles(),
             () => new IXVILIO.frmGARRALIA170Download(),
             () => new IXVILIO.frmGARRALIA170Upload(),
-            () => new SystemImage.frmImages(),
+            () => new SystemImage.frmImages(SystemImage.ImageBusinessLogic.ImageTypes.NodeImage, SystemImage.ImageBusinessLogic.ControlMode.SelectImage),
             () => new Device.frmImport(),
             () => new IXVILIO.frmImportDMData(),
-            () => new Measurement.frmMeasurement(),
+            () => new Measurement.frmMeasurement(Base_Classes.BLShared.UIModes.NewEntry, PointID),
             () => new MeasurementParameter.frmMesParameter(),
             () => new Listings.frmMissedMeasure(),
             () => new Node.frmSchema("1234567", "default"),
             () => new Node.frmSchemaInfo("default"),
-            () => new Basic_Trending.frmStaticTrending(),
+            () => new Basic_Trending.frmStaticTrending(PointID),
             () => new SurveyList.frmSurveyLists(),
             () => new Listings.frmSurveys(SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO),
             () => new Node.frmToDoList(),
@@ -55,7 +58,10 @@ namespace RentaZo.Tests.Forms
         [Fact]
         public void EachLocalizableFormOpensWithItsResources()
         {
-            ProgramDatabase.Create("rentazo_form_resources_tests");
+            int plantID = (int)ProgramDatabase.NewPlant().NodeID;
+            Node.NodeBusinessLogic nodes = new Node.NodeBusinessLogic();
+            Node.TreeNode pump = nodes.SaveAndRetrieveTreeNode(plantID, "Pump 1", "PUMP1", new List<SystemImage.SysImage>(), null);
+            PointID = (int)nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0801", null, null, null, null, null).NodeID;
             List<string> failures = new List<string>();
             foreach (Func<Form> create in LocalizableForms)
             {
@@ -65,7 +71,11 @@ namespace RentaZo.Tests.Forms
                     {
                         form.Show();
                         Application.DoEvents();
-                        form.Close();
+                        // Closed otherwise, the update window asks whether to stop its download.
+                        if (form is UASUpdate.UpdateForm)
+                            ((Button)form.Controls.Find("btn_Cancel", true)[0]).PerformClick();
+                        else
+                            form.Close();
                     }
                 }
                 catch (Exception error)

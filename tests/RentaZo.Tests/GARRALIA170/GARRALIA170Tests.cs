@@ -27,7 +27,7 @@ namespace RentaZo.Tests.GARRALIA170
     /// and the Data Manager text file import of frmImportDMData.
     /// </summary>
     [Collection("Database")]
-    public class GARRALIA170Tests : IClassFixture<GARRALIA170Tests.ProgramDatabaseOnce>
+    public class GARRALIA170Tests
     {
         private const string ProgramPort = "/tmp/g170a";
         private const string DevicePort = "/tmp/g170b";
@@ -35,9 +35,8 @@ namespace RentaZo.Tests.GARRALIA170
         [Fact]
         public void ASurveyOfTwoPointsIsUploadedAndTheirReadingsAreDownloadedIntoTheDatabase()
         {
+            DatabaseNode plant = ProgramDatabase.NewPlant();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
-            BLShared.CurrentDatabaseID = plant.NodeID;
             TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             TreeNode fan = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Fan 2", "FAN2", new List<SysImage>(), null);
             SurveyListBusinessLogic surveys = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO);
@@ -75,6 +74,7 @@ namespace RentaZo.Tests.GARRALIA170
                 download.NewCategoryAdded += categories.Add;
                 download.ScanFile(file);
                 Assert.Equal(string.Empty, download.SaveDownloadedData(serial));
+                NodeBusinessLogic.IsRescueDBLoaded = false; // as the main window does after a download, before it reloads its tree
 
                 // The stand-in reads 20 + the point's number in the route: PUMP1 is point 1, FAN2 point 2.
                 Assert.Equal(2, categories.Count);
@@ -88,7 +88,7 @@ namespace RentaZo.Tests.GARRALIA170
         [Fact]
         public void ADataManagerFileIsImportedUnderTheRescueDatabase()
         {
-            BLShared.RescueDatabaseID = null; // the rescue database of this new database is made on first use
+            ProgramDatabase.Open();
             // Route, order, point, sensor, sensor name, date (month/day/year), time, contact type, value; each
             // field ends with a tab. 22.25 is stored as 22.2: one decimal, rounded half to even.
             string file = Path.Combine(Path.GetTempPath(), "rentazo_dm.txt");
@@ -106,6 +106,7 @@ namespace RentaZo.Tests.GARRALIA170
                 Assert.True(import.Import(new FileInfo(file).Length, DAShared.GetDatabase().CurrentTransaction));
                 Assert.Null(cancelled);
             }
+            NodeBusinessLogic.IsRescueDBLoaded = false; // as the main window does after an import, before it reloads its tree
 
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             NodeBase route = nodes.RetrieveEntireNode((int)BLShared.RescueDatabaseID).ChildNodes
@@ -114,20 +115,6 @@ namespace RentaZo.Tests.GARRALIA170
             Dictionary<string, double?> values = route.ChildNodes.ToDictionary(p => p.NodeName,
                 p => new MeasurementBusinessLogic((int)p.ChildNodes.Single().NodeID).RetrieveMeasurements(false, false, false, false).Single().MeasuredPrimeValue);
             Assert.Equal(new Dictionary<string, double?> { { "P1", 21.5 }, { "P2", 22.2 } }, values);
-        }
-
-        /// <summary>
-        /// One database for both tests, set up by the program with the version updates its first start
-        /// runs (the program keeps its connection to the database it opened).
-        /// </summary>
-        public sealed class ProgramDatabaseOnce
-        {
-            public ProgramDatabaseOnce()
-            {
-                ProgramDatabase.Create("rentazo_garralia170");
-                BLShared.ReadCurrentVersion();
-                Assert.True(DbSetupBusinessLogic.NewVersionUpdates());
-            }
         }
 
         private static void WaitForTransfer(GARRALIA170Communication ixvilio)

@@ -78,6 +78,7 @@ namespace RentaZo.Tests.GARRALIA270
             DeviceBusinessLogic import = new DeviceBusinessLogic(DeviceBusinessLogic.Modes.Import, ip);
             Run(ip, t => t.AddDownloadScpFile(import.SQLiteFileName, DeviceDatabase));
             Assert.True(import.Import());
+            NodeBusinessLogic.IsRescueDBLoaded = false; // as the main window does after an import, before it reloads its tree
 
             MeasurementBase reading = new MeasurementBusinessLogic((int)driveEnd.NodeID).RetrieveMeasurements(false, false, false, false).Single();
             Assert.Equal(42.5, reading.MeasuredPrimeValue);
@@ -135,25 +136,14 @@ namespace RentaZo.Tests.GARRALIA270
             }
         }
 
-        private static bool _DatabaseCreated;
-
         /// <summary>
-        /// A new plant with one machine, its drive end and the GARRALIA270 route "Route A" holding it, in a
-        /// database the program set up for these tests (once).
+        /// A new plant with one machine, its drive end and the GARRALIA270 route "Route A" holding it, in the
+        /// program database.
         /// </summary>
         private static MeasurementNode NewPlantWithRoute()
         {
-            if (!_DatabaseCreated)
-            {
-                ProgramDatabase.Create("rentazo_garralia270");
-                // the first start runs the version updates on the new schema
-                BLShared.ReadCurrentVersion();
-                Assert.True(DbSetupBusinessLogic.NewVersionUpdates());
-                _DatabaseCreated = true;
-            }
+            DatabaseNode plant = ProgramDatabase.NewPlant();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant " + Guid.NewGuid().ToString("N").Substring(0, 8), null);
-            BLShared.CurrentDatabaseID = plant.NodeID;
             Node.TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
 

@@ -5,17 +5,16 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using Npgsql;
+using Infragistics.Win.UltraWinTree;
 using RentaZo.Alarm;
 using RentaZo.Base_Classes;
 using RentaZo.Basic_Trending;
-using RentaZo.DatabaseSetup;
 using RentaZo.DomainGraphs;
 using RentaZo.Measurement;
 using RentaZo.Node;
 using RentaZo.Operator;
-using RentaZo.Persistency.DAL;
 using RentaZo.SystemImage;
+using RentaZo.Tests.Login;
 using Xunit;
 using ZedGraph;
 
@@ -44,7 +43,12 @@ namespace RentaZo.Tests.Graphs
             DataTable layer = new StatTrendBusinessLogic((int)shaft.NodeID).RetrieveGraphLayerData(StatTrendBusinessLogic.LayerTypes.MainGraph);
             Assert.Equal(values, layer.Rows.Cast<DataRow>().Select(r => (double)r[StatTrendBusinessLogic.LayerDataColumns.RPMValue.ToString()]));
 
-            // The trend as the tree opens it, drawn with one pane per curve: the pane shows the alarm bands.
+            // The trend as the main window's tree (showing the point) opens it, drawn with one pane per
+            // curve: the pane shows the alarm bands.
+            UltraTree mainTree = new UltraTree();
+            mainTree.Nodes.Add(new UltraTreeNode(shaft.ParentID.ToString(), "Pump 1"));
+            mainTree.Nodes[0].Nodes.Add(new UltraTreeNode(shaft.NodeID.ToString(), "Drive end"));
+            BLShared.SetRefutMainTree(ref mainTree);
             using (frmStaticTrending trend = new frmStaticTrending((int)shaft.NodeID))
             {
                 typeof(frmStaticTrending).GetMethod("CreateGraph", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(trend, new object[] { true });
@@ -57,6 +61,8 @@ namespace RentaZo.Tests.Graphs
                 Assert.Equal(new[] { 1500.0, 1800.0 }, bands.Select(a => a.Location.Y));
                 Assert.Equal(alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger).LevelColor.LevelColor, bands[1].Line.Color);
             }
+            mainTree = null;
+            BLShared.SetRefutMainTree(ref mainTree);
         }
 
         [Fact]
@@ -97,23 +103,12 @@ namespace RentaZo.Tests.Graphs
         }
 
         /// <summary>
-        /// A fresh database set up by the program, holding a plant, a pump and one measurement node of the given sensor.
+        /// A plant of its own in the program database, a pump and one measurement node of the given sensor.
         /// </summary>
         private static MeasurementNode NewMeasurementNode(string SoftID)
         {
-            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
-            {
-                admin.Open();
-                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_graphs WITH (FORCE)", admin).ExecuteNonQuery();
-                new NpgsqlCommand("CREATE DATABASE rentazo_graphs", admin).ExecuteNonQuery();
-            }
-            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
-                "PostGreSQL", "localhost", "5432", "rentazo_graphs", "rentazo", "postgres", "postgres");
-            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
-            Assert.True(setup.InitializeDatabase(true));
-
+            DatabaseNode plant = ProgramDatabase.NewPlant();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
             TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             return nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, SoftID, null, null, null, null, null);
         }

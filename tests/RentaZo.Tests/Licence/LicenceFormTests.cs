@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using RentaZo.Base_Classes;
 using RentaZo.Base_Classes.License;
@@ -8,8 +9,16 @@ using Xunit;
 
 namespace RentaZo.Tests.Licence
 {
-    public class LicenceFormTests
+    public class LicenceFormTests : IDisposable
     {
+        /// <summary>
+        /// The other tests run the program outside trial mode (in it, the demo database is always the current one).
+        /// </summary>
+        public void Dispose()
+        {
+            BLShared.IsTrialMode = false;
+        }
+
         private static Control Find(Form form, string name)
         {
             return form.Controls.Find(name, true)[0];
@@ -35,7 +44,7 @@ namespace RentaZo.Tests.Licence
         [Fact]
         public void TrialModeIsEnteredOnlyWhileTheTrialIsValid()
         {
-            ProgramDatabase.Create("rentazo_licence_tests");
+            ProgramDatabase.Open();
             BLShared.IsTrialMode = false;
             SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
             settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings,

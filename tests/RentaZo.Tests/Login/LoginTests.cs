@@ -10,7 +10,7 @@ namespace RentaZo.Tests.Login
         [Fact]
         public void LoginSucceedsWithASavedUserAndFailsWithAWrongPassword()
         {
-            ProgramDatabase.Create("rentazo_login_tests");
+            ProgramDatabase.Open();
             Assert.True(frmLogin.IsPossibleToByPass()); // only the system user so far
             Assert.True(new LoginUserManager().SaveLoginUser("Ann Smith", "ann", "secret1", true, false, true));
             Assert.False(frmLogin.IsPossibleToByPass());

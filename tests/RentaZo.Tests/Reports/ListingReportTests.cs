@@ -4,17 +4,15 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using Npgsql;
 using RentaZo.Alarm;
 using RentaZo.Base_Classes;
-using RentaZo.DatabaseSetup;
 using RentaZo.Listings;
 using RentaZo.Measurement;
 using RentaZo.Node;
-using RentaZo.Persistency.DAL;
 using RentaZo.Reports;
 using RentaZo.SurveyList;
 using RentaZo.SystemImage;
+using RentaZo.Tests.Login;
 using Xunit;
 using TreeNode = RentaZo.Node.TreeNode;
 
@@ -40,7 +38,7 @@ namespace RentaZo.Tests.Reporting
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             TreeNode pump = NewTree();
             Shown(nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
-            Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0202", null, null, null, null, null)); // one point per sensor
 
             using (frmTreeStructure form = new frmTreeStructure())
             using (frmReportViewer viewer = Report(form, f => ((RadioButton)f.Controls.Find("optEntireTree", true).Single()).Checked = true, "cmdOk"))
@@ -57,16 +55,17 @@ namespace RentaZo.Tests.Reporting
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             MeasurementNode bearing = Shown(nodes.SaveAndRetrieveCategory("Bearing 1", (int)NewTree().NodeID, "0x0201", null, null, null, null, null));
             AlarmBusinessLogic alarms = new AlarmBusinessLogic();
-            RentaZo.Alarm.Alarm alarm = new RentaZo.Alarm.Alarm { AlarmName = "Bearing RMS", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.USRMS, AlarmSensor = bearing.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
+            RentaZo.Alarm.Alarm alarm = new RentaZo.Alarm.Alarm { AlarmName = "Listed RMS", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.USRMS, AlarmSensor = bearing.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
             alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 40 });
             alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 55.5 });
             string alarmID = alarms.SaveAndRetrieveAlarm(alarm).AlarmID.ToString();
             Assert.True(alarms.AttachAlarm((int)bearing.NodeID, int.Parse(alarmID)));
 
+            // The form lists every alarm; the filter keeps this test's one.
             using (RentaZo.Listings.frmAlarmList form = new RentaZo.Listings.frmAlarmList())
-            using (frmReportViewer viewer = Report(form, f => { }, "cmdOk"))
+            using (frmReportViewer viewer = Report(form, f => f.Controls.Find("textBoxFilter", true).Single().Text = "Listed RMS", "cmdOk"))
             {
-                Assert.Equal(new[] { new[] { alarmID, "Bearing RMS" } }, Rows(viewer, "rptAlarmList", "HeaderID", "AlarmName"));
+                Assert.Equal(new[] { new[] { alarmID, "Listed RMS" } }, Rows(viewer, "rptAlarmList", "HeaderID", "AlarmName"));
                 Assert.Equal(new[] { new[] { "Danger", alarmID }, new[] { "Warning", alarmID } }, Rows(viewer, "rptAlarmLevels", "AlarmLevel", "HeaderID"));
                 Assert.Equal(new[] { new[] { "Bearing 1", @"Plant\Pump 1", alarmID } }, Rows(viewer, "rptAttachNodes", "CategoryName", "NodeName", "HeaderID"));
             }
@@ -77,10 +76,10 @@ namespace RentaZo.Tests.Reporting
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             TreeNode pump = NewTree();
-            // RPM points measured once a day.
-            nodes.SaveAndRetrieveCategory("Never measured", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
+            // Points measured once a day (one per sensor): temperature, RPM, internal RPM.
+            nodes.SaveAndRetrieveCategory("Never measured", (int)pump.NodeID, "0x0901", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
             MeasurementNode recent = nodes.SaveAndRetrieveCategory("Measured today", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
-            MeasurementNode overdue = nodes.SaveAndRetrieveCategory("Overdue", (int)pump.NodeID, "0x0801", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
+            MeasurementNode overdue = nodes.SaveAndRetrieveCategory("Overdue", (int)pump.NodeID, "0x0802", 1, NodeBusinessLogic.CategoryIntervels.Day, null, null, null, null, null);
             DateTime lastMeasured = DateTime.Now.AddDays(-3).AddMinutes(-5);
             Assert.True(new MeasurementBusinessLogic((int)recent.NodeID).SaveMeasurement(DateTime.Now.AddHours(-1), 1500, false, true, null));
             Assert.True(new MeasurementBusinessLogic((int)overdue.NodeID).SaveMeasurement(lastMeasured, 1500, false, true, null));
@@ -122,7 +121,7 @@ namespace RentaZo.Tests.Reporting
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             TreeNode pump = NewTree();
             MeasurementNode driveEnd = Shown(nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
-            MeasurementNode freeEnd = Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null));
+            MeasurementNode freeEnd = Shown(nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0202", null, null, null, null, null));
             SurveyListBusinessLogic lists = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
             string listID = lists.SaveAndRetriveSurveyList("Route A").SurverListID.ToString();
             Assert.True(lists.SaveSurveyListItemsForSurvey270(int.Parse(listID), new[] { driveEnd.NodeID.ToString(), freeEnd.NodeID.ToString() }));
@@ -180,25 +179,13 @@ namespace RentaZo.Tests.Reporting
         }
 
         /// <summary>
-        /// A fresh database set up by the program and opened as the current one by the system
-        /// user, holding a plant and one machine, both shown in the main window's tree.
+        /// A plant of its own in the program database, opened as the current one by the system
+        /// user, with one machine, both shown in the main window's tree.
         /// </summary>
         private TreeNode NewTree()
         {
-            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
-            {
-                admin.Open();
-                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_reports WITH (FORCE)", admin).ExecuteNonQuery();
-                new NpgsqlCommand("CREATE DATABASE rentazo_reports", admin).ExecuteNonQuery();
-            }
-            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
-                "PostGreSQL", "localhost", "5432", "rentazo_reports", "rentazo", "postgres", "postgres");
-            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
-            Assert.True(setup.InitializeDatabase(true));
-
+            DatabaseNode plant = ProgramDatabase.NewPlant();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
-            BLShared.CurrentDatabaseID = plant.NodeID;
             BLShared.CurrentUser = BLShared.DefaultUser;
             TreeNode pump = nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
             UltraTreeNode plantNode = new UltraTreeNode(plant.NodeID.ToString(), "Plant");

@@ -2,41 +2,25 @@ using System;
 using System.Linq;
 using RentaZo.BackupRestore;
 using RentaZo.Base_Classes;
-using RentaZo.Database;
-using RentaZo.DatabaseSetup;
 using RentaZo.Node;
 using RentaZo.Sensor;
 using RentaZo.SystemConfig;
 using RentaZo.SystemReference;
+using RentaZo.Tests.Login;
 using Xunit;
 
 namespace RentaZo.Tests.Resources
 {
     /// <summary>
-    /// The program's own set-up reads the XML seeds of Properties/Resources.resx into a fresh
-    /// schema of this machine's PostgreSQL (PGHOST, PGPORT and PGPASSWORD point at it).
+    /// The program's own set-up reads the XML seeds of Properties/Resources.resx into the program
+    /// database.
     /// </summary>
-    public class SeededSchema
+    public class ResourceSeedTests
     {
-        public SeededSchema()
+        public ResourceSeedTests()
         {
-            DAShared.CreateDatabase(new DBConnection
-            {
-                Provider = "PostGreSQL",
-                ServerHost = Environment.GetEnvironmentVariable("PGHOST") ?? "localhost",
-                ServerPort = Environment.GetEnvironmentVariable("PGPORT") ?? "5432",
-                Database = "postgres",
-                Schema = "resource_seeds",
-                UserName = "postgres",
-                Password = Environment.GetEnvironmentVariable("PGPASSWORD") ?? "postgres",
-            });
-            Assert.True(new DbSetupDataAccess().CreateDatabaseObjects());
+            ProgramDatabase.Open();
         }
-    }
-
-    public class ResourceSeedTests : IClassFixture<SeededSchema>
-    {
-        public ResourceSeedTests(SeededSchema schema) { }
 
         [Fact]
         public void SensorSeedHoldsTheGroupsAndSoftIDsTheCodeSwitchesOn()

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Npgsql;
 using RentaZo.Base_Classes;
-using RentaZo.DatabaseSetup;
 using RentaZo.Node;
-using RentaZo.Persistency.DAL;
 using RentaZo.SurveyList;
 using RentaZo.SystemImage;
+using RentaZo.Tests.Login;
 using Xunit;
 using TreeNode = RentaZo.Node.TreeNode;
 
@@ -22,7 +20,7 @@ namespace RentaZo.Tests.SurveyLists
             TreeNode pump = NewMachine();
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             MeasurementNode driveEnd = nodes.SaveAndRetrieveCategory("Drive end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
-            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0201", null, null, null, null, null);
+            MeasurementNode freeEnd = nodes.SaveAndRetrieveCategory("Free end", (int)pump.NodeID, "0x0202", null, null, null, null, null); // one point per sensor
 
             // Explorer bar "attach to new list": the dialog saves the list, the caller adds the points to LastSavedListID.
             int listID = SaveInDialog(new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270), null, "Route A");
@@ -72,25 +70,12 @@ namespace RentaZo.Tests.SurveyLists
         }
 
         /// <summary>
-        /// A fresh database set up by the program, opened as the current database, with one machine.
+        /// A plant of its own in the program database, opened as the current database, with one machine.
         /// </summary>
         private static TreeNode NewMachine()
         {
-            using (NpgsqlConnection admin = new NpgsqlConnection("Host=localhost;Username=postgres;Password=postgres;Database=postgres"))
-            {
-                admin.Open();
-                new NpgsqlCommand("DROP DATABASE IF EXISTS rentazo_surveys WITH (FORCE)", admin).ExecuteNonQuery();
-                new NpgsqlCommand("CREATE DATABASE rentazo_surveys", admin).ExecuteNonQuery();
-            }
-            DbSetupBusinessLogic setup = new DbSetupBusinessLogic(DbSetupBusinessLogic.SetupTypes.InitDatabase,
-                "PostGreSQL", "localhost", "5432", "rentazo_surveys", "rentazo", "postgres", "postgres");
-            PersistenceFacade.GetInstance.Type = PersistenceLayerFactory.PersistenceLayerType.PostGreSQL;
-            Assert.True(setup.InitializeDatabase(true));
-
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            DatabaseNode plant = nodes.SaveAndRetrieveDatabase("Plant", null);
-            BLShared.CurrentDatabaseID = plant.NodeID; // lists belong to the open database
-            return nodes.SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
+            DatabaseNode plant = ProgramDatabase.NewPlant(); // lists belong to the open database
+            return new NodeBusinessLogic().SaveAndRetrieveTreeNode((int)plant.NodeID, "Pump 1", "PUMP1", new List<SysImage>(), null);
         }
     }
 }
