@@ -8,13 +8,15 @@ using System.Threading;
 namespace RentaZo.Tests.GARRALIA270
 {
     /// <summary>
-    /// Starts the GARRALIA270 stand-in (stubs/GARRALIA270Device: SSH on 127.0.0.1:22, device socket on
-    /// 127.0.0.1:3491) and the update server stand-in (stubs/UpdateServer: proxy on 127.0.0.1:8081, FTP on
-    /// 127.0.0.1:21) with Debian's python3, each on a folder of its own, and stops them afterwards.
+    /// Starts the GARRALIA270 stand-in (stubs/GARRALIA270Device: SSH on 127.0.2.70:22, device socket on
+    /// 127.0.2.70:3491) and the update server stand-in (stubs/UpdateServer: proxy on 127.0.0.1:8081, FTP on
+    /// 127.0.0.1:21) with Debian's python3, each on a folder of its own, and stops them afterwards. The
+    /// device stand-in has a loopback address of the tests' own, so that one started for a try of the
+    /// program is not the one these tests talk to.
     /// </summary>
     public sealed class StandIns : IDisposable
     {
-        public const string DeviceAddress = "127.0.0.1";
+        public const string DeviceAddress = "127.0.2.70";
         public const int ProxyPort = 8081;
 
         public readonly string DeviceFolder;
@@ -31,8 +33,8 @@ namespace RentaZo.Tests.GARRALIA270
                 Directory.Delete(folder, true);
             DeviceFolder = Path.Combine(folder, "device");
             UpdateFolder = Path.Combine(folder, "update");
-            Start(Path.Combine(root, "stubs/GARRALIA270Device/garralia270_device.py"), "--dir " + DeviceFolder, 22, 3491);
-            Start(Path.Combine(root, "stubs/UpdateServer/update_server.py"), "--dir " + UpdateFolder + " --port " + ProxyPort, ProxyPort, 21);
+            Start(Path.Combine(root, "stubs/GARRALIA270Device/garralia270_device.py"), "--dir " + DeviceFolder + " --address " + DeviceAddress, DeviceAddress, 22, 3491);
+            Start(Path.Combine(root, "stubs/UpdateServer/update_server.py"), "--dir " + UpdateFolder + " --port " + ProxyPort, "127.0.0.1", ProxyPort, 21);
         }
 
         /// <summary>
@@ -43,13 +45,18 @@ namespace RentaZo.Tests.GARRALIA270
             return Path.Combine(DeviceFolder, "files", devicePath.TrimStart('/'));
         }
 
-        private void Start(string script, string arguments, params int[] ports)
+        private void Start(string script, string arguments, string address, params int[] ports)
         {
+            foreach (int port in ports)
+            {
+                if (Listening(address, port))
+                    throw new Exception(address + ":" + port + " is taken: another stand-in would answer instead of " + script);
+            }
             Process standIn = Process.Start(new ProcessStartInfo("/usr/bin/python3", "\"" + script + "\" " + arguments) { UseShellExecute = false });
             _Processes.Add(standIn);
             foreach (int port in ports)
             {
-                for (int i = 0; !Listening(port); i++)
+                for (int i = 0; !Listening(address, port); i++)
                 {
                     if (standIn.HasExited || i == 100)
                         throw new Exception(script + " did not start (is port " + port + " taken?)");
@@ -61,11 +68,11 @@ namespace RentaZo.Tests.GARRALIA270
                 throw new Exception(script + " stopped at start (is one of its ports taken?)");
         }
 
-        private static bool Listening(int port)
+        private static bool Listening(string address, int port)
         {
             try
             {
-                using (new TcpClient("127.0.0.1", port))
+                using (new TcpClient(address, port))
                     return true;
             }
             catch (SocketException)
