@@ -581,8 +581,17 @@ namespace Infragistics.Win.UltraWinTree
             return key;
         }
 
+        /// <summary>A left click on a node's text activates it on mouse down, before the click events are raised.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && GetNodeAt(e.Location) is TreeNode shown && shown != SelectedNode) SelectedNode = shown;
+            base.OnMouseDown(e);
+        }
+
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
+            // Mono's default drawing of an owner-drawn text writes the selected node in the highlight text colour without its background.
+            if ((e.State & TreeNodeStates.Selected) != 0 && Focused) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
             e.DrawDefault = true;
             base.OnDrawNode(e);
             if (!(e.Node.Tag is UltraTreeNode node) || e.Bounds.IsEmpty) return;
