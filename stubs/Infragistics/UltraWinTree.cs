@@ -590,8 +590,9 @@ namespace Infragistics.Win.UltraWinTree
 
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
-            // Mono's default drawing of an owner-drawn text writes the selected node in the highlight text colour without its background.
-            if ((e.State & TreeNodeStates.Selected) != 0 && Focused) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+            // Mono's default drawing of an owner-drawn text writes a node's colour (the highlight text colour of a selected node) without its background.
+            if (!e.Node.BackColor.IsEmpty) using (var back = new SolidBrush(e.Node.BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
+            else if ((e.State & TreeNodeStates.Selected) != 0 && Focused) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
             e.DrawDefault = true;
             base.OnDrawNode(e);
             if (!(e.Node.Tag is UltraTreeNode node) || e.Bounds.IsEmpty) return;
