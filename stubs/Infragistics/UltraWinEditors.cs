@@ -83,6 +83,13 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler ValueChanged;
         public event EventHandler SelectionChanged;
 
+        /// <summary>An index past the entries (as on a list not filled yet) chooses no entry.</summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = value < base.Items.Count ? value : -1; }
+        }
+
         /// <summary>The chosen entry's data value; with no entry chosen, the typed text in a drop-down, else null.</summary>
         public object Value
         {

@@ -584,7 +584,9 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>A left click on a node's text activates it on mouse down, before the click events are raised.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && GetNodeAt(e.Location) is TreeNode shown && shown != SelectedNode) SelectedNode = shown;
+            var hit = HitTest(e.Location);
+            if (e.Button == MouseButtons.Left && hit.Node != null && hit.Node != SelectedNode
+                && (hit.Location == TreeViewHitTestLocations.Label || hit.Location == TreeViewHitTestLocations.Image)) SelectedNode = hit.Node;
             base.OnMouseDown(e);
         }
 
