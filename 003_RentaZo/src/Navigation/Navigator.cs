@@ -153,6 +153,8 @@ namespace RentaZo.Navigation
             {
                 UltraTreeNode linkedNode = FindChild(point.LinkedNodeID.ToString());
                 Label pin = new Label();
+                // GDI+ text: Mono's TextRenderer sizes and draws no text in a bordered auto-sized label.
+                pin.UseCompatibleTextRendering = true;
                 pin.AutoSize = true;
                 pin.Text = linkedNode.Text;
                 pin.Tag = point;
