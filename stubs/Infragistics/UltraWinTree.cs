@@ -581,8 +581,20 @@ namespace Infragistics.Win.UltraWinTree
             return key;
         }
 
+        /// <summary>A left click on a node's text activates it on mouse down, before the click events are raised.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var hit = HitTest(e.Location);
+            if (e.Button == MouseButtons.Left && hit.Node != null && hit.Node != SelectedNode
+                && (hit.Location == TreeViewHitTestLocations.Label || hit.Location == TreeViewHitTestLocations.Image)) SelectedNode = hit.Node;
+            base.OnMouseDown(e);
+        }
+
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
+            // Mono's default drawing of an owner-drawn text writes a node's colour (the highlight text colour of a selected node) without its background.
+            if (!e.Node.BackColor.IsEmpty) using (var back = new SolidBrush(e.Node.BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
+            else if ((e.State & TreeNodeStates.Selected) != 0 && Focused) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
             e.DrawDefault = true;
             base.OnDrawNode(e);
             if (!(e.Node.Tag is UltraTreeNode node) || e.Bounds.IsEmpty) return;
