@@ -277,6 +277,14 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraNumericEditorBase : NumericUpDown
     {
         public char PromptChar { get; set; }
+
+        // Mono leaves ChangingText set when the formatted text equals the old one (no TextChanged follows),
+        // so the user's next one-key edit would not count as an edit and Value would keep the old number.
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
     }
 
     /// <summary>
