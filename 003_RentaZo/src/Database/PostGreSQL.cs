@@ -14,8 +14,9 @@ namespace RentaZo.Database
         public PostGreSQL(string ConnectionString)
         {
             // The session keeps its search_path (SET once by SetSessionSchema) across Close/Open:
-            // Npgsql 4 would reset a pooled session on close unless told not to.
-            _DatabaseConnection = new NpgsqlConnection(ConnectionString + ";No Reset On Close=true");
+            // Npgsql 4 would reset a pooled session on close unless told not to, and would close
+            // the last idle session after 5 minutes unless one is kept in the pool.
+            _DatabaseConnection = new NpgsqlConnection(ConnectionString + ";No Reset On Close=true;Minimum Pool Size=1");
             _DatabaseType = DAShared.DbTypes.PostGreSQL;
         }
 
