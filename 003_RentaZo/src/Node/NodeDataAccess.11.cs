@@ -69,9 +69,10 @@ namespace RentaZo.Node
                                 SaveAsNew = true;
                             }
                         }
-                        // Hashtable.Add throws ArgumentException on a repeated key, so each backup
-                        // node ID may occur only once in a restore. Databases, tree nodes and
-                        // categories share this map.
+                        // Databases, tree nodes and categories share this map. Over an existing demo
+                        // database the key is that database's own ID (RestoreDemodataTreeStructureBackup
+                        // gives it, so that it is overwritten), which a backup node ID may equal: the
+                        // tree nodes and categories then take the entry, as the measurements need.
                         NodeIDs.Add(OldNodeID.ToString(), ID.ToString());
 
                         Operator.OperatorBusinessLogic blOperator = new Operator.OperatorBusinessLogic();
@@ -175,7 +176,7 @@ namespace RentaZo.Node
                         // updated.
                         blEvent.RestoreEvents(Convert.ToInt32(ID), treeNode.Events, Trans, Counter, false);
 
-                        NodeIDs.Add(OldTreeNodeID.ToString(), ID.ToString());
+                        NodeIDs[OldTreeNodeID.ToString()] = ID.ToString();
 
                         // For all other nodes in current treenode...
                         for (int i = 0; i < treeNode.ChildNodes.Count; i++)
@@ -293,7 +294,7 @@ namespace RentaZo.Node
                                     }
                                 }
 
-                                NodeIDs.Add(OldCategoryNodeID.ToString(), CategoryNodeID.ToString());
+                                NodeIDs[OldCategoryNodeID.ToString()] = CategoryNodeID.ToString();
                             }
                         }
                         break;
