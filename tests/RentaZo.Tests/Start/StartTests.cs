@@ -24,7 +24,8 @@ namespace RentaZo.Tests.Start
                 {
                     main.Show();
                     Application.DoEvents();
-                    UltraTreeNode root = main.utMainTree.Nodes.Cast<UltraTreeNode>().Single();
+                    // The open database comes first (the rescue database follows once other tests filled it).
+                    UltraTreeNode root = main.utMainTree.Nodes.Cast<UltraTreeNode>().First();
                     Assert.Equal(BLShared.DemoDatabaseName, root.Text);
                     Assert.Contains(root.Nodes.Cast<UltraTreeNode>(), node => node.Text == "Compressor house");
                 }
