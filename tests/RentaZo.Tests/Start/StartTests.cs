@@ -18,6 +18,7 @@ namespace RentaZo.Tests.Start
         {
             ProgramDatabase.Open();
             BLShared.IsTrialMode = true;
+            Node.NodeBusinessLogic.IsRescueDBLoaded = false; // a start has loaded no tree yet (other tests have)
             try
             {
                 using (MainForm main = new MainForm())
