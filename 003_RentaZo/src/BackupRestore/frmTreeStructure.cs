@@ -8,13 +8,14 @@ namespace RentaZo.BackupRestore
     /// Backup and restore of the tree structure of the open database (nodes, measurement points,
     /// operators, surveys, events and alarms) as an XML file, through BacResBusinessLogic. MainForm
     /// opens it in Backup or Restore mode and reads GetCurrentStatus and GetStatistics.
+    /// frmMeasurements is the same dialog for the measurements.
     /// </summary>
     public partial class frmTreeStructure : Form
     {
         #region Declarations
-        private BacResBusinessLogic.OperationModes _CurrentMode;
+        protected BacResBusinessLogic.OperationModes _CurrentMode;
         private BLShared.UIStatus _CurrentStatus = BLShared.UIStatus.None;
-        private BacResBusinessLogic _BRManager = new BacResBusinessLogic();
+        protected BacResBusinessLogic _BRManager = new BacResBusinessLogic();
         #endregion
 
         #region Constructor
@@ -51,9 +52,27 @@ namespace RentaZo.BackupRestore
         #endregion
 
         #region Methods
+        /// <summary>
+        /// What the backup file holds, for the caption and the file dialog.
+        /// </summary>
+        protected virtual string Content
+        {
+            get { return "tree structure"; }
+        }
+
+        protected virtual bool Backup(int DatabaseID, string FileName)
+        {
+            return _BRManager.CreateTreeStructureBackup(DatabaseID, FileName);
+        }
+
+        protected virtual bool Restore(string FileName)
+        {
+            return _BRManager.RestoreTreeStructureBackup(FileName);
+        }
+
         private void frmTreeStructure_Load(object sender, EventArgs e)
         {
-            this.Text = _CurrentMode == BacResBusinessLogic.OperationModes.Backup ? "Backup tree structure" : "Restore tree structure";
+            this.Text = _CurrentMode == BacResBusinessLogic.OperationModes.Backup ? "Backup " + Content : "Restore " + Content;
             cmdStart.Text = _CurrentMode == BacResBusinessLogic.OperationModes.Backup ? "Backup" : "Restore";
         }
 
@@ -69,7 +88,7 @@ namespace RentaZo.BackupRestore
                 dialog = new OpenFileDialog();
             using (dialog)
             {
-                dialog.Filter = "Tree structure backup (*.xml)|*.xml|All files (*.*)|*.*";
+                dialog.Filter = char.ToUpper(Content[0]) + Content.Substring(1) + " backup (*.xml)|*.xml|All files (*.*)|*.*";
                 dialog.FileName = txtFile.Text;
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     txtFile.Text = dialog.FileName;
@@ -91,11 +110,11 @@ namespace RentaZo.BackupRestore
                     if (_CurrentMode == BacResBusinessLogic.OperationModes.Backup)
                     {
                         if (BLShared.CurrentDatabaseID.HasValue)
-                            done = _BRManager.CreateTreeStructureBackup(BLShared.CurrentDatabaseID.Value, txtFile.Text.Trim());
+                            done = Backup(BLShared.CurrentDatabaseID.Value, txtFile.Text.Trim());
                     }
                     else
                     {
-                        done = _BRManager.RestoreTreeStructureBackup(txtFile.Text.Trim());
+                        done = Restore(txtFile.Text.Trim());
                     }
                 }
                 finally
@@ -111,7 +130,7 @@ namespace RentaZo.BackupRestore
             catch (Exception ex)
             {
                 _CurrentStatus = BLShared.UIStatus.ErrorOccured;
-                throw new GARRALIAException(ex.Message, "frmTreeStructure", "cmdStart_Click(object sender, EventArgs e)");
+                throw new GARRALIAException(ex.Message, GetType().Name, "cmdStart_Click(object sender, EventArgs e)");
             }
         }
 
