@@ -80,11 +80,16 @@ namespace RentaZo.Navigation
             WireMenuItem(_PointMenu, "deleteToolStripMenuItem2", DeletePoint_Click);
         }
 
-        private static void WireMenuItem(ContextMenuStrip Menu, string Name, EventHandler Handler)
+        /// <summary>Searches drop-down items too (Mono's Items.Find(Name, true) does not: Delete > All).</summary>
+        private static void WireMenuItem(ToolStrip Menu, string Name, EventHandler Handler)
         {
-            ToolStripItem[] items = Menu.Items.Find(Name, true);
-            if (items.Length > 0)
-                items[0].Click += Handler;
+            foreach (ToolStripItem item in Menu.Items)
+            {
+                if (item.Name == Name)
+                    item.Click += Handler;
+                else if (item is ToolStripDropDownItem && ((ToolStripDropDownItem)item).HasDropDownItems)
+                    WireMenuItem(((ToolStripDropDownItem)item).DropDown, Name, Handler);
+            }
         }
 
         #region Loading
@@ -113,7 +118,7 @@ namespace RentaZo.Navigation
                 TreeNodeView pictureView = NodeBusinessLogic.TreeNodes[Convert.ToInt32(_PictureNode.Key)] as TreeNodeView;
                 if (pictureView != null && pictureView.NavigationImage != null)
                 {
-                    _Picture.Image = pictureView.NavigationImage.SystemImage;
+                    _Picture.Image = pictureView.NavigationImage.OriginalSystemImage;
                 }
 
                 if (_Picture.Image != null)

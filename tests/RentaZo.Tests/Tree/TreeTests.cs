@@ -1,14 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTree;
 using RentaZo.BackupRestore;
 using RentaZo.Base_Classes;
 using RentaZo.Database;
 using RentaZo.Measurement;
+using RentaZo.Navigation;
 using RentaZo.Node;
 using RentaZo.Operator;
+using RentaZo.Persistency.DAL;
+using RentaZo.Persistency.Model;
 using RentaZo.Sensor;
 using RentaZo.SystemImage;
 using RentaZo.Tests.Login;
@@ -131,6 +139,56 @@ namespace RentaZo.Tests.Tree
             Assert.Equal("Hygrometer 2", added.SensorName);
             Assert.True(added.SensorID >= 100);
             Assert.Equal(SensorBusinessLogic.SensorGroups.Humidity_Temperature, added.SensorGroupType);
+        }
+
+        [Fact]
+        public void ANavigationPictureIsShownFullSizeWithItsPinsAfterARestart()
+        {
+            UltraPictureBox picture = HallPicture(out _, out _);
+            Assert.Equal(new Size(400, 300), picture.Image.Size);
+            Assert.Equal(new[] { new Point(300, 200), new Point(100, 50) }, picture.Controls.Cast<Control>().Select(pin => pin.Location).OrderByDescending(p => p.X));
+        }
+
+        [Fact]
+        public void DeleteAllOnTheNavigationPictureRemovesItsPins()
+        {
+            UltraPictureBox picture = HallPicture(out ContextMenuStrip menu, out int hallID);
+            ((ToolStripMenuItem)menu.Items[0]).DropDownItems[0].PerformClick();
+            Assert.Empty(picture.Controls);
+            Assert.Empty(PersistenceFacade.GetInstance.Get(new NaviPoint { NodeID = hallID }, NaviPoint.className));
+        }
+
+        /// <summary>
+        /// Machine hall "Hall" with a 400x300 navigation picture (frmTreeNode) and pins of its two machines at 300,200
+        /// and 100,50; after a restart (the tree read again from the database) shown in the navigation pane, whose
+        /// picture menu has Delete > All as in MainForm.
+        /// </summary>
+        private static UltraPictureBox HallPicture(out ContextMenuStrip Menu, out int HallID)
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            // The picture as the database gives it back (SysImage of its bytes).
+            MemoryStream png = new MemoryStream();
+            using (Bitmap bitmap = new Bitmap(400, 300))
+                bitmap.Save(png, ImageFormat.Png);
+            SysImage image = new SysImage(png.ToArray()) { ImageType = ImageBusinessLogic.ImageTypes.NavigationImage };
+            new ImageBusinessLogic(ImageBusinessLogic.ImageTypes.NavigationImage).SaveImage(image);
+            HallID = (int)nodes.SaveAndRetrieveTreeNode((int)BLShared.CurrentDatabaseID, "Hall", "HALL", new List<SysImage>(), image).NodeID;
+            UltraTreeNode hall = new UltraTreeNode(HallID.ToString(), "Hall");
+            foreach (Point place in new[] { new Point(300, 200), new Point(100, 50) })
+            {
+                RentaZo.Node.TreeNode machine = nodes.SaveAndRetrieveTreeNode(HallID, "Pump " + place.X, "P" + place.X, new List<SysImage>(), null);
+                hall.Nodes.Add(new UltraTreeNode(machine.NodeID.ToString(), machine.NodeName));
+                PersistenceFacade.GetInstance.Set(new NaviPoint { NodeID = HallID, LinkedNodeID = machine.NodeID, Location = place });
+            }
+            Assert.True(nodes.SetDefaultDatabase((int)BLShared.CurrentDatabaseID, DAShared.ConnectionSettings.Schema));
+
+            Menu = new ContextMenuStrip();
+            ToolStripMenuItem delete = new ToolStripMenuItem("Delete");
+            delete.DropDownItems.Add(new ToolStripMenuItem("All") { Name = "allToolStripMenuItem" });
+            Menu.Items.Add(delete);
+            UltraPictureBox picture = new UltraPictureBox { Size = new Size(400, 300) };
+            new Navigator(picture, new Panel(), new Panel(), Menu, new ContextMenuStrip()).LoadPoints(hall);
+            return picture;
         }
 
         /// <summary>
