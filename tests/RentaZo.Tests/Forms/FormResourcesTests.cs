@@ -85,5 +85,20 @@ namespace RentaZo.Tests.Forms
             }
             Assert.Empty(failures);
         }
+
+        [Fact]
+        public void TheDatabaseRestoreFormShowsItsFileBoxAndCloseButton()
+        {
+            ProgramDatabase.Open();
+            // Utilities > Database > Restore > Database: Load shrinks the form to the restore box.
+            using (Form form = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Restore))
+            {
+                form.Show();
+                Application.DoEvents();
+                foreach (string name in new[] { "gbRestore", "cmdClose" })
+                    Assert.True(form.ClientRectangle.Contains(form.Controls.Find(name, false)[0].Bounds), name);
+                form.Close();
+            }
+        }
     }
 }
