@@ -197,7 +197,7 @@ namespace RentaZo.IXVILIO
 					}
 
 					// Check all rows
-					while (b && m_form.p_result && dataFile.Peek() >= 0 && buffer.Length > 0)
+					while (b && m_form.p_result && buffer != null && buffer.Length > 0)
 					{
 						//Separates the different types of objects(categories and measurements).
 						nRowLength += buffer.Length;

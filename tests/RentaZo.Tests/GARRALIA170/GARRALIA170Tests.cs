@@ -91,9 +91,10 @@ namespace RentaZo.Tests.GARRALIA170
             ProgramDatabase.Open();
             // Route, order, point, sensor, sensor name, date (month/day/year), time, contact type, value; each
             // field ends with a tab. 22.25 is stored as 22.2: one decimal, rounded half to even.
+            // The last row ends the file (no blank line after it).
             string file = Path.Combine(Path.GetTempPath(), "rentazo_dm.txt");
             File.WriteAllText(file, "R1\t1\tP1\t18\tLow power\t12/01/2025\t10:30:00\t0\t21.5\t\n"
-                + "R1\t2\tP2\t18\tLow power\t12/01/2025\t10:31:00\t0\t22.25\t\n\n");
+                + "R1\t2\tP2\t18\tLow power\t12/01/2025\t10:31:00\t0\t22.25\t\n");
 
             using (frmImportDMData form = new frmImportDMData())
             {
