@@ -1681,7 +1681,7 @@ namespace RentaZo.Measurement
                     {
                         _BaseMes.Add(_M as BasicMeasurement);
                     }
-                    if ((AlarmBusinessLogic.FieldsOnTrigger)CheckingField == AlarmBusinessLogic.FieldsOnTrigger.Value)
+                    if ((AlarmBusinessLogic.FieldsOnTrigger)CheckingField == AlarmBusinessLogic.FieldsOnTrigger.Value || CheckingField == AlarmBusinessLogic.FieldsOnTrigger.USRMS)
                     {
                         result = (from m in _BaseMes select m.MeasuredPrimeValue).Max();
                     }
@@ -1784,7 +1784,7 @@ namespace RentaZo.Measurement
                     }
                     if (Mes != null)
                     {
-                        if ((AlarmBusinessLogic.FieldsOnTrigger)CheckingField == AlarmBusinessLogic.FieldsOnTrigger.Value)
+                        if ((AlarmBusinessLogic.FieldsOnTrigger)CheckingField == AlarmBusinessLogic.FieldsOnTrigger.Value || CheckingField == AlarmBusinessLogic.FieldsOnTrigger.USRMS)
                         {
                             result = Mes.MeasuredPrimeValue;
                         }

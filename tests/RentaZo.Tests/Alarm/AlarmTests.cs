@@ -1,12 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using RentaZo.Alarm;
 using RentaZo.Base_Classes;
+using RentaZo.Measurement;
 using RentaZo.Node;
 using RentaZo.SystemImage;
 using RentaZo.Tests.Login;
 using RentaZo.Views.Alarm;
+using RentaZo.Views.TreeView;
 using Xunit;
 
 namespace RentaZo.Tests.Alarms
@@ -75,6 +78,29 @@ namespace RentaZo.Tests.Alarms
 
             Assert.True(alarms.DetachAlarm((int)points[2].NodeID, alarmID));
             Assert.False(alarms.IsAttached(alarmID));
+        }
+
+        [Fact]
+        public void AnAlarmSetOnAPointPastItsDangerLevelTurnsThePointToDanger()
+        {
+            MeasurementNode point = NewPoints(1)[0];
+            int pointID = (int)point.NodeID;
+            Assert.True(new MeasurementBusinessLogic(pointID).SaveMeasurement(new DateTime(2024, 3, 5), 62.5, false, true, null));
+            MeasurementBusinessLogic.RefershMeasurementViews(pointID);
+
+            // Tree node > Set alarm: an RMS alarm whose danger level the reading passes, then the main window's refresh.
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm rms = NewAlarm("Bearing RMS danger", AlarmBusinessLogic.FieldsOnTrigger.USRMS, point);
+            rms.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+            rms.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 55.5 });
+            Assert.True(alarms.AttachAlarm(pointID, (int)alarms.SaveAndRetrieveAlarm(rms).AlarmID));
+            MeasurementBusinessLogic.RefershMeasurementViews(pointID);
+            MeasurementBusinessLogic.RefreshAlarmLevel(pointID);
+            NodeBusinessLogic.RefreshAlarm(pointID);
+
+            // The tree node's colour and the traffic-light counters of its machine.
+            Assert.Equal("Danger", ((CategoryView)NodeBusinessLogic.TreeNodes[pointID]).AlarmLevel.LevelName);
+            Assert.Equal(1, NodeBusinessLogic.GetAlarmLevelCount((int)point.ParentID).DangerCount);
         }
 
         private static RentaZo.Alarm.Alarm NewAlarm(string Name, AlarmBusinessLogic.FieldsOnTrigger Trigger, MeasurementNode Point)
