@@ -1,9 +1,13 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using RentaZo.Base_Classes;
 using RentaZo.Base_Classes.License;
+using RentaZo.Base_Classes.XML;
 using RentaZo.Base_Forms;
+using RentaZo.Database;
 using RentaZo.SystemConfig;
+using RentaZo.Tests.Forms;
 using RentaZo.Tests.Login;
 using Xunit;
 
@@ -66,6 +70,43 @@ namespace RentaZo.Tests.Licence
                 ((Button)Find(form, "cmdTrial")).PerformClick();
                 Assert.True(BLShared.IsTrialMode);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        /// <summary>
+        /// At a start (no settings read yet) on stored settings with a wrong password, and the database object
+        /// a first check made from them: Trial mode leaves the unreachable database to Main's own message,
+        /// with no exception shown.
+        /// </summary>
+        [Fact]
+        public void TrialModeOnStoredSettingsThatReachNoDatabaseShowsNoException()
+        {
+            ProgramDatabase.Open();
+            DBConnection stored = new DBConnection();
+            new XMLAppConfig().LoadDataBaseParameters(ref stored);
+            string password = stored.Password;
+            try
+            {
+                stored.Password = "wrong" + password;
+                new XMLAppConfig().StoreDataBaseParameters(stored);
+                DAShared.CreateDatabase();
+                typeof(SysConfigBusinessLogic).GetField("_DefaultSettings", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                using (MessageBoxAnswer answer = new MessageBoxAnswer())
+                using (LicenceForm form = new LicenceForm())
+                {
+                    form.Show();
+                    ((Button)Find(form, "cmdTrial")).PerformClick();
+                    Assert.Empty(answer.Captions);
+                    Assert.True(BLShared.IsTrialMode);
+                }
+            }
+            finally
+            {
+                stored.Password = password;
+                new XMLAppConfig().StoreDataBaseParameters(stored);
+                DAShared.CreateDatabase();
+                DAShared.CheckDatabaseIsReady();
+                new SysConfigBusinessLogic().ReloadDefaultSettings();
             }
         }
     }
