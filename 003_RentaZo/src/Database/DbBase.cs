@@ -17,7 +17,7 @@ namespace RentaZo.Database
         private int _TransactionLevel = 0;
         private bool _TransactionScopeEnabled = false;
 
-        public bool OpenConnection()
+        public virtual bool OpenConnection()
         {
             if (_DatabaseConnection.State != ConnectionState.Open)
                 _DatabaseConnection.Open();

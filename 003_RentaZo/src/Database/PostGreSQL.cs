@@ -11,18 +11,31 @@ namespace RentaZo.Database
     {
         #region constructors
 
+        private readonly string _ConnectionString;
+
         public PostGreSQL(string ConnectionString)
         {
-            // The session keeps its search_path (SET once by SetSessionSchema) across Close/Open:
-            // Npgsql 4 would reset a pooled session on close unless told not to, and would close
-            // the last idle session after 5 minutes unless one is kept in the pool.
-            _DatabaseConnection = new NpgsqlConnection(ConnectionString + ";No Reset On Close=true;Minimum Pool Size=1");
+            _ConnectionString = ConnectionString;
+            _DatabaseConnection = new NpgsqlConnection(ConnectionString);
             _DatabaseType = DAShared.DbTypes.PostGreSQL;
         }
 
         #endregion
 
         #region IDatabase methods
+        /// <summary>
+        /// Npgsql's pool may give any Open another physical session (a new one once it pruned the
+        /// idle one, or another one while a second connection holds the first), so each session
+        /// starts on the program's current schema rather than on a SET search_path made in another.
+        /// A pooled session is reset on close, back to the schema of its pool.
+        /// </summary>
+        public override bool OpenConnection()
+        {
+            if (_DatabaseConnection.State != ConnectionState.Open)
+                _DatabaseConnection.ConnectionString = new NpgsqlConnectionStringBuilder(_ConnectionString) { SearchPath = "\"" + DAShared.SessionSchema.Replace("\"", "\"\"") + "\"" }.ToString();
+            return base.OpenConnection();
+        }
+
         public IDbConnection GetConnection()
         {
             return _DatabaseConnection;

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Npgsql;
 using RentaZo.Base_Classes;
+using RentaZo.Database;
 using RentaZo.DatabaseSetup;
 using RentaZo.Node;
 using RentaZo.Persistency.DAL;
@@ -35,6 +37,17 @@ namespace RentaZo.Tests.Database
             TreeNode back = (TreeNode)facade.Get(new TreeNode { NodeID = fan.NodeID }, TreeNode.className).Single();
             Assert.Equal("Fan 2", back.NodeName);
             Assert.Equal(plant.NodeID, back.ParentID);
+        }
+
+        [Fact]
+        public void ANewSessionOfThePoolReadsTheProgramSchema()
+        {
+            // Npgsql's pool opens a new physical session after pruning the idle one (or while another
+            // connection holds it): that session too reads the tables of the program's schema.
+            DatabaseNode plant = ProgramDatabase.NewPlant();
+            DAShared.GetDatabase().CloseConnection();
+            NpgsqlConnection.ClearAllPools();
+            Assert.Equal(plant.NodeID, new NodeBusinessLogic().RetrieveDatabase(plant.NodeName).NodeID);
         }
     }
 }
