@@ -404,7 +404,7 @@ namespace Infragistics.Win.UltraWinListView
             }
         }
 
-        /// <summary>Shows an item as it stands: on screen when visible, with its sub-items and image.</summary>
+        /// <summary>Shows an item as it stands: on screen when visible, with its sub-items, tooltip and image.</summary>
         internal void ShowItem(UltraListViewItem item)
         {
             var shown = item.Shown;
@@ -415,6 +415,9 @@ namespace Infragistics.Win.UltraWinListView
             }
             while (shown.SubItems.Count > 1) shown.SubItems.RemoveAt(1);
             foreach (var subItem in item.SubItems) shown.SubItems.Add(subItem?.Value?.ToString() ?? string.Empty);
+            // The item's tooltip shows its sub-items, each after its column's text.
+            shown.ToolTipText = !ItemSettings.SubItemsVisibleInToolTipByDefault ? string.Empty : string.Join(Environment.NewLine,
+                item.SubItems.Select((subItem, index) => (index < SubItemColumns.Count ? SubItemColumns[index].Text + ": " : string.Empty) + subItem?.Value));
             var image = item.Appearance.ImageValue ?? ItemSettings.DefaultImage;
             shown.ImageKey = image == null ? string.Empty : ImageKeyOf(image);
             if (shown.ListView == this) return;

@@ -1,7 +1,8 @@
 // A small working replacement for the Infragistics Windows Forms controls, written from the program's callers:
 // Infragistics.Win.UltraWinTree, the tree on a TreeView. Each UltraTreeNode keeps its key, tag, visibility,
 // check state and images and is shown by a TreeNode of its own; a hidden node stays in its collection but not on
-// screen. The active node is the TreeView's selected node; further selected nodes show highlighted.
+// screen. The active node is the TreeView's selected node; further selected nodes show highlighted. Selecting a
+// node in code, or clicking it without Ctrl, replaces the selection.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -336,6 +337,7 @@ namespace Infragistics.Win.UltraWinTree
         private Size leftImagesSize = new Size(16, 16), rightImagesSize = new Size(16, 16);
         private int leftImageCount;
         private bool selecting;
+        private static readonly StringFormat CentredText = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 
         public UltraTree()
         {
@@ -428,12 +430,12 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTreeNode GetNodeFromPoint(Point point) => GetNodeAt(point)?.Tag as UltraTreeNode;
 
-        internal void SetSelected(UltraTreeNode node, bool selected)
+        internal void SetSelected(UltraTreeNode node, bool selected, bool extend = false)
         {
             if (selected == SelectedNodes.Contains(node)) return;
             if (selected)
             {
-                if (@override.SelectionType != SelectType.Extended) SelectedNodes.Clear();
+                if (!extend) SelectedNodes.Clear();
                 SelectedNodes.Add(node);
             }
             else SelectedNodes.Remove(node);
@@ -466,6 +468,8 @@ namespace Infragistics.Win.UltraWinTree
             foreach (var removed in new[] { node }.Concat(node.Nodes.All()))
             {
                 SelectedNodes.Remove(removed);
+                removed.Shown.BackColor = Color.Empty;
+                removed.Shown.ForeColor = removed.TextColor;
                 if (removed == activeNode) activeNode = null;
             }
         }
@@ -476,7 +480,7 @@ namespace Infragistics.Win.UltraWinTree
             if (selecting || !(e.Node?.Tag is UltraTreeNode node)) return;
             bool add = @override.SelectionType == SelectType.Extended && (ModifierKeys & Keys.Control) != 0;
             SetActive(node);
-            if (add) SetSelected(node, !SelectedNodes.Contains(node));
+            if (add) SetSelected(node, !SelectedNodes.Contains(node), true);
             else if (SelectedNodes.Count != 1 || SelectedNodes[0] != node)
             {
                 foreach (var other in SelectedNodes.ToList()) SelectedNodes.Remove(other);
@@ -590,14 +594,22 @@ namespace Infragistics.Win.UltraWinTree
             base.OnMouseDown(e);
         }
 
+        /// <summary>
+        /// Draws an owner-drawn node's text itself: highlighted when the node is selected. (Mono's default drawing writes
+        /// the node it highlights, the active one or one pressed with the right button, in the highlight text colour
+        /// without a background, and does not highlight the selected node while the tree is not focused.)
+        /// </summary>
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
-            // Mono's default drawing of an owner-drawn text writes a node's colour (the highlight text colour of a selected node) without its background.
-            if (!e.Node.BackColor.IsEmpty) using (var back = new SolidBrush(e.Node.BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
-            else if ((e.State & TreeNodeStates.Selected) != 0 && Focused) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
-            e.DrawDefault = true;
+            var node = e.Node.Tag as UltraTreeNode;
+            bool highlight = node != null && node.Selected && (Focused || !HideSelection);
+            if (highlight) e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Node.Bounds);
+            var textColor = highlight ? SystemColors.HighlightText : node?.TextColor ?? Color.Empty;
+            using (var text = new SolidBrush(textColor.IsEmpty ? ForeColor : textColor))
+                e.Graphics.DrawString(e.Node.Text, e.Node.NodeFont ?? Font, text, e.Node.Bounds, CentredText);
+            if (Focused && (e.State & TreeNodeStates.Focused) != 0 && DrawsFocusRect != DefaultableBoolean.False) ControlPaint.DrawFocusRectangle(e.Graphics, e.Node.Bounds);
             base.OnDrawNode(e);
-            if (!(e.Node.Tag is UltraTreeNode node) || e.Bounds.IsEmpty) return;
+            if (node == null || e.Bounds.IsEmpty) return;
             int x = e.Bounds.Right + 2;
             foreach (var image in node.RightImages)
             {

@@ -21,21 +21,7 @@ namespace RentaZo.Tests.Alarms
         [Fact]
         public void APointWithAWarningMeasurementIsListedAndCountedInTheAlarmModeReport()
         {
-            int plantID = (int)ProgramDatabase.NewPlant().NodeID;
-            BLShared.CurrentUser = BLShared.DefaultUser;
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            int pumpID = (int)nodes.SaveAndRetrieveTreeNode(plantID, "Pump 1", "PUMP1", new List<SysImage>(), null).NodeID;
-            MeasurementNode shaft = nodes.SaveAndRetrieveCategory("Shaft", pumpID, "0x0801", null, null, null, null, null);
-            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
-            RentaZo.Alarm.Alarm overspeed = new RentaZo.Alarm.Alarm { AlarmName = "Shaft overspeed", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.RPM, AlarmSensor = shaft.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
-            overspeed.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 1500 });
-            Assert.True(alarms.AttachAlarm((int)shaft.NodeID, (int)alarms.SaveAndRetrieveAlarm(overspeed).AlarmID));
-            Assert.True(new MeasurementBusinessLogic((int)shaft.NodeID).SaveMeasurement(new DateTime(2024, 3, 5), 1620, false, true, null));
-
-            // The main window's tree gives the paths.
-            UltraTree mainTree = new UltraTree();
-            mainTree.Nodes.Add(new UltraTreeNode(plantID.ToString(), "Plant")).Nodes.Add(new UltraTreeNode(pumpID.ToString(), "Pump 1")).Nodes.Add(new UltraTreeNode(shaft.NodeID.ToString(), "Shaft"));
-            BLShared.SetRefutMainTree(ref mainTree);
+            MeasurementNode shaft = ShaftOnWarning("Shaft overspeed");
             // Explorer bar "Points on alarm": "View" with every level ticked, then the point chosen for the report.
             using (frmCategoryAlarm form = new frmCategoryAlarm(new[] { shaft.NodeID.ToString() }, null))
             {
@@ -53,8 +39,46 @@ namespace RentaZo.Tests.Alarms
                         new[] { "AlarmName", "LevelName", "ModeCount", "NodePath" }.Select(c => Convert.ToString(row.Cells[c].Value)));
                 }
             }
-            mainTree = null;
+            UltraTree mainTree = null;
             BLShared.SetRefutMainTree(ref mainTree);
+        }
+
+        [Fact]
+        public void AListedPointShowsItsPathInItsTooltip()
+        {
+            MeasurementNode shaft = ShaftOnWarning("Shaft speeding");
+            using (frmCategoryAlarm form = new frmCategoryAlarm(new[] { shaft.NodeID.ToString() }, null))
+            {
+                form.Show();
+                ((Button)form.Controls.Find("cmdView", true)[0]).PerformClick();
+                // The list shows the level; the path sub-item goes to the tooltip (SubItemsVisibleInToolTipByDefault).
+                Assert.Equal(@"Category: Plant\Pump 1\Shaft", ((ListView)form.Controls.Find("ulvCategoryAlarms", true)[0]).Items[0].ToolTipText);
+            }
+            UltraTree mainTree = null;
+            BLShared.SetRefutMainTree(ref mainTree);
+        }
+
+        /// <summary>
+        /// Point "Shaft" of "Plant/Pump 1" with a warning measurement of the alarm (a name not yet in use), and the main
+        /// window's tree that gives the paths.
+        /// </summary>
+        private static MeasurementNode ShaftOnWarning(string AlarmName)
+        {
+            int plantID = (int)ProgramDatabase.NewPlant().NodeID;
+            BLShared.CurrentUser = BLShared.DefaultUser;
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            int pumpID = (int)nodes.SaveAndRetrieveTreeNode(plantID, "Pump 1", "PUMP1", new List<SysImage>(), null).NodeID;
+            MeasurementNode shaft = nodes.SaveAndRetrieveCategory("Shaft", pumpID, "0x0801", null, null, null, null, null);
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm overspeed = new RentaZo.Alarm.Alarm { AlarmName = AlarmName, TriggerField = AlarmBusinessLogic.FieldsOnTrigger.RPM, AlarmSensor = shaft.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
+            overspeed.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 1500 });
+            Assert.True(alarms.AttachAlarm((int)shaft.NodeID, (int)alarms.SaveAndRetrieveAlarm(overspeed).AlarmID));
+            Assert.True(new MeasurementBusinessLogic((int)shaft.NodeID).SaveMeasurement(new DateTime(2024, 3, 5), 1620, false, true, null));
+
+            UltraTree mainTree = new UltraTree();
+            mainTree.Nodes.Add(new UltraTreeNode(plantID.ToString(), "Plant")).Nodes.Add(new UltraTreeNode(pumpID.ToString(), "Pump 1")).Nodes.Add(new UltraTreeNode(shaft.NodeID.ToString(), "Shaft"));
+            BLShared.SetRefutMainTree(ref mainTree);
+            return shaft;
         }
     }
 }

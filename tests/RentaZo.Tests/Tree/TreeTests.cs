@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
 using RentaZo.BackupRestore;
 using RentaZo.Base_Classes;
 using RentaZo.Database;
@@ -131,6 +134,35 @@ namespace RentaZo.Tests.Tree
             Assert.Equal("Hygrometer 2", added.SensorName);
             Assert.True(added.SensorID >= 100);
             Assert.Equal(SensorBusinessLogic.SensorGroups.Humidity_Temperature, added.SensorGroupType);
+        }
+
+        [Fact]
+        public void ANodeTheMainWindowSelectsIsItsTreesOnlySelectedNode()
+        {
+            ProgramDatabase.Open();
+            BLShared.IsTrialMode = true;
+            NodeBusinessLogic.IsRescueDBLoaded = false;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    // A right click on "Compressor house", then on the demo database: each selects its node for the tree menu.
+                    UltraTreeNode root = main.utMainTree.Nodes.First();
+                    foreach (UltraTreeNode node in new[] { root.Nodes.First(n => n.Text == "Compressor house"), root })
+                    {
+                        System.Drawing.Rectangle bounds = ((TreeView)main.utMainTree).Nodes.Find(node.Key, true).Single().Bounds;
+                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(main.utMainTree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0) });
+                    }
+                    Assert.Equal(new[] { root }, main.utMainTree.SelectedNodes);
+                }
+            }
+            finally
+            {
+                BLShared.IsTrialMode = false;
+            }
         }
 
         /// <summary>
