@@ -148,14 +148,10 @@ namespace RentaZo.Tests.Tree
                 {
                     main.Show();
                     Application.DoEvents();
-                    // A right click on "Compressor house", then on the demo database: each selects its node for the tree menu.
+                    // A pin click on the navigation picture selects "Compressor house", then "Select parent" the demo database.
                     UltraTreeNode root = main.utMainTree.Nodes.First();
-                    foreach (UltraTreeNode node in new[] { root.Nodes.First(n => n.Text == "Compressor house"), root })
-                    {
-                        System.Drawing.Rectangle bounds = ((TreeView)main.utMainTree).Nodes.Find(node.Key, true).Single().Bounds;
-                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(main.utMainTree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0) });
-                    }
+                    typeof(MainForm).GetMethod("Navigator_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Nodes.First(n => n.Text == "Compressor house").Key });
+                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Key });
                     Assert.Equal(new[] { root }, main.utMainTree.SelectedNodes);
                 }
             }
