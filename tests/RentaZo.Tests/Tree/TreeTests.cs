@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
@@ -189,6 +190,31 @@ namespace RentaZo.Tests.Tree
             UltraPictureBox picture = new UltraPictureBox { Size = new Size(400, 300) };
             new Navigator(picture, new Panel(), new Panel(), Menu, new ContextMenuStrip()).LoadPoints(hall);
             return picture;
+        }
+
+        [Fact]
+        public void ANodeTheMainWindowSelectsIsItsTreesOnlySelectedNode()
+        {
+            ProgramDatabase.Open();
+            BLShared.IsTrialMode = true;
+            NodeBusinessLogic.IsRescueDBLoaded = false;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    // A pin click on the navigation picture selects "Compressor house", then "Select parent" the demo database.
+                    UltraTreeNode root = main.utMainTree.Nodes.First();
+                    typeof(MainForm).GetMethod("Navigator_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Nodes.First(n => n.Text == "Compressor house").Key });
+                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Key });
+                    Assert.Equal(new[] { root }, main.utMainTree.SelectedNodes);
+                }
+            }
+            finally
+            {
+                BLShared.IsTrialMode = false;
+            }
         }
 
         /// <summary>
