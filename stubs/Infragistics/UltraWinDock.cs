@@ -1,7 +1,7 @@
 // A small working replacement for the Infragistics Windows Forms controls, written from the program's callers:
 // Infragistics.Win.UltraWinDock, the dock manager. The designer puts each pane's control in a DockableWindow inside
-// a WindowDockingArea on the host form; the manager docks each area to its side at its size (with a splitter to
-// resize it), shows and closes panes by key, and saves and loads the panes' state as XML.
+// a WindowDockingArea on the host form; the manager docks each area to its side at its size, at most a third of the
+// host (with a splitter to resize it), shows and closes panes by key, and saves and loads the panes' state as XML.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -196,8 +196,10 @@ namespace Infragistics.Win.UltraWinDock
             set
             {
                 if (hostControl != null) hostControl.HandleCreated -= OnHostHandleCreated;
+                if (hostControl != null) hostControl.Resize -= OnHostResize;
                 hostControl = value;
                 if (hostControl != null) hostControl.HandleCreated += OnHostHandleCreated;
+                if (hostControl != null) hostControl.Resize += OnHostResize;
             }
         }
 
@@ -212,6 +214,21 @@ namespace Infragistics.Win.UltraWinDock
         internal void OnPaneHidden(DockableControlPane pane) => PaneHidden?.Invoke(this, new PaneHiddenEventArgs(pane));
 
         private void OnHostHandleCreated(object sender, EventArgs e) => DockPanes();
+
+        private void OnHostResize(object sender, EventArgs e)
+        {
+            foreach (var area in DockAreas) FitArea(area);
+        }
+
+        /// <summary>Gives a docked area its size, but at most a third of the host's client area, so that the
+        /// document area between the docked areas keeps room on a host smaller than the areas' sizes need.</summary>
+        private void FitArea(DockAreaPane area)
+        {
+            if (area.DockingArea == null) return;
+            if (area.DockingArea.Dock == DockStyle.Left || area.DockingArea.Dock == DockStyle.Right)
+                area.DockingArea.Width = Math.Min(area.Size.Width, hostControl.ClientSize.Width / 3);
+            else area.DockingArea.Height = Math.Min(area.Size.Height, hostControl.ClientSize.Height / 3);
+        }
 
         /// <summary>Docks each area to its side at its size and hides the areas and strips without panes.</summary>
         private void DockPanes()
@@ -236,8 +253,7 @@ namespace Infragistics.Win.UltraWinDock
                     : area.DockedLocation == DockedLocation.DockedRight ? DockStyle.Right
                     : area.DockedLocation == DockedLocation.DockedTop ? DockStyle.Top : DockStyle.Bottom;
                 area.DockingArea.Dock = dock;
-                if (dock == DockStyle.Left || dock == DockStyle.Right) area.DockingArea.Width = area.Size.Width;
-                else area.DockingArea.Height = area.Size.Height;
+                FitArea(area);
                 if (area.Splitter == null && area.DockingArea.Parent != null)
                 {
                     var parent = area.DockingArea.Parent;
@@ -264,24 +280,30 @@ namespace Infragistics.Win.UltraWinDock
             if (area.Splitter != null) area.Splitter.Visible = open;
         }
 
-        /// <summary>Writes each pane's key, closed state and area size.</summary>
+        /// <summary>Writes each pane's key, closed state and area size in a SOAP envelope, below the nodes the
+        /// program looks for in its body after the save (ControlPanes, DefaultGroupSettings, DockableControlPanesCollection).</summary>
         public void SaveAsXML(string fileName)
         {
+            const string soap = "http://schemas.xmlsoap.org/soap/envelope/";
             using (var writer = XmlWriter.Create(fileName, new XmlWriterSettings { Indent = true }))
             {
-                writer.WriteStartElement("DockManager");
+                writer.WriteStartElement("SOAP-ENV", "Envelope", soap);
+                writer.WriteStartElement("SOAP-ENV", "Body", soap);
+                writer.WriteStartElement("UltraDockManager");
+                writer.WriteElementString("DefaultGroupSettings", "");
+                writer.WriteStartElement("ControlPanes");
+                writer.WriteStartElement("DockableControlPanesCollection");
                 foreach (var area in DockAreas)
                     foreach (var pane in area.Panes.OfType<DockableControlPane>())
                     {
-                        var size = area.DockingArea?.Size ?? area.Size;
                         writer.WriteStartElement("Pane");
                         writer.WriteAttributeString("Key", pane.Key);
                         writer.WriteAttributeString("Closed", pane.Closed ? "true" : "false");
-                        writer.WriteAttributeString("Width", size.Width.ToString(CultureInfo.InvariantCulture));
-                        writer.WriteAttributeString("Height", size.Height.ToString(CultureInfo.InvariantCulture));
+                        writer.WriteAttributeString("Width", area.Size.Width.ToString(CultureInfo.InvariantCulture));
+                        writer.WriteAttributeString("Height", area.Size.Height.ToString(CultureInfo.InvariantCulture));
                         writer.WriteEndElement();
                     }
-                writer.WriteEndElement();
+                writer.WriteEndDocument();
             }
         }
 
@@ -290,7 +312,7 @@ namespace Infragistics.Win.UltraWinDock
         {
             var document = new XmlDocument();
             document.Load(fileName);
-            foreach (XmlElement element in document.SelectNodes("/DockManager/Pane"))
+            foreach (XmlElement element in document.GetElementsByTagName("Pane"))
             {
                 var area = DockAreas.FirstOrDefault(a => a.Panes.OfType<DockableControlPane>().Any(p => p.Key == element.GetAttribute("Key")));
                 if (area == null) continue;
