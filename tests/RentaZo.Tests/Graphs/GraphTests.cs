@@ -102,6 +102,20 @@ namespace RentaZo.Tests.Graphs
             }
         }
 
+        [Fact]
+        public void MarkerReadOutBoxesKeepTheirWidth()
+        {
+            // Mono sizes an auto-sized tool strip text box to its text, so the empty marker and peak
+            // boxes were laid out 0 px wide and the values put in them later never showed.
+            ProgramDatabase.Open();
+            using (frmDynamicTrending fft = new frmDynamicTrending(frmDynamicTrending.DynamicMode.FrequencyDomain, null, frmDynamicTrending.DisplayMode.Graph, frmDynamicTrending.SpecialFFTFunction.None))
+            {
+                System.Windows.Forms.ToolStrip markers = (System.Windows.Forms.ToolStrip)fft.Controls.Find("tsTimeDomain", true).Single();
+                Assert.Equal(100, markers.Items["txtMOneTime"].Width);
+                Assert.Equal(100, markers.Items["txtMOneValue"].Width);
+            }
+        }
+
         /// <summary>
         /// A plant of its own in the program database, a pump and one measurement node of the given sensor.
         /// </summary>
