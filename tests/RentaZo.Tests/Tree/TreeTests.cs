@@ -217,6 +217,43 @@ namespace RentaZo.Tests.Tree
             }
         }
 
+        [Fact]
+        public void ARowSelectorClickOnThePointsRowOpensItsQuickView()
+        {
+            ProgramDatabase.Open();
+            BLShared.IsTrialMode = true;
+            NodeBusinessLogic.IsRescueDBLoaded = false;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    UltraTreeNode pump = main.utMainTree.Nodes.First().Nodes.First(n => n.Text == "Compressor house").Nodes.First(n => n.Text == "Pump 1");
+                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { pump.Nodes.First(n => n.Text == "Pump 1 bearing").Key });
+                    Application.DoEvents();
+                    FieldInfo quickView = typeof(MainForm).GetField("frmBasic", BindingFlags.NonPublic | BindingFlags.Instance);
+                    object shown = quickView.GetValue(main);
+                    // A click on a measurement row (shown row 2, under the band's header line), then on the point row's selector.
+                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(MainForm).GetField("ugMeasurementList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    foreach (int row in new[] { 2, 0 })
+                    {
+                        Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, row == 0 ? grid.RowHeadersWidth / 2 : bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+                        var move = new MouseEventArgs(MouseButtons.None, 0, click.X, click.Y, 0);
+                        foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                            typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { step == "OnMouseMove" ? move : click });
+                        Application.DoEvents();
+                    }
+                    Assert.NotSame(shown, quickView.GetValue(main));
+                    Assert.NotNull(quickView.GetValue(main));
+                }
+            }
+            finally
+            {
+                BLShared.IsTrialMode = false;
+            }
+        }
+
         /// <summary>
         /// A database (tree root) of the test's own, opened as MainForm opens the default one.
         /// </summary>
