@@ -16,64 +16,46 @@ namespace RentaZo.Tests.Forms
         [Fact]
         public void APaneHiddenInTheViewMenuStaysHiddenAfterARestart()
         {
-            ProgramDatabase.Open();
-            BLShared.IsTrialMode = true;
             try
             {
-                using (MainForm main = new MainForm())
+                // View > Right pane, then exit: FormClosing saves the dock layout and checks what was saved.
+                ProgramDatabase.InTrialMainWindow(main =>
                 {
-                    main.Show();
-                    Application.DoEvents();
-                    // View > Right pane, then exit: FormClosing saves the dock layout and checks what was saved.
                     main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.OfType<ToolStripItem>())
                         .Single(item => item.Name == "rightPaneToolStripMenuItem").PerformClick();
                     main.Close();
-                }
-                using (MainForm restarted = new MainForm())
+                });
+                ProgramDatabase.InTrialMainWindow(restarted =>
                 {
-                    restarted.Show();
-                    Application.DoEvents();
                     Assert.True(restarted.udmDocManager.ControlPanes["dRightPane"].Closed);
                     Assert.False(restarted.udmDocManager.ControlPanes["dBotPane"].Closed);
-                }
+                });
             }
             finally
             {
                 File.Delete(BLShared.UserDockConfigFileName);
-                BLShared.IsTrialMode = false;
             }
         }
 
         [Fact]
         public void AGraphOpenedWithTheTopAndBottomPanesShownHasRoomInTheWindow()
         {
-            ProgramDatabase.Open();
-            BLShared.IsTrialMode = true;
-            try
+            ProgramDatabase.InTrialMainWindow(main =>
             {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Application.DoEvents();
-                    // The basic trending graph of the demo's "Pump 1 bearing", opened as the tree's and the grid's menus open it.
-                    NodeBase demo = new NodeBusinessLogic().RetrieveEntireDatabase((int)BLShared.CurrentDatabaseID);
-                    NodeBase point = demo.ChildNodes.Single().ChildNodes.Single().ChildNodes.Single(n => n.NodeName == "Pump 1 bearing");
-                    main.utMainTree.ActiveNode = main.utMainTree.Nodes[0];
-                    typeof(MainForm).GetMethod("LoadGraph", BindingFlags.NonPublic | BindingFlags.Instance, null,
-                        new[] { typeof(int), typeof(DomainGraphBusinessLogic.DomainGraphs), typeof(frmDynamicTrending.SpecialFFTFunction) }, null)
-                        .Invoke(main, new object[] { (int)point.NodeID, DomainGraphBusinessLogic.DomainGraphs.None, frmDynamicTrending.SpecialFFTFunction.None });
-                    Application.DoEvents();
-                    Form graph = main.ActiveMdiChild;
-                    int height = graph.Height;
-                    graph.Close();
-                    Assert.IsType<Basic_Trending.frmStaticTrending>(graph);
-                    Assert.InRange(height, main.ClientSize.Height / 5, main.ClientSize.Height);
-                }
-            }
-            finally
-            {
-                BLShared.IsTrialMode = false;
-            }
+                // The basic trending graph of the demo's "Pump 1 bearing", opened as the tree's and the grid's menus open it.
+                NodeBase demo = new NodeBusinessLogic().RetrieveEntireDatabase((int)BLShared.CurrentDatabaseID);
+                NodeBase point = demo.ChildNodes.Single().ChildNodes.Single().ChildNodes.Single(n => n.NodeName == "Pump 1 bearing");
+                main.utMainTree.ActiveNode = main.utMainTree.Nodes[0];
+                typeof(MainForm).GetMethod("LoadGraph", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                    new[] { typeof(int), typeof(DomainGraphBusinessLogic.DomainGraphs), typeof(frmDynamicTrending.SpecialFFTFunction) }, null)
+                    .Invoke(main, new object[] { (int)point.NodeID, DomainGraphBusinessLogic.DomainGraphs.None, frmDynamicTrending.SpecialFFTFunction.None });
+                Application.DoEvents();
+                Form graph = main.ActiveMdiChild;
+                int height = graph.Height;
+                graph.Close();
+                Assert.IsType<Basic_Trending.frmStaticTrending>(graph);
+                Assert.InRange(height, main.ClientSize.Height / 5, main.ClientSize.Height);
+            });
         }
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Globalization;
 using System.Threading;
+using System.Windows.Forms;
 using Npgsql;
 using RentaZo.Base_Classes;
 using RentaZo.Database;
@@ -50,6 +52,29 @@ namespace RentaZo.Tests.Login
             new SysConfigBusinessLogic().ReloadDefaultSettings();
             BLShared.ReadCurrentVersion();
             _Opened = true;
+        }
+
+        /// <summary>
+        /// The main window of a trial start on the program database (no tree loaded before), shown and handed to Test.
+        /// </summary>
+        public static void InTrialMainWindow(Action<MainForm> Test)
+        {
+            Open();
+            BLShared.IsTrialMode = true;
+            NodeBusinessLogic.IsRescueDBLoaded = false;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    Test(main);
+                }
+            }
+            finally
+            {
+                BLShared.IsTrialMode = false;
+            }
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using RentaZo.Base_Classes;
 using RentaZo.Tests.Login;
@@ -16,25 +15,13 @@ namespace RentaZo.Tests.Start
         [Fact]
         public void TrialStartOpensTheMainWindowOnTheDemoTree()
         {
-            ProgramDatabase.Open();
-            BLShared.IsTrialMode = true;
-            Node.NodeBusinessLogic.IsRescueDBLoaded = false; // a start has loaded no tree yet (other tests have)
-            try
+            ProgramDatabase.InTrialMainWindow(main =>
             {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Application.DoEvents();
-                    // The open database comes first (the rescue database follows once other tests filled it).
-                    UltraTreeNode root = main.utMainTree.Nodes.Cast<UltraTreeNode>().First();
-                    Assert.Equal(BLShared.DemoDatabaseName, root.Text);
-                    Assert.Contains(root.Nodes.Cast<UltraTreeNode>(), node => node.Text == "Compressor house");
-                }
-            }
-            finally
-            {
-                BLShared.IsTrialMode = false;
-            }
+                // The open database comes first (the rescue database follows once other tests filled it).
+                UltraTreeNode root = main.utMainTree.Nodes.Cast<UltraTreeNode>().First();
+                Assert.Equal(BLShared.DemoDatabaseName, root.Text);
+                Assert.Contains(root.Nodes.Cast<UltraTreeNode>(), node => node.Text == "Compressor house");
+            });
         }
     }
 }

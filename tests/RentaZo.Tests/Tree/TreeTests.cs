@@ -195,63 +195,40 @@ namespace RentaZo.Tests.Tree
         [Fact]
         public void ANodeTheMainWindowSelectsIsItsTreesOnlySelectedNode()
         {
-            ProgramDatabase.Open();
-            BLShared.IsTrialMode = true;
-            NodeBusinessLogic.IsRescueDBLoaded = false;
-            try
+            ProgramDatabase.InTrialMainWindow(main =>
             {
-                using (MainForm main = new MainForm())
-                {
-                    main.Show();
-                    Application.DoEvents();
-                    // A pin click on the navigation picture selects "Compressor house", then "Select parent" the demo database.
-                    UltraTreeNode root = main.utMainTree.Nodes.First();
-                    typeof(MainForm).GetMethod("Navigator_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Nodes.First(n => n.Text == "Compressor house").Key });
-                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Key });
-                    Assert.Equal(new[] { root }, main.utMainTree.SelectedNodes);
-                }
-            }
-            finally
-            {
-                BLShared.IsTrialMode = false;
-            }
+                // A pin click on the navigation picture selects "Compressor house", then "Select parent" the demo database.
+                UltraTreeNode root = main.utMainTree.Nodes.First();
+                typeof(MainForm).GetMethod("Navigator_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Nodes.First(n => n.Text == "Compressor house").Key });
+                typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { root.Key });
+                Assert.Equal(new[] { root }, main.utMainTree.SelectedNodes);
+            });
         }
 
         [Fact]
         public void ARowSelectorClickOnThePointsRowOpensItsQuickView()
         {
-            ProgramDatabase.Open();
-            BLShared.IsTrialMode = true;
-            NodeBusinessLogic.IsRescueDBLoaded = false;
-            try
+            ProgramDatabase.InTrialMainWindow(main =>
             {
-                using (MainForm main = new MainForm())
+                UltraTreeNode pump = main.utMainTree.Nodes.First().Nodes.First(n => n.Text == "Compressor house").Nodes.First(n => n.Text == "Pump 1");
+                typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { pump.Nodes.First(n => n.Text == "Pump 1 bearing").Key });
+                Application.DoEvents();
+                FieldInfo quickView = typeof(MainForm).GetField("frmBasic", BindingFlags.NonPublic | BindingFlags.Instance);
+                object shown = quickView.GetValue(main);
+                // A click on a measurement row (shown row 2, under the band's header line), then on the point row's selector.
+                var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(MainForm).GetField("ugMeasurementList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                foreach (int row in new[] { 2, 0 })
                 {
-                    main.Show();
-                    UltraTreeNode pump = main.utMainTree.Nodes.First().Nodes.First(n => n.Text == "Compressor house").Nodes.First(n => n.Text == "Pump 1");
-                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { pump.Nodes.First(n => n.Text == "Pump 1 bearing").Key });
+                    Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, row == 0 ? grid.RowHeadersWidth / 2 : bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+                    var move = new MouseEventArgs(MouseButtons.None, 0, click.X, click.Y, 0);
+                    foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { step == "OnMouseMove" ? move : click });
                     Application.DoEvents();
-                    FieldInfo quickView = typeof(MainForm).GetField("frmBasic", BindingFlags.NonPublic | BindingFlags.Instance);
-                    object shown = quickView.GetValue(main);
-                    // A click on a measurement row (shown row 2, under the band's header line), then on the point row's selector.
-                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(MainForm).GetField("ugMeasurementList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-                    foreach (int row in new[] { 2, 0 })
-                    {
-                        Rectangle bounds = grid.GetRowDisplayRectangle(row, false);
-                        var click = new MouseEventArgs(MouseButtons.Left, 1, row == 0 ? grid.RowHeadersWidth / 2 : bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
-                        var move = new MouseEventArgs(MouseButtons.None, 0, click.X, click.Y, 0);
-                        foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                            typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { step == "OnMouseMove" ? move : click });
-                        Application.DoEvents();
-                    }
-                    Assert.NotSame(shown, quickView.GetValue(main));
-                    Assert.NotNull(quickView.GetValue(main));
                 }
-            }
-            finally
-            {
-                BLShared.IsTrialMode = false;
-            }
+                Assert.NotSame(shown, quickView.GetValue(main));
+                Assert.NotNull(quickView.GetValue(main));
+            });
         }
 
         /// <summary>
