@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
+using System.Windows.Forms;
 using RentaZo.Alarm;
 using RentaZo.Base_Classes;
 using RentaZo.Measurement;
@@ -11,6 +14,7 @@ using RentaZo.Tests.Login;
 using RentaZo.Views.Alarm;
 using RentaZo.Views.TreeView;
 using Xunit;
+using TreeNode = RentaZo.Node.TreeNode;
 
 namespace RentaZo.Tests.Alarms
 {
@@ -101,6 +105,53 @@ namespace RentaZo.Tests.Alarms
             // The tree node's colour and the traffic-light counters of its machine.
             Assert.Equal("Danger", ((CategoryView)NodeBusinessLogic.TreeNodes[pointID]).AlarmLevel.LevelName);
             Assert.Equal(1, NodeBusinessLogic.GetAlarmLevelCount((int)point.ParentID).DangerCount);
+        }
+
+        [Fact]
+        public void BothReadingsOfAnAlarmedPointAndTheNextPointShowInTheMeasurementGrid()
+        {
+            int fanID = 0, bearingID = 0;
+            try
+            {
+                ProgramDatabase.InTrialMainWindow(main =>
+                {
+                    // In the demo database: machine "Fan" with two points, two manual readings of the first, then Tree node > Set alarm on it.
+                    NodeBusinessLogic nodes = new NodeBusinessLogic();
+                    fanID = (int)nodes.SaveAndRetrieveTreeNode((int)BLShared.CurrentDatabaseID, "Fan", "FAN", new List<SysImage>(), null).NodeID;
+                    MeasurementNode bearing = nodes.SaveAndRetrieveCategory("Fan bearing", fanID, "0x0201", null, null, null, null, null);
+                    nodes.SaveAndRetrieveCategory("Fan shaft", fanID, "0x0801", null, null, null, null, null);
+                    bearingID = (int)bearing.NodeID;
+                    Assert.True(new MeasurementBusinessLogic(bearingID).SaveMeasurement(new DateTime(2024, 3, 5), 2.5, false, true, null));
+                    Assert.True(new MeasurementBusinessLogic(bearingID).SaveMeasurement(new DateTime(2024, 3, 6), 3.8, false, true, null));
+                    AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+                    RentaZo.Alarm.Alarm rms = NewAlarm("Fan RMS", AlarmBusinessLogic.FieldsOnTrigger.USRMS, bearing);
+                    rms.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+                    rms.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 2 });
+                    Assert.True(alarms.AttachAlarm(bearingID, (int)alarms.SaveAndRetrieveAlarm(rms).AlarmID));
+                    MeasurementBusinessLogic.RefershMeasurementViews(bearingID);
+                    MeasurementBusinessLogic.RefreshAlarmLevel(bearingID);
+                    NodeBusinessLogic.RefreshAlarm(bearingID);
+                });
+                // A restart reads the measurements afresh.
+                MeasurementBusinessLogic.ResetMeasurementViews();
+                ProgramDatabase.InTrialMainWindow(main =>
+                {
+                    // The machine selected, its alarmed point's row expanded.
+                    typeof(MainForm).GetMethod("SelectNode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { fanID.ToString() });
+                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(MainForm).GetField("ugMeasurementList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => r.Cells["CategoryID"].Value.ToString() == bearingID.ToString()).Expanded = true;
+                    Application.DoEvents();
+                    // The point, its band's header line, both readings with their alarm icon, the next point.
+                    DataGridViewRow[] shown = ((DataGridView)grid).Rows.Cast<DataGridViewRow>().ToArray();
+                    Assert.Equal(5, shown.Length);
+                    Assert.All(new[] { shown[2], shown[3] }, r => Assert.Contains(r.Cells.Cast<DataGridViewCell>(), c => c.Value is Image));
+                });
+            }
+            finally
+            {
+                // The demo tree is left as the other tests find it.
+                new NodeBusinessLogic().DeleteNode(fanID);
+            }
         }
 
         private static RentaZo.Alarm.Alarm NewAlarm(string Name, AlarmBusinessLogic.FieldsOnTrigger Trigger, MeasurementNode Point)
