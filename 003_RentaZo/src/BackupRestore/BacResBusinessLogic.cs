@@ -922,7 +922,7 @@ namespace RentaZo.BackupRestore
         /// <summary>
         /// Dumps the configured PostgreSQL database with pg_dump from Resources\BacRec under the
         /// program folder. The caller owns the Process and can watch or end it. This method returns
-        /// when the tool's error stream closes, and does nothing when no connection settings are
+        /// when the tool has exited, and does nothing when no connection settings are
         /// available.
         /// </summary>
         public void CreateEntireDatabaseBackup(string FilePath, string SchemaName, System.Diagnostics.Process _Process)
@@ -976,11 +976,12 @@ namespace RentaZo.BackupRestore
                     // after Start.
                     _Process.PriorityBoostEnabled = true;
                     _Process.PriorityClass = System.Diagnostics.ProcessPriorityClass.High;
-                    // This blocks until the tool closes its error stream, which in practice means
-                    // until it finishes. With -v its progress lines go to that stream and end up
-                    // in the verbose log. Standard output is not redirected because the dump goes
-                    // to the -f file.
+                    // This blocks until the tool closes its error stream; WaitForExit then waits
+                    // for it to finish and raises Exited, so the caller's status is set on return.
+                    // With -v its progress lines go to that stream and end up in the verbose log.
+                    // Standard output is not redirected because the dump goes to the -f file.
                     string _ErrorCode = _Process.StandardError.ReadToEnd();
+                    _Process.WaitForExit();
                     Log.Instance.LogMsg("Received from database backup - " + _ErrorCode, Log.Level.Verbose);
                 }
             }
@@ -1028,10 +1029,11 @@ namespace RentaZo.BackupRestore
                     _Process.Start();
                     _Process.PriorityBoostEnabled = true;
                     _Process.PriorityClass = System.Diagnostics.ProcessPriorityClass.High;
-                    // This blocks until pg_restore closes its error stream. Its -v progress and
-                    // any errors are logged as one verbose message, and nothing here fails on
-                    // them.
+                    // This blocks until pg_restore closes its error stream, then until it exits
+                    // (raising Exited). Its -v progress and any errors are logged as one verbose
+                    // message, and nothing here fails on them.
                     string _ErrorCode = _Process.StandardError.ReadToEnd();
+                    _Process.WaitForExit();
                     Log.Instance.LogMsg("Received from database restore - " + _ErrorCode, Log.Level.Verbose);
                 }
             }

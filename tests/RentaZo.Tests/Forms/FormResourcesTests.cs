@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using RentaZo.Tests.Login;
 using Xunit;
@@ -99,6 +100,32 @@ namespace RentaZo.Tests.Forms
                     Assert.True(form.ClientRectangle.Contains(form.Controls.Find(name, false)[0].Bounds), name);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void TheWholeDatabaseBackupIsCompletedWhenItsFormCloses()
+        {
+            ProgramDatabase.Open();
+            // pg_dump linked beside the program as the README says.
+            string tools = Path.Combine(Application.StartupPath, "Resources", "BacRec");
+            Directory.CreateDirectory(tools);
+            File.Delete(Path.Combine(tools, "pg_dump.exe"));
+            Mono.Unix.Native.Syscall.symlink("/usr/lib/postgresql/15/bin/pg_dump", Path.Combine(tools, "pg_dump.exe"));
+            string file = Path.Combine(Path.GetTempPath(), "rentazo-" + Guid.NewGuid().ToString("N") + ".backup");
+            // Utilities > Database > Back up > Database, the whole database to a file.
+            using (BackupRestore.frmEntDatabase form = new BackupRestore.frmEntDatabase(BackupRestore.BacResBusinessLogic.OperationModes.Backup))
+            {
+                form.Show();
+                Application.DoEvents();
+                form.Controls.Find("txtBackupFilePath", true)[0].Text = file;
+                ((Button)form.Controls.Find("cmdBackup", true)[0]).PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(30); form.Visible && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.False(form.Visible);
+                Assert.Equal(Base_Classes.BLShared.UIStatus.Completted, form.GetCurrentStatus);
+            }
+            Assert.True(new FileInfo(file).Length > 0);
+            File.Delete(file);
         }
     }
 }
