@@ -92,15 +92,8 @@ namespace RentaZo.Tests.Alarms
             Assert.True(new MeasurementBusinessLogic(pointID).SaveMeasurement(new DateTime(2024, 3, 5), 62.5, false, true, null));
             MeasurementBusinessLogic.RefershMeasurementViews(pointID);
 
-            // Tree node > Set alarm: an RMS alarm whose danger level the reading passes, then the main window's refresh.
-            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
-            RentaZo.Alarm.Alarm rms = NewAlarm("Bearing RMS danger", AlarmBusinessLogic.FieldsOnTrigger.USRMS, point);
-            rms.AbsoluteModeAlarm = new AbsoluteModeAlarm();
-            rms.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 55.5 });
-            Assert.True(alarms.AttachAlarm(pointID, (int)alarms.SaveAndRetrieveAlarm(rms).AlarmID));
-            MeasurementBusinessLogic.RefershMeasurementViews(pointID);
-            MeasurementBusinessLogic.RefreshAlarmLevel(pointID);
-            NodeBusinessLogic.RefreshAlarm(pointID);
+            // Tree node > Set alarm: an RMS alarm whose danger level the reading passes.
+            SetRmsAlarm(point, "Bearing RMS danger", AlarmBusinessLogic.AlarmLevels.Danger, 55.5);
 
             // The tree node's colour and the traffic-light counters of its machine.
             Assert.Equal("Danger", ((CategoryView)NodeBusinessLogic.TreeNodes[pointID]).AlarmLevel.LevelName);
@@ -123,14 +116,7 @@ namespace RentaZo.Tests.Alarms
                     bearingID = (int)bearing.NodeID;
                     Assert.True(new MeasurementBusinessLogic(bearingID).SaveMeasurement(new DateTime(2024, 3, 5), 2.5, false, true, null));
                     Assert.True(new MeasurementBusinessLogic(bearingID).SaveMeasurement(new DateTime(2024, 3, 6), 3.8, false, true, null));
-                    AlarmBusinessLogic alarms = new AlarmBusinessLogic();
-                    RentaZo.Alarm.Alarm rms = NewAlarm("Fan RMS", AlarmBusinessLogic.FieldsOnTrigger.USRMS, bearing);
-                    rms.AbsoluteModeAlarm = new AbsoluteModeAlarm();
-                    rms.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Warning), ThresholdValue = 2 });
-                    Assert.True(alarms.AttachAlarm(bearingID, (int)alarms.SaveAndRetrieveAlarm(rms).AlarmID));
-                    MeasurementBusinessLogic.RefershMeasurementViews(bearingID);
-                    MeasurementBusinessLogic.RefreshAlarmLevel(bearingID);
-                    NodeBusinessLogic.RefreshAlarm(bearingID);
+                    SetRmsAlarm(bearing, "Fan RMS", AlarmBusinessLogic.AlarmLevels.Warning, 2);
                 });
                 // A restart reads the measurements afresh.
                 MeasurementBusinessLogic.ResetMeasurementViews();
@@ -152,6 +138,20 @@ namespace RentaZo.Tests.Alarms
                 // The demo tree is left as the other tests find it.
                 new NodeBusinessLogic().DeleteNode(fanID);
             }
+        }
+
+        // Tree node > Set alarm: an absolute RMS alarm with one level, then the main window's refresh.
+        private static void SetRmsAlarm(MeasurementNode Point, string Name, AlarmBusinessLogic.AlarmLevels Level, double Threshold)
+        {
+            int pointID = (int)Point.NodeID;
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm rms = NewAlarm(Name, AlarmBusinessLogic.FieldsOnTrigger.USRMS, Point);
+            rms.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+            rms.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(Level), ThresholdValue = Threshold });
+            Assert.True(alarms.AttachAlarm(pointID, (int)alarms.SaveAndRetrieveAlarm(rms).AlarmID));
+            MeasurementBusinessLogic.RefershMeasurementViews(pointID);
+            MeasurementBusinessLogic.RefreshAlarmLevel(pointID);
+            NodeBusinessLogic.RefreshAlarm(pointID);
         }
 
         private static RentaZo.Alarm.Alarm NewAlarm(string Name, AlarmBusinessLogic.FieldsOnTrigger Trigger, MeasurementNode Point)
