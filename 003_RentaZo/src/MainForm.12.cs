@@ -642,10 +642,8 @@ namespace RentaZo
                         cap = _ResManager.GetString("z_capcomplete", BLShared.CurrentUICulture);
                         MessageBox.Show(msg, cap, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // After a successful restore the running session is not reloaded; the
-                        // application exits instead. DoEvents lets the exit request be processed
-                        // before the handler returns.
+                        // application exits instead.
                         Application.Exit();
-                        Application.DoEvents();
                         return;
                     }
                 }
