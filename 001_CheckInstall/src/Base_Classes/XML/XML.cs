@@ -361,13 +361,14 @@
 			try
 			{
 				XmlElement xmlRoot = m_xmlDoc.DocumentElement;
-				XmlNode xmlNode = m_xmlDoc.SelectSingleNode(m_rootElement);
+				XmlNode xmlNode = xmlRoot.SelectSingleNode(elementName);
 
 				// If node is not found.
 				if(xmlNode == null)
 				{
 					XmlElement newElem = m_xmlDoc.CreateElement(elementName);
 					xmlRoot.InsertAfter(newElem, xmlRoot.LastChild);
+					xmlNode = newElem;
 				} // if
 
 				// Write to element.
