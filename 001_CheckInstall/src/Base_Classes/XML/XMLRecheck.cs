@@ -163,9 +163,9 @@ namespace CheckInstall.Base_Classes.XML
 				{
 					if(node.NodeType == XmlNodeType.Element && node.LocalName.Equals(name))
 					{
-						// InnerXml parses the value as markup, so a value holding a character such
-						// as '<' either creates child nodes or throws.
-						node.InnerXml = value;
+						// InnerText stores the value as plain text, so a character such
+						// as '<' is escaped rather than parsed as markup.
+						node.InnerText = value;
 						found = true;
 					}
 				}
@@ -173,7 +173,7 @@ namespace CheckInstall.Base_Classes.XML
 				{
 					XmlElement newElement;
 					newElement = m_xmlDoc.CreateElement(name);
-					newElement.InnerXml = value;
+					newElement.InnerText = value;
 					xmlNode.InsertAfter(newElement, xmlNode.LastChild);
 				}
 				m_xmlDoc.Save(m_configFileName);
@@ -222,11 +222,17 @@ namespace CheckInstall.Base_Classes.XML
 			try
 			{
 				XmlElement rootNode = m_xmlDoc.DocumentElement;
-				XmlNode elementNode = m_xmlDoc.SelectSingleNode(m_rootElement);
+				if (rootNode == null)
+				{
+					rootNode = m_xmlDoc.CreateElement(m_rootElement);
+					m_xmlDoc.AppendChild(rootNode);
+				}
+				XmlNode elementNode = rootNode.SelectSingleNode(elementName);
 				if (elementNode == null)
 				{
 					XmlElement newElement = m_xmlDoc.CreateElement(elementName);
 					rootNode.InsertAfter(newElement, rootNode.LastChild) ;
+					elementNode = newElement;
 				}
 				elementNode.InnerXml = value ;
 				m_xmlDoc.Save(m_configFileName);
@@ -250,15 +256,13 @@ namespace CheckInstall.Base_Classes.XML
                 xmldecl = m_xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
 				m_xmlDoc.AppendChild(xmldecl);
 				
-				// Only the declaration is appended here; the created element is never attached, so
-				// the saved file has no root element. Subclasses override this method to build a
-				// complete document.
-				m_xmlDoc.CreateElement(m_rootElement);
+				m_xmlDoc.AppendChild(m_xmlDoc.CreateElement(m_rootElement));
 
                 //check the direktory if available
-                if (!Directory.Exists(m_configFileName))
+                string configDir = Path.GetDirectoryName(m_configFileName);
+                if (!string.IsNullOrEmpty(configDir) && !Directory.Exists(configDir))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(m_configFileName));
+                    Directory.CreateDirectory(configDir);
                 }
 
 				m_xmlDoc.Save(m_configFileName);
