@@ -1281,13 +1281,15 @@ namespace RentaZo.Alarm
                     }
                     if (CurrentAlarm.SafeModeAlarm != null)
                     {
-                        CurrentAlarm.SafeModeAlarm.LowerLimit =
-                            new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
-                            (CurrentAlarm.SafeModeAlarm.LowerLimit), InsertToDB));
+                        if (CurrentAlarm.SafeModeAlarm.LowerLimit != null)
+                            CurrentAlarm.SafeModeAlarm.LowerLimit =
+                                new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
+                                (CurrentAlarm.SafeModeAlarm.LowerLimit), InsertToDB));
 
-                        CurrentAlarm.SafeModeAlarm.UpperLimit =
-                            new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
-                            (CurrentAlarm.SafeModeAlarm.UpperLimit), InsertToDB));
+                        if (CurrentAlarm.SafeModeAlarm.UpperLimit != null)
+                            CurrentAlarm.SafeModeAlarm.UpperLimit =
+                                new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
+                                (CurrentAlarm.SafeModeAlarm.UpperLimit), InsertToDB));
                     }
                     if (CurrentAlarm.RelativeModeAlarm != null)
                     {
@@ -1318,13 +1320,15 @@ namespace RentaZo.Alarm
                     }
                     if (CurrentAlarm.SafeModeAlarm != null)
                     {
-                        CurrentAlarm.SafeModeAlarm.LowerLimit =
-                            new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
-                            (CurrentAlarm.SafeModeAlarm.LowerLimit), InsertToDB));
+                        if (CurrentAlarm.SafeModeAlarm.LowerLimit != null)
+                            CurrentAlarm.SafeModeAlarm.LowerLimit =
+                                new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
+                                (CurrentAlarm.SafeModeAlarm.LowerLimit), InsertToDB));
 
-                        CurrentAlarm.SafeModeAlarm.UpperLimit =
-                            new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
-                            (CurrentAlarm.SafeModeAlarm.UpperLimit), InsertToDB));
+                        if (CurrentAlarm.SafeModeAlarm.UpperLimit != null)
+                            CurrentAlarm.SafeModeAlarm.UpperLimit =
+                                new double?(MeasurementBusinessLogic.ConvertTemperatureValue(Convert.ToDouble
+                                (CurrentAlarm.SafeModeAlarm.UpperLimit), InsertToDB));
                     }
                     if (CurrentAlarm.RelativeModeAlarm != null)
                     {
