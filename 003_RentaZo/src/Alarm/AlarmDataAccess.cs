@@ -2340,10 +2340,10 @@ namespace RentaZo.Alarm
                                     if (_RefValue != null)
                                     {
                                         // Both key and value are stored as strings. The value
-                                        // comes from double.ToString() under the thread's current
-                                        // culture, and SaveRelatieveValues writes both into SQL
-                                        // text as they are.
-                                        _RelativeValues.Add(_ChildNodes[j].NodeID.ToString(), _RefValue.ToString());
+                                        // is formatted with BLShared.DefaultCulture, like other
+                                        // numbers embedded in SQL, and SaveRelatieveValues writes
+                                        // both into SQL text as they are.
+                                        _RelativeValues.Add(_ChildNodes[j].NodeID.ToString(), _RefValue.Value.ToString(BLShared.DefaultCulture));
                                     }
                                 }
                             }
