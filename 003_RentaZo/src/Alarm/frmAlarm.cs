@@ -351,10 +351,12 @@ namespace RentaZo.Alarm
         {
             try
             {
-                // Same ordering rule as in LoadExistingAlarm: switch to the extended list first,
+                // Same ordering rule as in LoadExistingAlarm: switch to the matching list first,
                 // then set the sensor value, so the SoftID can be found in the bound rows.
                 if (CurrentAlarm.AlarmSensor.IsExtended)
                     this.optExtended.Checked = true;
+                else
+                    this.optBasic.Checked = true;
 
                 _AlarmID = Convert.ToInt32(CurrentAlarm.AlarmID);
                 this.ucSensorList.Value = CurrentAlarm.AlarmSensor.SoftID;
@@ -440,6 +442,7 @@ namespace RentaZo.Alarm
                     this.chkGrowingUp.Checked = true;
                     this.chkGrowingDown.Checked = true;
                     this.optPreviousValue.Checked = true;
+                    this.chkRelative.Checked = false;
                 }
             }
             catch (Exception ex)
@@ -1083,6 +1086,7 @@ namespace RentaZo.Alarm
                 else if (this.ucSensorList.SelectedRow.Cells["SensorGroupType"].Value.ToString() == SensorBusinessLogic.SensorGroups.Humidity_Temperature.ToString())
                 {
                     this.cmbTriggerOn.Items.Add(AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity.GetHashCode(), _ResManager.GetString("String2", BLShared.CurrentUICulture));
+                    this.cmbTriggerOn.Items.Add(AlarmBusinessLogic.FieldsOnTrigger.Dry.GetHashCode(), AlarmBusinessLogic.FieldsOnTrigger.Dry.ToString());
 
                     this.lblP1.Visible = false;
                     this.lblP2.Visible = false;
