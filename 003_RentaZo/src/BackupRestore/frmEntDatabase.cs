@@ -152,8 +152,8 @@ namespace RentaZo.BackupRestore
         /// </summary>
         public BLShared.UIStatus GetCurrentStatus
         {
-            // The caller reads this after the form closes. It is Completted or ErrorOccured only
-            // once a process Exited handler has run, and otherwise None.
+            // The caller reads this after the form closes. It is Completted or ErrorOccured once a
+            // process Exited handler has run, ErrorOccured if the worker threw, and otherwise None.
             get { return _CurrentStatus; }
         }
 
@@ -465,11 +465,13 @@ namespace RentaZo.BackupRestore
             try
             {
                 this.Cursor = Cursors.Default;
-                // An exception thrown in DoWork reaches here as e.Error. It is only logged, never
-                // shown to the user, and the form still closes.
+                // An exception thrown in DoWork reaches here as e.Error. It is logged, shown to the
+                // user and reported as ErrorOccured, and the form still closes.
                 if (e.Error != null)
                 {
                     Log.Instance.LogMsg(e.Error.Message.ToString() + "frmEntDatabase - backgroundWorker1_RunWorkerCompleted", Log.Level.Error);
+                    this._CurrentStatus = BLShared.UIStatus.ErrorOccured;
+                    MessageBox.Show(e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 this.Close();
             }
