@@ -382,11 +382,12 @@ namespace RentaZo.Base_Classes.XML
             try 
             {
                 XmlElement rootElement = m_xmlDoc.DocumentElement;
-                XmlNode node = m_xmlDoc.SelectSingleNode(m_rootElement);
+                XmlNode node = rootElement.SelectSingleNode(elementName);
                 if (node == null) 
                 {
                     XmlElement e = m_xmlDoc.CreateElement(elementName);
                     rootElement.InsertAfter(e, rootElement.LastChild);
+                    node = e;
                 }
                 node.InnerXml = value;
                 
