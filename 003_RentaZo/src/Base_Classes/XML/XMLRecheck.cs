@@ -191,16 +191,14 @@ namespace RentaZo.Base_Classes.XML
                 {
                     if (subNode.NodeType == XmlNodeType.Element && subNode.LocalName.Equals(name))
                     {
-                        // The value is parsed as markup, so text with a bare "<" or "&" throws
-                        // XmlException.
-                        subNode.InnerXml = value;
+                        subNode.InnerText = value;
                         found = true;
                     }
                 }
                 if (!found)  // Element not found, so create it
                 {
                     XmlElement xmlElement = m_xmlDoc.CreateElement(name);
-                    xmlElement.InnerXml = value;
+                    xmlElement.InnerText = value;
                     xmlNode.InsertAfter(xmlElement, xmlNode.LastChild);
                 }
                 m_xmlDoc.Save(m_configFileName);
@@ -252,15 +250,15 @@ namespace RentaZo.Base_Classes.XML
             try
             {
                 XmlElement xmlRoot = m_xmlDoc.DocumentElement;
-                XmlNode xmlRootNode = m_xmlDoc.SelectSingleNode(m_rootElement);
+                XmlNode xmlRootNode = xmlRoot.SelectSingleNode(elementName);
                 if (xmlRootNode == null)   //if not found, create the element
                 {
                     XmlElement xmlElement = m_xmlDoc.CreateElement(elementName);
                     xmlRoot.InsertAfter(xmlElement, xmlRoot.LastChild);
                 }
-                // Replaces the whole content of the root element, dropping every section, then
-                // saves.
-                xmlRootNode.InnerXml = value;
+                // Writes the value into the named child of the root element, creating it when
+                // missing, then saves.
+                WriteInElement(xmlRoot, elementName, value);
                 m_xmlDoc.Save(m_configFileName);
             }
             catch (Exception ex)
@@ -282,7 +280,7 @@ namespace RentaZo.Base_Classes.XML
                 XmlDeclaration xmlDeclaration = m_xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
 
                 m_xmlDoc.AppendChild(xmlDeclaration);
-                m_xmlDoc.CreateElement(m_rootElement);
+                m_xmlDoc.AppendChild(m_xmlDoc.CreateElement(m_rootElement));
                 // The folder is created first because Save fails when it does not exist; a bare
                 // file name has no directory part and is saved relative to the working directory.
                 string directory = Path.GetDirectoryName(m_configFileName);
