@@ -45,7 +45,7 @@ namespace RentaZo.Basic_Trending
                     // The time parts parsed above are dropped here; only the days enter the
                     // clause. The condition is raw SQL text: the range and event cases begin with
                     // "and", the others with "order by".
-                    Condition = "and date(mes_datetime) >='" + startDate.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + endDate.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    Condition = "and date(mes_datetime) >='" + startDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + endDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 case MesParaBusinessLogic.MeasurementLimits.From_Event:
                     EventBusinessLogic EventMgr = new EventBusinessLogic();
@@ -54,7 +54,7 @@ namespace RentaZo.Basic_Trending
                     Event.Event Ev = EventMgr.RetrieveEvent(Convert.ToInt32(LimitValue));
                     // Only the event's day enters the clause, formatted like the range bounds, and
                     // the comparison is strict.
-                    Condition = "and date(mes_datetime) >'" + Ev.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    Condition = "and date(mes_datetime) >'" + Ev.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 default:
                     // No limit applies here, so every reading is returned, oldest first.
