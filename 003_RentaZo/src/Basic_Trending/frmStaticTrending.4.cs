@@ -186,10 +186,10 @@ namespace RentaZo.Basic_Trending
                 for (int i = 0; i < LayerData.Rows.Count; i++)
                 {
                     double MeasuredValue = double.MaxValue;
-                    // An empty value ends the loop, so all later rows are neither plotted nor
-                    // exported. The other layers skip only the empty row.
+                    // An empty value skips only that row, as in the other layers, so later rows
+                    // are still plotted and exported.
                     if (LayerData.Rows[i][StatTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()].ToString() == string.Empty)
-                        break;
+                        continue;
                     MeasuredValue = Convert.ToDouble(LayerData.Rows[i][StatTrendBusinessLogic.LayerDataColumns.USMaxRMS.ToString()]);
                     string strDate = Convert.ToDateTime(LayerData.Rows[i][StatTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()]).ToString("dd/MMM/yyyy HH:mm:ss");
                     DateTime MeasureDateTime = Convert.ToDateTime(strDate);
