@@ -332,10 +332,11 @@ namespace RentaZo.Device.Synchronisation.Base
                 if (m_EventStop.WaitOne(0, true))       // test for abort event
                 {
                   ReportProcessInfo("User request to cancel transfer.");
+                  m_form.p_result = false;
                 }
 
-                // Only the ProcessScp, CommandScp and SystemCommandScp cases write p_result. False
-                // from them leaves this while with failed still true, and the check after the for
+                // Only the ProcessScp, CommandScp and SystemCommandScp cases and a cancel write
+                // p_result. False from them leaves this while with failed still true, and the check after the for
                 // loop then ends the whole run without another attempt.
                 if (!m_form.p_result)
                   break;
