@@ -168,6 +168,7 @@ namespace RentaZo.Device.Update
             }
             finally
             {
+                m_Aborted = false;
                 // Streams and the connection are closed on every path. An error while closing is
                 // logged, not thrown.
                 if (localFile != null)
