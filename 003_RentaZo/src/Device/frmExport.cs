@@ -21,6 +21,9 @@ namespace RentaZo.Device
         /// </summary>
         private static string _CompanyLabel = "MINENOR";
 
+        private bool m_exporting = false;
+        private bool m_forceUpdateOk = false;
+
         public frmExport()
         {
             InitializeComponent();
@@ -63,6 +66,11 @@ namespace RentaZo.Device
         /// </summary>
         private void Export()
         {
+            if (m_exporting)
+            {
+                return;
+            }
+            m_exporting = true;
             try
             {
                 if (btn_USB.Checked == true)
@@ -232,6 +240,10 @@ namespace RentaZo.Device
                             progressBar1.Maximum = 50 + (libList.Count * 10) + progList.Count * 20 + tarImagesList.Count * 20;
 
                             ForceDeviceUpdate_New(firmwareFileName, fpgaFileName, kernelFileName, null, progList, libList, tarImagesList);
+                            if (!m_forceUpdateOk)
+                            {
+                                return;
+                            }
 
                             StartGARRALIA = true;
                         }
@@ -267,6 +279,10 @@ namespace RentaZo.Device
                             progressBar1.Maximum = 60 + (libList.Count * 10) + progList.Count * 20 + tarImagesList.Count * 20;
 
                             ForceDeviceUpdate_New(firmwareFileName, fpgaFileName, kernelFileName, ubootFileName, progList, libList, tarImagesList);
+                            if (!m_forceUpdateOk)
+                            {
+                                return;
+                            }
 
                             StartGARRALIA = true;
 
@@ -491,6 +507,10 @@ namespace RentaZo.Device
 
                 MessageBox.Show(ex.Message);
             }
+            finally
+            {
+                m_exporting = false;
+            }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -662,7 +682,7 @@ namespace RentaZo.Device
         {
             try
             {
-                if (e.KeyCode == Keys.Escape)
+                if (e.KeyCode == Keys.Escape && !m_exporting)
                 {
                     Close();
                 }
@@ -698,10 +718,12 @@ namespace RentaZo.Device
         /// clear the queue before the next task. The order is archives, libraries, programs and
         /// kernel (all only when a kernel path is given), then FPGA bitstream, boot loader and
         /// firmware, each skipped when its path is null. A failed step shows its own message box
-        /// and returns normally; nothing is thrown to the caller or returned to it.
+        /// and returns normally; nothing is thrown to the caller, and m_forceUpdateOk is set only
+        /// when every step succeeded.
         /// </summary>
         private void ForceDeviceUpdate_New(string firmwareFileName, string fpgaFileName, string kernelFileName, string ubootFileName, List<Base_Classes.FTPFile> progList, List<Base_Classes.FTPFile> libList, List<Base_Classes.FTPFile> tarImagesList)
         {
+            m_forceUpdateOk = false;
             TransferForm transferForm = null;
             try
             {
@@ -1123,6 +1145,7 @@ namespace RentaZo.Device
                 }
 
                 p_subProgress_text = "Update completed.";
+                m_forceUpdateOk = true;
 
                 Log.Instance.LogMsg("Update completed.", Log.Level.Verbose);
             }
