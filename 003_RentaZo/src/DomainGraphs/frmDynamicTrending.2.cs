@@ -12,6 +12,7 @@ namespace RentaZo.DomainGraphs
     using System.Collections.Generic;
     using System.Data;
     using System.Drawing;
+    using System.Drawing.Imaging;
 
     using ZedGraph;
 
@@ -356,10 +357,13 @@ namespace RentaZo.DomainGraphs
         {
             try
             {
-                // The page-setup dialog works on the DefaultPageSettings object of printDialog1's
-                // printer settings, the same settings Print and Print Preview pass to printGraph.
-                this.pageSetupDialog1.PageSettings = printDialog1.PrinterSettings.DefaultPageSettings;
-                pageSetupDialog1.ShowDialog();
+                // The page-setup dialog works on printGraph's own page settings, which Print and
+                // Print Preview read when laying out the page.
+                this.pageSetupDialog1.PageSettings = printGraph.DefaultPageSettings;
+                if (pageSetupDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    printGraph.DefaultPageSettings = pageSetupDialog1.PageSettings;
+                }
             }
             catch (Exception ex)
             {
@@ -387,12 +391,12 @@ namespace RentaZo.DomainGraphs
                 }
 
                 saveFileDialog1.Filter = "Emf Format (*.emf)|*.emf|PNG Format (*.png)|*.png|Gif Format (*.gif)|*.gif|Jpeg Format (*.jpg)|*.jpg|Tiff Format (*.tif)|*.tif|Bmp Format (*.bmp)|*.bmp";
-                saveFileDialog1.ShowDialog();
-                if (saveFileDialog1.FileName != string.Empty)
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != string.Empty)
                 {
                     this.Cursor = Cursors.WaitCursor;
                     Bitmap bmp = this.GetGraphImage();
-                    bmp.Save(saveFileDialog1.FileName);
+                    ImageFormat[] formats = { ImageFormat.Emf, ImageFormat.Png, ImageFormat.Gif, ImageFormat.Jpeg, ImageFormat.Tiff, ImageFormat.Bmp };
+                    bmp.Save(saveFileDialog1.FileName, formats[saveFileDialog1.FilterIndex - 1]);
               
                     this.Cursor = Cursors.Default;
 
