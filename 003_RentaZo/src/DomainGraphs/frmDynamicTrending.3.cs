@@ -392,8 +392,13 @@ namespace RentaZo.DomainGraphs
 
                             zedGraphControl.AxisChange();
 
-                            // Each successful call adds these handlers again. After n reads, each
-                            // event runs its handler n times.
+                            // Handlers are removed before being added, so each event runs its
+                            // handler once however many reads have happened.
+                            zedGraphControl.MouseClick -= new MouseEventHandler(_Graph_MouseClick);
+                            zedGraphControl.MouseDownEvent -= new ZedGraphControl.ZedMouseEventHandler(_Graph_MouseDownEvent);
+                            zedGraphControl.MouseMoveEvent -= new ZedGraphControl.ZedMouseEventHandler(_Graph_MouseMoveEvent);
+                            zedGraphControl.MouseUpEvent -= new ZedGraphControl.ZedMouseEventHandler(_Graph_MouseUpEvent);
+                            zedGraphControl.MouseDoubleClick -= new MouseEventHandler(_Graph_MouseDoubleClick);
                             zedGraphControl.MouseClick += new MouseEventHandler(_Graph_MouseClick);
                             zedGraphControl.MouseDownEvent += new ZedGraphControl.ZedMouseEventHandler(_Graph_MouseDownEvent);
                             zedGraphControl.MouseMoveEvent += new ZedGraphControl.ZedMouseEventHandler(_Graph_MouseMoveEvent);
