@@ -536,8 +536,9 @@ namespace RentaZo.DomainGraphs
             for (int index = 0; index < sampleCount; index++)
             {
                 // Plays the signal 3.3 times louder. Input magnitudes above about 9929 (32767 /
-                // 3.3) go past the Int16 range once multiplied.
-                short amplified = (short)(reader.ReadInt16() * 3.3);
+                // 3.3) go past the Int16 range once multiplied, so they are clamped to it.
+                double scaled = reader.ReadInt16() * 3.3;
+                short amplified = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, scaled));
                 sampleWriter.Write(amplified);
             }
 
