@@ -165,8 +165,7 @@ namespace RentaZo.Event
         {            
             // Incoming events are matched to stored ones by node and exact date-time, not by
             // EventID. A matched event is updated unless InsertOnly is set, and the rest are
-            // inserted. The results of save and update are not checked, so the method always
-            // returns true and failures reach the caller only as exceptions.
+            // inserted. If a save or update returns false, the method stops and returns false.
             for (int i = 0; i < Events.Count; i++)
             {
                 // Reassigns the caller's event objects to the target node before the check and the
@@ -176,12 +175,18 @@ namespace RentaZo.Event
                 {
                     if (!InsertOnly)
                     {
-                        this.UpdateEvent(Events[i], Trans);                        
+                        if (!this.UpdateEvent(Events[i], Trans))
+                        {
+                            return false;
+                        }
                     }
                 }
                 else
                 {
-                    this.SaveEvent(Events[i], Trans);
+                    if (!this.SaveEvent(Events[i], Trans))
+                    {
+                        return false;
+                    }
                     // Only inserts are counted. Updated events and events skipped under InsertOnly
                     // leave the counter unchanged.
                     Counter.NewEvents++;                    
