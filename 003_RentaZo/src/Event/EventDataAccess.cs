@@ -110,12 +110,12 @@ namespace RentaZo.Event
             IDataReader Dr = null;
             int? iLastInsertID = null;
 
-            // This overload stores only minutes, so 2010-03-05 14:05:37 is written as 14:05 and
-            // the seconds are lost. Single quotes in the description are doubled so the text stays
+            // This overload stores seconds, so 2010-03-05 14:05:37 is written as 14:05:37.
+            // Single quotes in the description are doubled so the text stays
             // inside its SQL literal; for example, it's becomes it''s. event_desc holds at most
             // 500 characters, and PostgreSQL rejects a longer value.
             _sSQL = string.Format("Insert into tbl_mast_events (node_id, event_date, event_desc) values ({0},'{1}','{2}');",
-                CurrentEvent.NodeID, CurrentEvent.EventDateTime.ToString("yyyy/MM/dd HH:mm"), CurrentEvent.EventDescription.Replace("'", "''"));
+                CurrentEvent.NodeID, CurrentEvent.EventDateTime.ToString("yyyy/MM/dd HH:mm:ss"), CurrentEvent.EventDescription.Replace("'", "''"));
 
             // The id query runs in the same batch as the insert, so the reader's first row carries
             // the new event_id in column 0. Null is returned when no row comes back.
@@ -155,7 +155,7 @@ namespace RentaZo.Event
             IDataReader Dr = null;
             int? iLastInsertID = null;
 
-            // Unlike the overload without a transaction, this one keeps seconds: 14:05:37 stays
+            // Like the overload without a transaction, this one keeps seconds: 14:05:37 stays
             // 14:05:37.
             _sSQL = string.Format("Insert into tbl_mast_events (node_id, event_date, event_desc) values ({0},'{1}','{2}');",
                 CurrentEvent.NodeID, CurrentEvent.EventDateTime.ToString("yyyy/MM/dd HH:mm:ss"), CurrentEvent.EventDescription.Replace("'", "''"));
@@ -242,7 +242,7 @@ namespace RentaZo.Event
             if (lastInsertEventId.HasValue)
             {
                 // Reloading the row returns the values as stored, so a date saved through this
-                // path comes back without seconds. Null is returned when no id was produced.
+                // path comes back with its seconds. Null is returned when no id was produced.
                 tEvent = GetEvent(Convert.ToInt32(lastInsertEventId));
             }
             return tEvent;
@@ -259,9 +259,9 @@ namespace RentaZo.Event
         public bool UpdateEvent(Event CurrentEvent)
         {
             // Only the date and description change; node_id is kept. As in SaveNewEvent, the date
-            // is stored to the minute. True is returned whenever no exception occurs, even if no
+            // is stored to the second. True is returned whenever no exception occurs, even if no
             // row has that event_id.
-            _sSQL = string.Format("update tbl_mast_events set event_date='{0}',event_desc='{1}' where event_id={2};", CurrentEvent.EventDateTime.ToString("yyyy/MM/dd HH:mm"),
+            _sSQL = string.Format("update tbl_mast_events set event_date='{0}',event_desc='{1}' where event_id={2};", CurrentEvent.EventDateTime.ToString("yyyy/MM/dd HH:mm:ss"),
                 CurrentEvent.EventDescription.Replace("'", "''"), CurrentEvent.EventID);
 
             try
@@ -346,8 +346,8 @@ namespace RentaZo.Event
             IDataReader Dr = null;
             bool Exists = false;
 
-            // The date is matched to the second. An event saved by SaveEvent(Event) has zero
-            // seconds, so a query time of 14:05:37 will not find it.
+            // The date is matched to the second. An event saved by SaveEvent(Event) keeps its
+            // seconds, so a query time of 14:05:37 finds it.
             _sSQL = string.Format("select event_id from tbl_mast_events where node_id={0} and event_date='{1}';", NodeID, EventDate.ToString("yyyy/MM/dd HH:mm:ss"));
             try
             {
