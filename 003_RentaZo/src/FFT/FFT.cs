@@ -367,6 +367,8 @@ namespace RentaZo.FFT
             //Currently we cutt off the waveform if it has more samples than 2048.
             iRepeat = 1;
 
+            Array.Clear(fFFTResult, 0, fFFTResult.Length);
+
             for (int i = 0; i < iRepeat; i++)
             {
 
@@ -374,7 +376,7 @@ namespace RentaZo.FFT
                 {
                     // Input shorter than iFFTLength is zero-filled: 1500 samples into 2048 leave
                     // indices 1500 to 2047 at 0.
-                    if (WaveData.Length % iFFTLength > 0 && i == iRepeat - 1 && j >= WaveData.Length % iFFTLength)
+                    if (j + (i * iFFTLength) >= WaveData.Length)
                     {
                         fFFT[j] = (double)0;
                     }
@@ -416,8 +418,8 @@ namespace RentaZo.FFT
                     // value under 1e-6.
                     if (IsLogConvert) tReal = (float)(20 * Math.Log10(tReal / 0.000001));
                     if (tReal < 0) tReal = 0;
-                    // fFFTResult is never cleared in this class, so each call adds onto the values
-                    // of earlier calls on the same instance.
+                    // fFFTResult is cleared at the start of each call, so values from earlier
+                    // calls on the same instance are not carried over.
                     fFFTResult[y] += tReal;
 
                     // dMaxAct only rises here and in FFTDb. It drops only through the MaxValue
@@ -476,9 +478,9 @@ namespace RentaZo.FFT
             {
                 temp += fFFTResult[j] * fFFTResult[j];
             }
-            // Example: start 10 and end 20 add 11 squared values and divide by 10. When both fall
-            // on one index the quotient is infinity, or NaN for a zero sum.
-            temp = temp / (end - start);
+            // Example: start 10 and end 20 add 11 squared values and divide by 11. When both fall
+            // on one index the single squared value is divided by 1.
+            temp = temp / (end - start + 1);
 
             return Math.Sqrt(temp);
         }
