@@ -93,6 +93,12 @@ namespace RentaZo.FFT
         {
             try
             {
+                // An empty minimum keeps the form open and returns focus to it.
+                if (this.utxtMin.Value == null || this.utxtMin.Value.ToString().Length == 0)
+                {
+                    this.utxtMin.Focus();
+                    return;
+                }
                 // A maximum below the minimum keeps the form open and leaves MaxValue and MinValue
                 // untouched. Equal values are accepted.
                 if (Convert.ToDouble(this.utxtMax.Value.ToString()) < Convert.ToDouble(this.utxtMin.Value.ToString()))
