@@ -266,7 +266,7 @@ namespace RentaZo.IXVILIO.DLFrames
 		{
 			if (Rest[2] ==21) //Cas de la DM avec acquisition de distance
 				
-				return (ulong) (Rest[3]<<24 | Rest[4] <<16 | Rest[5] << 8 | Rest[6]);
+				return (ulong) ((Rest[3] & 0x0f)<<24 | Rest[4] <<16 | Rest[5] << 8 | Rest[6]);
 
 			else
 				
