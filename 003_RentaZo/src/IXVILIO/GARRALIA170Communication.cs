@@ -92,7 +92,8 @@ namespace RentaZo.IXVILIO
 			
 			if(r.p_ack == false)
 			{
-				m_LockState = LockState.Unlocked;
+				Log.Instance.LogMsg(String.Format("Error: could not unlock device."),Log.Level.Error);
+				throw new Exception("Could not unlock device.");
 			} 
 			else
 			{
