@@ -262,13 +262,16 @@ namespace RentaZo.IXVILIO
                     currentResetCount++;
                 }//for each route
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Instance.LogMsg("Error while preparing upload file for IXVILIO: " + ex.Message, Log.Level.Error);
+                stream.SetLength(0);
             }
             finally
             {
-                // Success only means at least one byte reached the file; with no survey lists it
-                // stays empty and the result is false.
+                // Success only means at least one byte reached the file; with no survey lists or
+                // a failed write it stays empty and the result is false.
+
                 if (stream.Length > 0)
                     fileCreatedSuccessfully = true;
                 else
@@ -432,12 +435,15 @@ namespace RentaZo.IXVILIO
                     m_DelegateUpdateProgressBar.Invoke(i + 1);
                     
                 }//for each measurement
-                          // Reached only if no exception left the loop; the catch below returns
-                          // without committing.
+                          // Reached only if no exception left the loop; the catch below rolls
+                          // back and rethrows without committing.
                           RentaZo.Database.DAShared.GetDatabase().CommitTransaction();
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Instance.LogMsg("Error while saving data downloaded from IXVILIO: " + ex.Message, Log.Level.Error);
+                RentaZo.Database.DAShared.GetDatabase().RollBackTransaction();
+                throw;
 
             }
             finally
