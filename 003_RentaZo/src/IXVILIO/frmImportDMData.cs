@@ -476,7 +476,10 @@ namespace RentaZo.IXVILIO
             //
             else if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                ImportData();
+                if (m_ImportDMThread == null || !m_ImportDMThread.IsAlive)
+                {
+                    ImportData();
+                }
             }
             //Ctrl+F Browse
             else if ((e.Control) && (e.KeyCode == Keys.F))
