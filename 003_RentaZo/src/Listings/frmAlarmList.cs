@@ -1090,10 +1090,10 @@ namespace RentaZo.Listings
                     {
                         Details = Details + _ResManager.GetString("String21", BLShared.CurrentUICulture) + "\r\n\r\n";
 
-                        Details = Details + _ResManager.GetString("String22", BLShared.CurrentUICulture) + Alarms[i].RelativeMode + "\r\n";
-                        Details = Details + _ResManager.GetString("String23", BLShared.CurrentUICulture) + Alarms[i].ReferenceNodePath + "\r\n";
+                        Details = Details + _ResManager.GetString("String22", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].RelativeMode + "\r\n";
+                        Details = Details + _ResManager.GetString("String23", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].ReferenceNodePath + "\r\n";
                         Details = Details + _ResManager.GetString("String24", BLShared.CurrentUICulture) +
-                                    Alarms[i].ReferenceMesureDate + "\t\t\t" + _ResManager.GetString("String25", BLShared.CurrentUICulture) + Alarms[i].ReferenceValue + "\r\n\r\n";
+                                    Alarms[i].RelativeLevels[0].ReferenceMesureDate + "\t\t\t" + _ResManager.GetString("String25", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].ReferenceValue + "\r\n\r\n";
                     }
 
                     for (int j = 0; j < Alarms[i].RelativeLevels.Count; j++)
@@ -1182,10 +1182,10 @@ namespace RentaZo.Listings
                     {
                         Details = Details + _ResManager.GetString("String21", BLShared.CurrentUICulture) + "\r\n\r\n";
 
-                        Details = Details + _ResManager.GetString("String22", BLShared.CurrentUICulture) + Alarms[i].RelativeMode + "\r\n";
-                        Details = Details + _ResManager.GetString("String23", BLShared.CurrentUICulture) + Alarms[i].ReferenceNodePath + "\r\n";
+                        Details = Details + _ResManager.GetString("String22", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].RelativeMode + "\r\n";
+                        Details = Details + _ResManager.GetString("String23", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].ReferenceNodePath + "\r\n";
                         Details = Details + _ResManager.GetString("String24", BLShared.CurrentUICulture) +
-                                    Alarms[i].ReferenceMesureDate + "\t\t\t" + _ResManager.GetString("String25", BLShared.CurrentUICulture) + Alarms[i].ReferenceValue + "\r\n\r\n";
+                                    Alarms[i].RelativeLevels[0].ReferenceMesureDate + "\t\t\t" + _ResManager.GetString("String25", BLShared.CurrentUICulture) + Alarms[i].RelativeLevels[0].ReferenceValue + "\r\n\r\n";
                     }
 
                     for (int j = 0; j < Alarms[i].RelativeLevels.Count; j++)
