@@ -619,6 +619,7 @@ namespace RentaZo
                     string msg = _ResManager.GetString("z_msgonlymeasure", BLShared.CurrentUICulture);
                     string caption = _ResManager.GetString("z_capwarning", BLShared.CurrentUICulture);
                     MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    e.Cancel = true;
                     cntMeasure.Close();
                     return;
                 }
