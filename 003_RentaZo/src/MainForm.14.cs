@@ -452,9 +452,16 @@ namespace RentaZo
                         // rejected entries, so orders can skip numbers.
                         CategoryInfo.NodeOrder = TgtNode.Nodes.Count +  i;
 
-                        // IsValidPaste holds the result of the most recent UpdateCategoryParent
-                        // call, and that result alone decides whether the refresh below runs.
-                        IsValidPaste = NodeManager.UpdateCategoryParent(CategoryInfo);
+                        // IsValidPaste is set once any UpdateCategoryParent call succeeds, and
+                        // decides whether the refresh below runs. Failed saves are reported.
+                        if (NodeManager.UpdateCategoryParent(CategoryInfo) == true)
+                        {
+                            IsValidPaste = true;
+                        }
+                        else
+                        {
+                            FailedIDList.Add(IDList[i]);
+                        }
                     }
                     else
                     {
@@ -598,16 +605,26 @@ namespace RentaZo
                         }
                         else // For Measurements
                         {
-                            // The source category comes from the first row, and every selected
-                            // measurement ID is moved as if it belonged to that category.
-                            int CategoryID = Convert.ToInt32(selectedRows[0].Cells["CategoryID"].Value.ToString());
+                            // Selected measurement IDs are grouped by their own source category,
+                            // and each group is moved with that category as its source.
+                            Dictionary<int, List<string>> CategoryIDLists = new Dictionary<int, List<string>>();
+                            List<int> CategoryIDs = new List<int>();
 
                             for (int i = 0; i < selectedRows.Count; i++)
                             {
-                                IDList.Add(selectedRows[i].Cells["MeasurementID"].Value.ToString());
+                                int RowCategoryID = Convert.ToInt32(selectedRows[i].Cells["CategoryID"].Value.ToString());
+                                if (CategoryIDLists.ContainsKey(RowCategoryID) == false)
+                                {
+                                    CategoryIDLists.Add(RowCategoryID, new List<string>());
+                                    CategoryIDs.Add(RowCategoryID);
+                                }
+                                CategoryIDLists[RowCategoryID].Add(selectedRows[i].Cells["MeasurementID"].Value.ToString());
                             }
 
-                            Measurements_DragDrop(nodeTarget, IDList, CategoryID);
+                            foreach (int CategoryID in CategoryIDs)
+                            {
+                                Measurements_DragDrop(nodeTarget, CategoryIDLists[CategoryID], CategoryID);
+                            }
                         } 
                     }
                 }
