@@ -579,7 +579,7 @@ namespace RentaZo
                     GetBranchList(SourceNode, Nodes);
 
                     //find the deepest node of the branch
-                    int MaxLevel = 0;
+                    int MaxLevel = SourceNode.Level;
                     UltraTreeNode LeafNode = SourceNode;
                     for (int i = 0; i < Nodes.Count; i++)
                     {
