@@ -175,6 +175,21 @@ namespace RentaZo
                 }
 
 
+                // A cut is still pending and its branch was only hidden, so it is shown again
+                // before this copy replaces it.
+                if (this._CopyType == RentaZo.Node.NodeBusinessLogic.CopyTypes.Cut && this._SourceNodeID.HasValue)
+                {
+                    UltraTreeNode active = this.utMainTree.ActiveNode;
+                    UltraTreeNode target = this.utMainTree.GetNodeByKey(this._SourceNodeID.ToString());
+
+                    if (target != null)
+                    {
+                        this.ShowHideTreeBranch(target, true);
+                    }
+
+                    this.utMainTree.ActiveNode = active;
+                }
+
                 this._CopyType = RentaZo.Node.NodeBusinessLogic.CopyTypes.Copy;
                 this._SourceNodeID = Convert.ToInt32(utMainTree.ActiveNode.Key);
                 this.treeBranchToPaste = this.utMainTree.ActiveNode;
@@ -227,11 +242,11 @@ namespace RentaZo
 
                 List<UltraTreeNode> nodes = new List<UltraTreeNode>();
                 this.GetBranchList(this.utMainTree.ActiveNode, nodes);
-                int depth = 0;
+                int depth = this.utMainTree.ActiveNode.Level;
 
                 RentaZo.Node.NodeBusinessLogic.TreeNodeTypes chkNodeType = RentaZo.Node.NodeBusinessLogic.TreeNodeTypes.TreeNode;
 
-                // Falls back to the header when the list is empty or holds only level-0 nodes, so
+                // Falls back to the header when the list is empty (a node without children), so
                 // a node type is always looked up.
                 UltraTreeNode deepestNode = this.utMainTree.ActiveNode;
 
@@ -623,6 +638,11 @@ namespace RentaZo
             {
 
                 if (this.utMainTree.ActiveNode == null)
+                {
+                    return;
+                }
+
+                if (!LoginUserManager.AllowToProceed(BLShared.CurrentUser, LoginUserManager.UserRights.Write))
                 {
                     return;
                 }
