@@ -464,7 +464,7 @@ namespace RentaZo.Measurement
                     {
                         HumidityMeasurement HumMeasure = CurrentMeasurement as HumidityMeasurement;
 
-                        if (HumMeasure.MeasuredRelativeHumidityValue.HasValue)
+                        if (HumMeasure.MeasuredPrimeValue.HasValue)
                         {
                             HumMeasure.MeasuredPrimeValue = ConvertTemperatureValue((double)HumMeasure.MeasuredPrimeValue, true);
                         }
