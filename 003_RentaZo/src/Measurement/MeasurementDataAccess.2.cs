@@ -672,10 +672,10 @@ namespace RentaZo.Measurement
             // The value is formatted with BLShared.DefaultCulture rather than the current culture,
             // so the text written into the statement does not follow the user's locale.
             _sSQL += " and " + GetPrimeValueColumnName(CurrentType) + "=" + PrimeValue.ToString(BLShared.DefaultCulture);
-            // The month is written as an abbreviated name in the current culture, for example
+            // The month is written as an abbreviated name in the invariant culture, for example
             // 05/Mar/2012 14:07:09. The database has to parse that text, and the literal carries
             // no fractions of a second.
-            _sSQL += " and mes_datetime='" + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss") + "';";
+            _sSQL += " and mes_datetime='" + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "';";
 
             try
             {
