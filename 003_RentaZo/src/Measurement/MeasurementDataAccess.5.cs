@@ -431,7 +431,7 @@ namespace RentaZo.Measurement
                         TemperatureMeasurement.InstrumentLCDateTime = Convert.ToDateTime(IE_TemperatureMeasurementData["mes_inslcdate"].ToString());
 
                     if (_Database.DbType == DAShared.DbTypes.MySQL || 
-                        (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7))
+                        (_Database.DbType == DAShared.DbTypes.SQLite && (BLShared.PcInformationFromDeviceDB == null || BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)))
                         if (IE_TemperatureMeasurementData["mes_emissivity"].ToString() != String.Empty)
                             TemperatureMeasurement.Emissivity = Convert.ToDouble(IE_TemperatureMeasurementData["mes_emissivity"].ToString());
 
