@@ -684,7 +684,7 @@ namespace RentaZo.Measurement
                         oTempValue.AverageRPM = Convert.ToInt32(dr["mes_avgrpm"].ToString());
                     }
 
-                    if (_Database.DbType == DAShared.DbTypes.MySQL || (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7))
+                    if (_Database.DbType == DAShared.DbTypes.MySQL || (_Database.DbType == DAShared.DbTypes.SQLite && (BLShared.PcInformationFromDeviceDB == null || BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)))
                     {
                         if (dr["mes_realpeak"].ToString() != string.Empty)
                         {
