@@ -435,7 +435,7 @@ namespace RentaZo.Measurement
             if (LoadSensor)
                 _sSQL = _sSQL + ", mes_softid";
 
-            if (LoadOperator)
+            if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)        // when is SQLite the "mes_op_id" field does not exist
                 _sSQL = _sSQL + ", mes_op_id";
 
             _sSQL = _sSQL + " from tbl_tran_measur_acousticextended where mes_id={0};";
@@ -487,7 +487,7 @@ namespace RentaZo.Measurement
                     if (objReader["mes_avgrpm"].ToString() != string.Empty)
                         objExtendedMeasurement.AverageRPM = new Nullable<int>(Convert.ToInt32(objReader["mes_avgrpm"].ToString()));
 
-                    if (LoadOperator)
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                         intOperatorID = new Nullable<int>(Convert.ToInt32(objReader["mes_op_id"].ToString()));
                 }
 
@@ -495,7 +495,7 @@ namespace RentaZo.Measurement
 
                 if (objExtendedMeasurement != null)
                 {
-                    if (LoadOperator)
+                    if (LoadOperator && intOperatorID != null)
                         objExtendedMeasurement.Operator = objOBL.RetrieveOperator(Convert.ToInt32(intOperatorID));
 
                     if (LoadSensor)
