@@ -37,7 +37,7 @@ namespace RentaZo.Measurement
                     "mes_senlcdate, mes_inslcdate ";
             if (LoadSensor)
                 _sSQL += ", mes_softid";
-            if (LoadOperator)
+            if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_massflowbasic where mes_id={0};";
 
@@ -90,7 +90,7 @@ namespace RentaZo.Measurement
                         returnValue.InstrumentLCDateTime = Convert.ToDateTime(objDR["mes_inslcdate"].ToString());
 
                     //OperatorID
-                    if (LoadOperator)
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                         intOpID = Convert.ToInt32(objDR["mes_op_id"].ToString());
                 }
                 // The reader is closed here, before the operator, sensor and alarm lookups, so
@@ -102,7 +102,7 @@ namespace RentaZo.Measurement
                 if (returnValue != null)
                 {
                     //Operator
-                    if (LoadOperator)
+                    if (LoadOperator && intOpID != null)
                         returnValue.Operator = objMeasurementOperator.RetrieveOperator((int)intOpID);
 
                     //Sensor
@@ -244,7 +244,7 @@ namespace RentaZo.Measurement
                         objMeasurementBase.InstrumentLCDateTime = Convert.ToDateTime(objDR["mes_inslcdate"].ToString());
 
                     //OperatorID
-                    if (LoadOperator)
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                         objOpIDs.Add(Convert.ToInt32(objDR["mes_op_id"].ToString()));
 
                     Log.Instance.LogMsg("measurement data read from DB - " + _Database.DbType.ToString() + " Info - " + objMeasurementBase.ToString(), Log.Level.Verbose);
@@ -258,7 +258,7 @@ namespace RentaZo.Measurement
                 for (int i = 0; i < returnValue.Count; i++)
                 {
                     //Operator
-                    if (LoadOperator)
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                         returnValue[i].Operator = objMeasurementOperator.RetrieveOperator((int)objOpIDs[i]);
 
                     //Sensor
