@@ -251,7 +251,10 @@ namespace RentaZo.Measurement
                         if (numberOfSamples > 0)
                         {
                             for (int i = 0; i < numberOfSamples; i++)
-                                Convert.ToInt32(reader.ReadInt16());
+                                if (bitsPerSample == 8)
+                                    reader.ReadByte();
+                                else
+                                    Convert.ToInt32(reader.ReadInt16());
                         }
                         else
                             retVal = false;
@@ -338,7 +341,7 @@ namespace RentaZo.Measurement
             if (WaveFileID != null)
                 outString = outString + " Data ID - " + WaveFileID.ToString() + "\n";
 
-            outString = outString + " File Name - " + WaveFileName.ToString() + "\n";
+            outString = outString + " File Name - " + WaveFileName + "\n";
 
             if (CategoryID != null)
                 outString = outString + " Measurement Node ID - " + CategoryID.ToString() + "\n";
