@@ -1352,7 +1352,7 @@ namespace RentaZo.Measurement
                     // Val2 takes no part in it.
                     if ((_NumEditor.Name == txtVal1.Name) || (_NumEditor.Name == txtVal3.Name) )
                     {
-                        if (_NumEditor.Value.ToString() == string.Empty)
+                        if (_NumEditor.Value == null || _NumEditor.Value.ToString() == string.Empty)
                         {
                             _NumEditor.Value = null;
                             txtVal4.Value = 0;
@@ -1410,7 +1410,7 @@ namespace RentaZo.Measurement
                     // displayed units, rounded to two decimals. Example: 3.00 / 1.20 = 2.50.
                     if ((_NumEditor.Name == txtVal1.Name) || (_NumEditor.Name == txtVal2.Name))
                     {
-                        if (_NumEditor.Value.ToString() == string.Empty)
+                        if (_NumEditor.Value == null || _NumEditor.Value.ToString() == string.Empty)
                         {
                             _NumEditor.Value = null;
                             txtVal3.Value = 0;
