@@ -401,6 +401,11 @@ namespace RentaZo.Node
                         // parent, order and possibly a name, and every ID stays as it is.
                         if (schemaName == DAShared.ConnectionSettings.Schema)
                         {
+                            if (nodeManager.RetrieveNodeIDs(sourceNodeId).Exists(n => Convert.ToInt32(n) == parentId))
+                            {
+                                throw new InvalidOperationException("Invalid paste. target node is inside the branch being moved.");
+                            }
+
                             if (nodeManager.IsNodeNameExsits(nodeforPaste, Base_Classes.BLShared.UIModes.EditEntry))
                             {
                                 nodeforPaste.NodeName = nodeManager.GetPasteNodeName(parentId, nodeforPaste.NodeName);
@@ -421,8 +426,14 @@ namespace RentaZo.Node
                             string destinationSchema = DAShared.ConnectionSettings.Schema;
                             SysConfigBusinessLogic sysMgr = new SysConfigBusinessLogic();
                             sysMgr.SetSessionSchema(schemaName);
-                            nodeManager.DeleteNode(sourceNodeId);
-                            sysMgr.SetSessionSchema(destinationSchema);
+                            try
+                            {
+                                nodeManager.DeleteNode(sourceNodeId);
+                            }
+                            finally
+                            {
+                                sysMgr.SetSessionSchema(destinationSchema);
+                            }
                         }
                     }
                     else if (typeOfCopy == NodeBusinessLogic.CopyTypes.Copy)
@@ -661,7 +672,7 @@ namespace RentaZo.Node
                         {
                             int diff = alarmName.Length - 50;
                             alarmName = alarmName.Substring(0, alarmName.Length / 2 - diff - 2) + "-" +
-                                    alarmName.Substring(alarmName.Length / 2 - diff + 2);
+                                    alarmName.Substring(alarmName.Length / 2 + 2);
                         }
                         alarmList[i].AlarmName = alarmName;
                     }
@@ -773,6 +784,7 @@ namespace RentaZo.Node
         /// <param name="trans">Transaction object</param>
         private void SaveOperators(System.Data.IDbTransaction trans)
         {
+            bool[] remapped = new bool[measurList.Count];
             for (int i = 0; i < operators.Count; i++)
             {
                 // The default operator is never copied or remapped.
@@ -792,9 +804,10 @@ namespace RentaZo.Node
                             //change reference operatorids in measurement collection
                             for (int j = 0; j < measurList.Count; j++)
                             {
-                                if (measurList[j].Operator != null &&
+                                if (!remapped[j] && measurList[j].Operator != null &&
                                     measurList[j].Operator.OperatorID == operators[i].OperatorID)
                                 {
+                                    remapped[j] = true;
                                     measurList[j].Operator.OperatorID = checkExist.OperatorID;
                                 }
                             }
@@ -813,9 +826,10 @@ namespace RentaZo.Node
                             //change reference operatorids in measurement collection
                             for (int j = 0; j < measurList.Count; j++)
                             {
-                                if (measurList[j].Operator != null &&
+                                if (!remapped[j] && measurList[j].Operator != null &&
                                     measurList[j].Operator.OperatorID == operators[i].OperatorID)
                                 {
+                                    remapped[j] = true;
                                     measurList[j].Operator.OperatorID = newOpID;
                                 }
                             }
