@@ -4450,7 +4450,7 @@ namespace RentaZo.Node
                 // "Pump1".
                 for (i = 0; i < NodeNameCharArr.Length; i++)
                 {
-                    ASCIICode = Convert.ToInt16(NodeNameCharArr[i]);
+                    ASCIICode = Convert.ToInt32(NodeNameCharArr[i]);
                     if (ASCIICode >= 32 && ASCIICode <= 126)
                     {
                         NewNodeName += NodeNameCharArr[i].ToString();
@@ -4474,7 +4474,7 @@ namespace RentaZo.Node
                 char[] NodeNameCharArr170 = Node.NodeName170.ToCharArray();
                 for (i = 0; i < NodeNameCharArr170.Length; i++)
                 {
-                    ASCIICode = Convert.ToInt16(NodeNameCharArr170[i]);
+                    ASCIICode = Convert.ToInt32(NodeNameCharArr170[i]);
                     // Upper-casing alone marks the name as changed, so any lower-case letter makes
                     // the method return true.
                     if (ASCIICode >= 97 && ASCIICode <= 122)
@@ -4774,7 +4774,12 @@ namespace RentaZo.Node
             double? RealPeak = null;
             double? _CrestFactor = null;
             double? _Speed = null;
+            double? _RelativeHumidity = null;
             double? _CompareValue = null;
+            if (CurrentMeasurement == null)
+            {
+                return;
+            }
             // Picks the values the trigger fields can refer to; which ones exist depends on the
             // measurement subclass. A sensor group not listed here leaves all of them null.
             switch (CurrentMeasurement.Sensor.SensorGroupType)
@@ -4786,8 +4791,8 @@ namespace RentaZo.Node
                     break;
                 case SensorBusinessLogic.SensorGroups.Humidity_Temperature:
                     HumidityMeasurement _Humidity = CurrentMeasurement as HumidityMeasurement;
-                    double? _TempTest = _Humidity.MeasuredPrimeValue;
-                    double? _RHTest = _Humidity.MeasuredRelativeHumidityValue;
+                    _Primary = _Humidity.MeasuredPrimeValue;
+                    _RelativeHumidity = _Humidity.MeasuredRelativeHumidityValue;
                     break;
                 case SensorBusinessLogic.SensorGroups.Ultrasound_Basic:
                 case SensorBusinessLogic.SensorGroups.Acoustic_Basic:
@@ -4819,6 +4824,7 @@ namespace RentaZo.Node
                 case AlarmBusinessLogic.FieldsOnTrigger.Temperature:
                 case AlarmBusinessLogic.FieldsOnTrigger.RPM:
                 case AlarmBusinessLogic.FieldsOnTrigger.MFL:
+                case AlarmBusinessLogic.FieldsOnTrigger.Dry:
                     _CompareValue = _Primary;
                     break;
                 case AlarmBusinessLogic.FieldsOnTrigger.USMaxRMS:
@@ -4834,6 +4840,9 @@ namespace RentaZo.Node
                     break;
                 case AlarmBusinessLogic.FieldsOnTrigger.RMSSpeed:
                     _CompareValue = _Speed;
+                    break;
+                case AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity:
+                    _CompareValue = _RelativeHumidity;
                     break;
             }
 
