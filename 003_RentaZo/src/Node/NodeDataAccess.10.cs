@@ -513,9 +513,9 @@ namespace RentaZo.Node
                 _Rdr.Close();
 
                 if (CategoryID != null)
-                    Log.Instance.LogMsg("reading from DB " + _Database.DbType.ToString() + " measurement node exists under parent id = " + ParentID.ToString() + " for sensor soft id = " + SoftID.ToString(), Log.Level.Verbose);
+                    Log.Instance.LogMsg("reading from DB " + _Database.DbType.ToString() + " measurement node exists under parent id = " + ParentID.ToString() + " for sensor soft id = " + SoftID, Log.Level.Verbose);
                 else
-                    Log.Instance.LogMsg("reading from DB " + _Database.DbType.ToString() + " measurement node not exists under parent id = " + ParentID.ToString() + " for sensor soft id = " + SoftID.ToString(), Log.Level.Verbose);
+                    Log.Instance.LogMsg("reading from DB " + _Database.DbType.ToString() + " measurement node not exists under parent id = " + ParentID.ToString() + " for sensor soft id = " + SoftID, Log.Level.Verbose);
 
                 return CategoryID;
             }
