@@ -566,6 +566,8 @@ namespace RentaZo.Node
             {
                 for (int i = 0; i < AlarmRef.Count; i++)
                 {
+                    if (ids.Length == 0 || MesRefIDs[AlarmRef[i].ReferenceID.ToString()] == null)
+                        continue;
                     // Only rows of alarms restored in this run (the new IDs in AlarmIDs) are
                     // relinked. Example: ReferenceID 7 mapped to 42, with AlarmIDs values 15 and
                     // 16, gives "update tbl_mast_relativealarm set refval_id=42 where refval_id=7
@@ -573,7 +575,8 @@ namespace RentaZo.Node
                     _sSQL += string.Format("update tbl_mast_relativealarm set refval_id={0} where refval_id={1} and ah_id in ({2});",
                        MesRefIDs[AlarmRef[i].ReferenceID.ToString()], AlarmRef[i].ReferenceID, string.Join(",", ids));
                 }
-                AttachAndExecuteSQL(_sSQL);
+                if (_sSQL.Length > 0)
+                    AttachAndExecuteSQL(_sSQL);
                 return true;
             }
             catch (Exception exc)
