@@ -320,10 +320,14 @@ namespace RentaZo.Node
                         }
                     }
 
+                    _Database.CommitTransaction();
+
                     return _DatabaseID;
                 }
                 catch (Exception _Exc)
                 {
+                    _Database.RollBackTransaction();
+                    PersistenceFacade.GetInstance.ClearCache();
                     throw _Exc;
                 }
             }
@@ -520,12 +524,12 @@ namespace RentaZo.Node
                     _TreeNodeID = Convert.ToInt32(((TreeNode)_Node[0]).NodeID);
                 }
                 
-                if (CurrentTreeNode.NodeIcons.Count > 0)
+                if (_TreeNodeID != null && CurrentTreeNode.NodeIcons.Count > 0)
                 {
                     SaveNodeImages(CurrentTreeNode.NodeIcons, Convert.ToInt32(_TreeNodeID), _Database.CurrentTransaction);
                 }
 
-                if (CurrentTreeNode.NavigationImage != null)
+                if (_TreeNodeID != null && CurrentTreeNode.NavigationImage != null)
                 {
                     SaveNodeImage(CurrentTreeNode.NavigationImage, Convert.ToInt32(_TreeNodeID), _Database.CurrentTransaction);
                 }
@@ -828,10 +832,14 @@ namespace RentaZo.Node
 
                 AddTreeNode(_Nodes);
 
+                _Database.CommitTransaction();
+
                 return _TreeNodeID;
             }
             catch (Exception _Exc)
             {
+                _Database.RollBackTransaction();
+                PersistenceFacade.GetInstance.ClearCache();
                 throw _Exc;
             }
         }
