@@ -90,6 +90,13 @@ namespace RentaZo.Node
 
                         MeasurementNode newCategory = CurrentCategory.Clone() as MeasurementNode;
                         newCategory.NodeID = categoryID;
+
+                        if (_TreeNodeList.ContainsKey(categoryID))
+                        {
+                            _TreeNodeList.Remove(categoryID);
+                        }
+
+                        AddCategory(newCategory);
                     }
                     else
                     {
@@ -297,10 +304,14 @@ namespace RentaZo.Node
 
                     AddCategory(newCategory);
 
+                    _Database.CommitTransaction();
+
                     return categoryID;
                 }
                 catch (Exception ex)
                 {
+                    _Database.RollBackTransaction();
+                    PersistenceFacade.GetInstance.ClearCache();
                     throw ex;
                 }
             }
