@@ -110,7 +110,7 @@ namespace RentaZo.Node
                     if (CurrentCategoryDetail.Emissivity.ToString() == string.Empty)
                         Param.Add("null");
                     else
-                        Param.Add(CurrentCategoryDetail.Emissivity.ToString());
+                        Param.Add(Convert.ToString(CurrentCategoryDetail.Emissivity, System.Globalization.CultureInfo.InvariantCulture));
 
                     // The single filter and mixer columns take the mk1 or the mk2 values depending
                     // on the device connected at save time. The values for the other device are
@@ -139,6 +139,11 @@ namespace RentaZo.Node
                         else
                             Param.Add(CurrentCategoryDetail.Mixer_mk2.ToString());
                     }
+                    else
+                    {
+                        Param.Add("null");
+                        Param.Add("null");
+                    }
 
                     /* EVFS22-216 Schedule Measurement (Record Duration) Configurable by node parameter.
                     */
@@ -161,7 +166,7 @@ namespace RentaZo.Node
                     if (CurrentCategoryDetail.Emissivity.ToString() == string.Empty)
                         Param.Add("null");
                     else
-                        Param.Add(CurrentCategoryDetail.Emissivity.ToString());
+                        Param.Add(Convert.ToString(CurrentCategoryDetail.Emissivity, System.Globalization.CultureInfo.InvariantCulture));
 
                     if (BLShared.DeviceTypeConnected == BLShared.DeviceType.GARRALIA270_mk1)
                     {
@@ -186,6 +191,11 @@ namespace RentaZo.Node
                             Param.Add("null");
                         else
                             Param.Add(CurrentCategoryDetail.Mixer_mk2.ToString());
+                    }
+                    else
+                    {
+                        Param.Add("null");
+                        Param.Add("null");
                     }
 
                     /* EVFS22-216 Schedule Measurement (Record Duration) Configurable by node parameter.
@@ -216,7 +226,7 @@ namespace RentaZo.Node
                     if (CurrentCategoryDetail.Emissivity.ToString() == string.Empty)
                         Param.Add("null");
                     else
-                        Param.Add(CurrentCategoryDetail.Emissivity.ToString());
+                        Param.Add(Convert.ToString(CurrentCategoryDetail.Emissivity, System.Globalization.CultureInfo.InvariantCulture));
 
                     if (CurrentCategoryDetail.Filter_mk1.ToString() == string.Empty)
                         Param.Add("null");
@@ -259,7 +269,7 @@ namespace RentaZo.Node
                     if (CurrentCategoryDetail.Emissivity.ToString() == string.Empty)
                         Param.Add("null");
                     else
-                        Param.Add(CurrentCategoryDetail.Emissivity.ToString());
+                        Param.Add(Convert.ToString(CurrentCategoryDetail.Emissivity, System.Globalization.CultureInfo.InvariantCulture));
 
                     if (CurrentCategoryDetail.Filter_mk1.ToString() == string.Empty)
                         Param.Add("null");
