@@ -60,7 +60,7 @@ namespace RentaZo.Node
 
                         // Only this block touches the five extra columns, so it must stay behind
                         // the same version threshold as the query above.
-                        if (RentaZo.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)
+                        if (RentaZo.Base_Classes.BLShared.PcInformationFromDeviceDB == null || RentaZo.Base_Classes.BLShared.PcInformationFromDeviceDB.SQLiteVersion >= 7)
                         {
                             if (data["emissivity"].ToString() != string.Empty)
                             {
