@@ -259,13 +259,13 @@ namespace RentaZo.Node
                         }
                         MeasurementNode node6 = (MeasurementNode)node;
                         node6.ParentID = node3.NodeID;
-                        // The category goes to target order + 1, and its shift below uses >=,
-                        // unlike the tree node branch.
+                        // The category goes to target order + 1, and its shift below moves only
+                        // siblings strictly after the target (>).
                         int? nullable7 = entireNode.NodeOrder;
                         node6.NodeOrder = nullable7.HasValue ? new int?(nullable7.GetValueOrDefault() + 1) : null;
                         if (!this.NodeNameExsits(node6, BLShared.UIModes.NewEntry))
                         {
-                            this._sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
+                            this._sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
                             this._sSQL = string.Format(this._sSQL, node3.NodeID, entireNode.NodeOrder);
                             base.ExecuteSQL(this._sSQL);
                             return this.SaveCategory(node6);
@@ -533,6 +533,11 @@ namespace RentaZo.Node
                         // Children of the new parent at or after the moved node's new order move
                         // up one. This runs before the moved node is written.
                         this.IncreaseNodeOrder(Convert.ToInt32(((TreeNode)entireNode).ParentID), Convert.ToInt32(((TreeNode)entireNode).NodeOrder));
+                        // Database shift for the new parent, strictly after the target (>), so the
+                        // target's own row stays. It runs before the moved node is updated.
+                        this._sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
+                        this._sSQL = string.Format(this._sSQL, node3.NodeID, node2.NodeOrder);
+                        base.ExecuteSQL(this._sSQL);
                         this.UpdateTreeNode((TreeNode)entireNode);
                         break;
                     }
@@ -560,6 +565,9 @@ namespace RentaZo.Node
                         int? nullable6 = node2.NodeOrder;
                         node6.NodeOrder = nullable6.HasValue ? new int?(nullable6.GetValueOrDefault() + 1) : null;
                         this.IncreaseNodeOrder(Convert.ToInt32(((MeasurementNode)entireNode).ParentID), Convert.ToInt32(((MeasurementNode)entireNode).NodeOrder));
+                        this._sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
+                        this._sSQL = string.Format(this._sSQL, node3.NodeID, node2.NodeOrder);
+                        base.ExecuteSQL(this._sSQL);
                         this.UpdateCategory((MeasurementNode)entireNode);
                         break;
                     }
@@ -567,11 +575,6 @@ namespace RentaZo.Node
                         Log.Instance.LogMsg("Invalid paste. source node has invalid type.", Log.Level.Error);
                         return false;
                 }
-                // Database shift for the new parent, keyed on the target's order (>=), so the
-                // target's own row is included. It runs after the moved node has been updated.
-                this._sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
-                this._sSQL = string.Format(this._sSQL, node3.NodeID, node2.NodeOrder);
-                base.ExecuteSQL(this._sSQL);
                 return true;
             }
             catch (Exception exception)
