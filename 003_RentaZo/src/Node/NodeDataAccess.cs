@@ -42,7 +42,7 @@ namespace RentaZo.Node
         /// </summary>
         private string CreateNodeMaster()
         {
-            string strResult = "DROP TABLE IF EXISTS tbl_mast_nodes;" +
+            string strResult = "DROP TABLE IF EXISTS tbl_mast_nodes CASCADE;" +
                                      "DROP SEQUENCE IF EXISTS seq_nodeid;";
             string strQry = "CREATE SEQUENCE seq_nodeid " +
                                     "INCREMENT 1 " +
@@ -113,7 +113,7 @@ namespace RentaZo.Node
         /// </summary>
         private string CreateCategoryDetail()
         {
-            string strResult = "DROP TABLE IF EXISTS tbl_mast_categorydetail;" +
+            string strResult = "DROP TABLE IF EXISTS tbl_mast_categorydetail CASCADE;" +
                                      "DROP SEQUENCE IF EXISTS seq_catdetails;";
             string strQry = "CREATE SEQUENCE seq_catdetails " +
                                     "INCREMENT 1 " +
@@ -939,6 +939,11 @@ namespace RentaZo.Node
 
                 for (int i = 0; i < NodeIds.Count; i++)
                 {
+                    CategoryView RemovedCategory = _TreeNodeList[Convert.ToInt32(NodeIds[i])] as CategoryView;
+                    if (RemovedCategory != null)
+                    {
+                        _CategoryViewList.Remove(RemovedCategory);
+                    }
                     _TreeNodeList.Remove(Convert.ToInt32(NodeIds[i]));
                 }
 
