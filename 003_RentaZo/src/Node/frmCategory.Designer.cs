@@ -804,7 +804,7 @@ namespace RentaZo.Node
 
         private void txtIntervel_ValueChanged(object sender, EventArgs e)
         {
-            if (this.txtIntervel.Value.ToString() == string.Empty) this.txtIntervel.Value = null;
+            if (this.txtIntervel.Value != null && this.txtIntervel.Value.ToString() == string.Empty) this.txtIntervel.Value = null;
             this._CurrentStatus = BLShared.UIStatus.ModifyInProgress;
         }
 
