@@ -91,7 +91,7 @@ namespace RentaZo.Node
         {
             // A–Z is folded to a–z before filtering. Typed names therefore contain only a–z and
             // 0–9; code 8 (backspace) is let through so editing still works.
-            int intChar = Convert.ToInt16(e.KeyChar);
+            int intChar = Convert.ToInt32(e.KeyChar);
             if (intChar >= 65 && intChar <= 90)
             {
                 intChar = intChar + 32;
