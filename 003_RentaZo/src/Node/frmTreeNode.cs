@@ -450,7 +450,7 @@ namespace RentaZo.Node
     {
       try
       {
-        int aKey = Convert.ToInt16(e.KeyChar);
+        int aKey = Convert.ToInt32(e.KeyChar);
 
         if (aKey >= 32 && aKey <= 126 || aKey == 8)
         {
@@ -476,7 +476,7 @@ namespace RentaZo.Node
     {
       try
       {
-        int aKey = Convert.ToInt16(e.KeyChar);
+        int aKey = Convert.ToInt32(e.KeyChar);
         if (aKey >= 97 && aKey <= 122)
         {
           aKey -= 32;
