@@ -36,7 +36,7 @@ namespace RentaZo.Persistency.DAL
             string s = "DatabaseParameters:";
             s += " host: " + this.p_host;
             s += " username: " + this.p_userName;
-            s += " password: " + this.p_password;
+            s += " password: ********";
             s += " db: " + this.p_database;
             return s;
         }
