@@ -295,7 +295,9 @@ namespace RentaZo.Persistency.DAL.PostGreSQL {
                     else { sqlstr += string.Format("and "); }
                     // QuotedList joins the items with ',' and this format adds the outer quotes.
                     // For example, {"3","7"} becomes node_id in ('3','7').
-                    sqlstr += string.Format("node_id in ('{0}') ", QuotedList(myNodeIDListFilter.p_NodeIDList));
+                    // An empty list matches no node, as on the cached path.
+                    if (myNodeIDListFilter.p_NodeIDList.Length == 0) { sqlstr += "false "; }
+                    else { sqlstr += string.Format("node_id in ('{0}') ", QuotedList(myNodeIDListFilter.p_NodeIDList)); }
                     hasCriteria = true;
                 }
                 else {
@@ -450,9 +452,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL {
             myMeasUTCA.m_isActive = true;
 
             if (myMeasUTCA.m_guid == Guid.Empty) {
-                // The guid is set before the insert runs. If the insert fails, the object keeps
-                // it, and the next Set on it takes the update branch.
+                // The guid is set before the insert runs. If the insert itself fails, the guid is
+                // cleared again, so the next Set on the object inserts it.
                 myMeasUTCA.m_guid = Guid.NewGuid();
+                bool inserted = false;
                 try {
                     string NodeName170 = null;
                     // A null NodeName170 is formatted as an empty string, so '' is stored rather
@@ -466,6 +469,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL {
 
                     m_dataAccess.ExecuteNonQuery(sqlstr,true);
                     
+                    inserted = true;
                     Log.Instance.LogMsg("MeasurementNodeMapper - node inserted to DB " + m_dataAccess.p_Database.DbType.ToString() + " info " + myMeasUTCA.ToString(), Log.Level.Verbose);
 
                     // get measurement ID
@@ -483,6 +487,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL {
                     
                 }
                 catch (Exception e) {
+                    if (!inserted) { myMeasUTCA.m_guid = Guid.Empty; }
                     throw new Exception(string.Format("Exception during query {0}: {1}", sqlstr, e.Message));
                 }
             }
