@@ -172,7 +172,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
 
 
             // extract objects from cache
-            if(m_data_sync == true)
+            if(m_data_sync == true && (tObject == null || tObject.m_isActive != false))
             {
                 IEnumerable<object> query = from myCacheItem in cacheList.Values
                                             select myCacheItem;
@@ -383,7 +383,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
 
                     retList.Add(tObject);
                     
-                    if (cacheList.ContainsKey(tObject.m_guid.ToString()) == false)
+                    if (tObject.m_isActive == true && cacheList.ContainsKey(tObject.m_guid.ToString()) == false)
                     {
                         cacheList.Add(tObject.m_guid.ToString(), new Narrative(tObject));
                     }
@@ -524,9 +524,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 
                 //generate new guid
                 tObject.m_guid = Guid.NewGuid();
+                bool inserted = false;
                 
-                // If the insert fails, the caller's object still keeps the generated GUID and
-                // active=true.
+                // If the insert fails, the GUID is cleared again, so the next Set on the object
+                // inserts it; the object keeps active=true.
                 try
                 {
                     // nar_id is left out so that the sequence default assigns it.
@@ -538,6 +539,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                             tObject.m_isActive);
 
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    inserted = true;
                     
                     // refetch record in order to retrieve the primary key value
                     Narrative refetchObj = (Narrative)Get(tObject.m_guid);
@@ -557,6 +559,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception ex)
                 {
+                    if (!inserted) { tObject.m_guid = Guid.Empty; }
                     throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
                 }
             }
