@@ -537,16 +537,17 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             // An empty guid means "insert". Any other guid means "update by uid".
             if (naviPoint.m_guid == Guid.Empty)
             {
-                // The new guid is assigned to the caller's object before the insert. If the insert
-                // then fails, the next Set on the same object takes the update path.
-                naviPoint.m_guid = Guid.NewGuid();
+                // The new guid is assigned to the caller's object only after the insert succeeded.
+                // If the insert fails, the next Set on the same object inserts again.
+                Guid newGuid = Guid.NewGuid();
 
                 try
                 {
                     // point_id is left out so that the sequence default in the column supplies it.
                     query = "insert into {0} ( node_id, link_node_id, point_x, point_y, uid, active) values ('{1}','{2}','{3}','{4}','{5}',{6});";
-                    query = string.Format(query, m_tableName, naviPoint.NodeID, naviPoint.LinkedNodeID, naviPoint.Location.X, naviPoint.Location.Y, naviPoint.m_guid, naviPoint.m_isActive);
+                    query = string.Format(query, m_tableName, naviPoint.NodeID, naviPoint.LinkedNodeID, naviPoint.Location.X, naviPoint.Location.Y, newGuid, naviPoint.m_isActive);
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    naviPoint.m_guid = newGuid;
 
                     // The row is read back by its new uid to learn the point_id the sequence
                     // assigned. That point_id is copied onto the caller's object.
