@@ -591,9 +591,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     }
                     // Each ID goes through Int32.Parse, so a non-numeric entry throws
                     // FormatException before the query runs, and only digits reach the SQL.
-                    // Example: {"3","12"} becomes "node_id in (3,12)". An empty list yields "in
-                    // ()", which PostgreSQL rejects.
-                    query += String.Format(@"node_id in ({0}) ", String.Join(@",", myNodeIDListFilter.p_NodeIDList.Select(id => Int32.Parse(id).ToString())));
+                    // Example: {"3","12"} becomes "node_id in (3,12)". An empty list matches no
+                    // node, as on the cached path.
+                    if (myNodeIDListFilter.p_NodeIDList.Length == 0) { query += "false "; }
+                    else { query += String.Format(@"node_id in ({0}) ", String.Join(@",", myNodeIDListFilter.p_NodeIDList.Select(id => Int32.Parse(id).ToString()))); }
 
                     isFirstMatch = true;
                 }
@@ -789,7 +790,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             // ADD TO the local cache
             if (myNodeBase != null)
             {
-                this.cacheList.Add(myNodeBase.m_guid.ToString(), new NodeBase(myNodeBase));
+                this.cacheList[myNodeBase.m_guid.ToString()] = new NodeBase(myNodeBase);
             }
 
 
@@ -840,6 +841,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             {
                 // generate new GUID
                 myNodeBase.m_guid = Guid.NewGuid();
+                bool inserted = false;
 
                 
                 #region INSERT
@@ -863,6 +865,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     // cast back.
                     query = String.Format(query, this.m_tableName, myNodeBase.NodeName.Replace("'", "''"), txt_nodename_resc, myNodeBase.ParentID, myNodeBase.TreeNodeType.GetHashCode(), myNodeBase.NodeOrder, myNodeBase.m_guid, myNodeBase.m_isActive);
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    inserted = true;
 
 
                     // get the id of the inserted record
@@ -888,6 +891,8 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception e)
                 {
+                    // A failed insert clears the GUID again, so the next Set on the object inserts it.
+                    if (!inserted) { myNodeBase.m_guid = Guid.Empty; }
                     throw new Exception(String.Format("Exception during query {0}: {1}", query, e.Message));
                 }
                 #endregion
