@@ -358,7 +358,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             // Returns null when no row matches; nothing is cached in that case.
             if (tmpImage != null)
             {
-                cacheList.Add(tmpImage.m_guid.ToString(), new SystemImage.SysImage(tmpImage));
+                cacheList[tmpImage.m_guid.ToString()] = new SystemImage.SysImage(tmpImage);
             }
             return tmpImage;
         }
@@ -378,8 +378,9 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             {
                 // Do an insert.
                 tmpImage.m_guid = Guid.NewGuid();
+                bool inserted = false;
                 // The GUID is made on the client before the insert so the new row can be read back
-                // by uid.
+                // by uid. A failed insert clears it again, so the next Set on the object inserts it.
                 try
                 {
                     IDataReader dataReader = null;
@@ -427,6 +428,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                             dataReader.Close();
                         m_dataAccess.p_Database.CloseConnection();
                     }
+                    inserted = true;
                     // Update the Object correctly.
                     SystemImage.SysImage sysImage = (SystemImage.SysImage)Get(tmpImage.m_guid);
                     // img_id is filled by the sequence default in the database, so it is taken
@@ -444,6 +446,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception E)
                 {
+                    if (!inserted) { tmpImage.m_guid = Guid.Empty; }
                     throw new Exception(string.Format("Exception during query {0}: {1}", query, E.Message));
                 }
             }
