@@ -4,6 +4,7 @@ using System.Linq;
 using RentaZo.Database;
 using RentaZo.Persistency.Model;
 using System.Data;
+using System.Globalization;
 using RentaZo.Persistency.Model.Filters;
 
 namespace RentaZo.Persistency.DAL.PostGreSQL
@@ -217,7 +218,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     query += string.Format(@"and ");
                 }
 
-                query += string.Format(@"someFloat='{0}' ", filterObject.m_someFloat);
+                query += string.Format(CultureInfo.InvariantCulture, @"someFloat='{0}' ", filterObject.m_someFloat);
 
                 filledFirstCondition = true;
             }
@@ -405,12 +406,13 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             if (setObject.m_guid == Guid.Empty) //insert
             {
                 setObject.m_guid = Guid.NewGuid();
+                bool inserted = false;
 
                 #region Build insert query
                 try
                 {
                     //build query
-                    query = string.Format(
+                    query = string.Format(CultureInfo.InvariantCulture,
                            @"insert into {0} ( someInteger, someFloat, someString, guid, active) values ({1},{2},'{3}','{4}',{5});",
                            m_tableName, 
                            setObject.m_someInteger,
@@ -423,6 +425,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     // The cache is changed only after the statement succeeds, so a failed insert
                     // leaves the cache untouched.
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    inserted = true;
 
                     if (this.cacheList.ContainsKey(setObject.m_guid.ToString()))
                     {
@@ -435,6 +438,8 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception exc)
                 {
+                    // A failed insert clears the guid again, so the next Set on the object inserts it.
+                    if (!inserted) { setObject.m_guid = Guid.Empty; }
                     throw new Exception(string.Format("Exception during query {0}: {1}", query, exc.Message));
                 }
                 #endregion
@@ -445,7 +450,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 try
                 {
                     //build query
-                    query = string.Format(
+                    query = string.Format(CultureInfo.InvariantCulture,
                            @"update {0} set someInteger='{1}', someFloat='{2}', someString='{3}', active={4} where guid='{5}';",
                             m_tableName,
                            setObject.m_someInteger,
