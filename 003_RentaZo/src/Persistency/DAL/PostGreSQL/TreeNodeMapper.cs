@@ -426,8 +426,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                         query += string.Format("and ");
                     }
                     // Each id is quoted and its quotes doubled. For example, the ids 3 and 5
-                    // become node_id in ('3','5'). A null id becomes ''.
-                    query += string.Format("node_id in ('{0}') ", string.Join("','", filter.p_NodeIDList.Select(id => (id ?? string.Empty).Replace("'", "''"))));
+                    // become node_id in ('3','5'). A null id becomes ''. An empty list matches no
+                    // node, as on the cached path.
+                    if (filter.p_NodeIDList.Length == 0) { query += "false "; }
+                    else { query += string.Format("node_id in ('{0}') ", string.Join("','", filter.p_NodeIDList.Select(id => (id ?? string.Empty).Replace("'", "''")))); }
                     isWhereClauseExist = true;
                 }
                 else
@@ -600,9 +602,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             // guid updates the row with that uid.
             if (tNode.m_guid == System.Guid.Empty)
             {
-                // The new guid is assigned before the insert and stays on the node even if the
-                // insert throws. A later Set on the same object then takes the update path.
+                // The new guid is assigned before the insert and is cleared again if the insert
+                // throws, so a later Set on the same object takes the insert path again.
                 tNode.m_guid = System.Guid.NewGuid();
+                bool inserted = false;
 
                 try
                 {
@@ -621,6 +624,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     
 
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    inserted = true;
 
                     Log.Instance.LogMsg("TreeNodeMapper - node inserted to DB " + this.m_dataAccess.p_Database.DbType + " info " + tNode.ToString(), Log.Level.Verbose);
                     // update the id
@@ -641,6 +645,10 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception ex)
                 {
+                    if (!inserted)
+                    {
+                        tNode.m_guid = System.Guid.Empty;
+                    }
                     // Only the message of the inner exception is kept, together with the failing
                     // query text.
                     throw new Exception(string.Format("Exception during query {0}: {1}", query, ex.Message));
