@@ -8,6 +8,7 @@ using RentaZo.Base_Classes;
 using System.Xml.Serialization;
 using System.Threading;
 using System.Data;
+using System.Globalization;
 
 using RentaZo.Node;
 using RentaZo.Measurement;
@@ -156,13 +157,14 @@ namespace RentaZo.Reports
                             List<BasicMeasurement> mesmid = null;
                             if (chkDateRange.Checked)
                             {
-                                // The editors' time of day is dropped from both bounds. MMM gives
-                                // the month abbreviation of the current thread culture. Only this
+                                // The editors' time of day is dropped from both bounds, and the
+                                // upper bound is the midnight after the to-date. MMM gives the
+                                // invariant-culture month abbreviation. Only this
                                 // case and the accelerometer case add an ordering clause. The
                                 // other groups keep the order the retrieval returns.
                                 mesmid = _MeasureManager.RetrieveUltrasoundBasicMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' order by mes_datetime");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime");
                             }
                             else
                             {
@@ -242,8 +244,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac = _MeasureManager.RetrieveAcceleroStaticMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' order by mes_datetime");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime");
                             }
                             else
                             {
@@ -313,8 +315,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac3 = _MeasureManager.RetrieveAcousticBasicMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -365,8 +367,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac6 = _MeasureManager.RetrieveHumidityMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -420,8 +422,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac8 = _MeasureManager.RetrieveTemperatureMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -472,8 +474,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac9 = _MeasureManager.RetrieveRPMMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -519,8 +521,8 @@ namespace RentaZo.Reports
                             if (chkDateRange.Checked)
                             {
                                 measac10 = _MeasureManager.RetrieveMassFlowMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '"
-                                + Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '"
+                                + Convert.ToDateTime(dtpToDate.Value.ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
