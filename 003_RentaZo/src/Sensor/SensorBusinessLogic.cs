@@ -330,8 +330,8 @@ namespace RentaZo.Sensor
                     // Check Existing Group 
                     SensorGroup _TmpGroup = this.RetrieveSensorGroup(_SensorGroups[i].SensorGroupType);
 
-                    if (_TmpGroup.SensorGroupType == SensorGroups.Ultrasound_Basic || _TmpGroup.SensorGroupType == SensorGroups.Ultrasound_Extended ||
-                        _TmpGroup.SensorGroupType == SensorGroups.Accelerometer_Basic || _TmpGroup.SensorGroupType == SensorGroups.Accelerometer_Extended)
+                    if (_TmpGroup != null && (_TmpGroup.SensorGroupType == SensorGroups.Ultrasound_Basic || _TmpGroup.SensorGroupType == SensorGroups.Ultrasound_Extended ||
+                        _TmpGroup.SensorGroupType == SensorGroups.Accelerometer_Basic || _TmpGroup.SensorGroupType == SensorGroups.Accelerometer_Extended))
                     {
                         for (int j = 0; j < _SensorGroups[i].Sensors.Count; j++)
                         {
