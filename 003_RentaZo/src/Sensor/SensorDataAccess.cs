@@ -214,11 +214,16 @@ namespace RentaZo.Sensor
                 reader = this.ExecuteReader("select max(sen_id) as last_value from tbl_mast_sensors where sen_id<100;");
                 if (reader.Read()) //heer sensors with ids less than 100 are new sensor scheme, so max value in the of them is taken
                 {
-                    nCurValue = Convert.ToInt32(reader["last_value"].ToString());
+                    if (reader["last_value"].ToString() != string.Empty)
+                    {
+                        nCurValue = Convert.ToInt32(reader["last_value"].ToString());
+                    }
                 }
                 reader.Close();
 
-                if (nCurValue < 100)
+                // With no id below 100 there is nothing to align, and setval below the sequence
+                // minimum of 1 would fail.
+                if (nCurValue > 0 && nCurValue < 100)
                 {
                     // True as the third argument marks nCurValue as used, so the next default
                     // sen_id is nCurValue + 1.
