@@ -44,7 +44,7 @@ namespace RentaZo.SurveyList
             // The table is dropped before its sequence because the survey_id default depends on
             // the sequence through nextval. Any existing survey lists are destroyed by this
             // script.
-            string DropClause = "DROP TABLE IF EXISTS tbl_mast_survey_ixvilio;DROP SEQUENCE IF EXISTS seq_garralia170lists;";
+            string DropClause = "DROP TABLE IF EXISTS tbl_mast_survey_ixvilio_nodes;DROP TABLE IF EXISTS tbl_mast_survey_ixvilio;DROP SEQUENCE IF EXISTS seq_garralia170lists;";
 
             string CreateQuery = "CREATE SEQUENCE seq_garralia170lists " +
                                     " INCREMENT 1 " +
@@ -470,8 +470,8 @@ namespace RentaZo.SurveyList
             IDataReader CurrentReader = null;
 
             _SQL = "Select survey_id, survey_name, tree_id,survey_order from tbl_mast_survey_ixvilio where tree_id={0} and survey_name='{1}';";
-            // As in the name check, the name is not uppercased here, unlike the stored names.
-            _SQL = string.Format(_SQL, CurrentRootID, SurveyListName.Replace("'", "''"));
+            // As in the name check, the name is uppercased here to match the stored names.
+            _SQL = string.Format(_SQL, CurrentRootID, SurveyListName.ToUpper().Replace("'", "''"));
             try
             {
                 CurrentReader = ExecuteReader(_SQL);
@@ -764,14 +764,14 @@ namespace RentaZo.SurveyList
             if (CurrentMode == BLUASShared.UIModes.NewEntry)
             {
                 _SQL = "Select survey_id from tbl_mast_survey_ixvilio where tree_id={0} and survey_name='{1}';";
-                // The name is escaped but not uppercased, while every save stores names in upper
+                // The name is escaped and uppercased, as every save stores names in upper
                 // case.
-                _SQL = string.Format(_SQL, CurrentList.RootID, CurrentList.SurverListName.Replace("'", "''"));
+                _SQL = string.Format(_SQL, CurrentList.RootID, CurrentList.SurverListName.ToUpper().Replace("'", "''"));
             }
             else
             {
                 _SQL = "Select survey_id from tbl_mast_survey_ixvilio where tree_id={0} and survey_name ='{1}' and survey_id<>{2};";
-                _SQL = string.Format(_SQL, CurrentList.RootID, CurrentList.SurverListName.Replace("'", "''"), CurrentList.SurverListID);
+                _SQL = string.Format(_SQL, CurrentList.RootID, CurrentList.SurverListName.ToUpper().Replace("'", "''"), CurrentList.SurverListID);
             }
 
             try
