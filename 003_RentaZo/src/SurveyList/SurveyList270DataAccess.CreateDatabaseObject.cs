@@ -14,7 +14,7 @@ namespace RentaZo.SurveyList
         /// </summary>
         private string CreateList()
         {
-            string dropSQL = "DROP TABLE IF EXISTS tbl_mast_lists;DROP SEQUENCE IF EXISTS seq_lists;";
+            string dropSQL = "DROP TABLE IF EXISTS tbl_mast_listnodes;DROP TABLE IF EXISTS tbl_mast_lists;DROP SEQUENCE IF EXISTS seq_lists;";
             string createSQL = "CREATE SEQUENCE seq_lists  INCREMENT 1  MINVALUE 1  MAXVALUE 9223372036854775807  START 1  CACHE 1;" +
                 "ALTER TABLE seq_lists OWNER TO postgres;" +
                 "CREATE TABLE tbl_mast_lists ( lst_id integer NOT NULL DEFAULT nextval('seq_lists'::regclass), lst_name character varying(50) NOT NULL, df_id integer NOT NULL," +
