@@ -1076,9 +1076,9 @@ namespace RentaZo.SurveyList
                 char[] ListNameChars = List.SurverListName.ToCharArray();
                 for (int i = 0; i < ListNameChars.Length; i++)
                 {
-                    // A character above 0x7FFF makes Convert.ToInt16 throw OverflowException,
-                    // which is rethrown below as GARRALIAException.
-                    int _CleanSurveyListNameCharasInt = Convert.ToInt16(ListNameChars[i]);
+                    // The full code point of each character is used, so any character outside
+                    // the allowed range is stripped.
+                    int _CleanSurveyListNameCharasInt = Convert.ToInt32(ListNameChars[i]);
 
                     if (_Type == SurveyListTypes.Survey_GARRALIA270)
                     {
