@@ -1033,7 +1033,7 @@ namespace RentaZo.SystemConfig
                     string sClientAddr = dReader["client_addr"].ToString();
                     // Addresses containing "::" (IPv6 forms such as ::1) are skipped, so only IPv4
                     // clients are reported.
-                    if (!sClientAddr.Contains("::"))
+                    if (sClientAddr != "" && !sClientAddr.Contains("::"))
                     {
                         // A loopback client is on the database host itself, so the host name from
                         // the connection settings is used instead of a DNS lookup.
