@@ -453,7 +453,7 @@ namespace RentaZo.SystemConfig
                 // The selected event's value is stored as text.
                 MesEvent = new SysConfig(SysConfigBusinessLogic.SysConfigTypes.StaticTrending_Defaults,
                                                             SysConfigBusinessLogic.StaticTrendingDefaults.MeasureLimit_FromEvent,
-                                                            this.ucEvents.Value.ToString());
+                                                            Convert.ToString(this.ucEvents.Value));
             }
             else
             {
