@@ -106,6 +106,7 @@ namespace Infragistics.Win.UltraWinTree
         public int Count => nodes.Count;
         public UltraTreeNode this[int index] => nodes[index];
         public UltraTreeNode this[string key] => nodes.FirstOrDefault(n => n.Key == key) ?? throw new ArgumentException("No node " + key);
+        public bool Exists(string key) => nodes.Any(n => n.Key == key);
 
         public UltraTreeNode Add(UltraTreeNode node)
         {

@@ -170,6 +170,8 @@ namespace RentaZo.SystemConfig
                     // ones before it.
                     for (int i = 0; i < basicIds.Count; i++)
                     {
+                        if (!utBasic.Nodes.Exists(basicIds[i]))
+                            continue;
                         UltraTreeNode node = utBasic.Nodes[basicIds[i]];
                         if (node.Visible)
                             node.Reposition(utBasic.Nodes, i);
@@ -184,6 +186,8 @@ namespace RentaZo.SystemConfig
 
                     for (int i = 0; i < extIds.Count; i++)
                     {
+                        if (!utExt.Nodes.Exists(extIds[i]))
+                            continue;
                         UltraTreeNode node = utExt.Nodes[extIds[i]];
                         if (node.Visible)
                             node.Reposition(utExt.Nodes, i);
