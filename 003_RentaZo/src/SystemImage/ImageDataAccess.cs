@@ -221,11 +221,11 @@ namespace RentaZo.SystemImage
                     {
                         // Appending keeps the list ascending, because the sequence only grows by 1
                         // per insert.
-                        ImageDataAccess.navimageIds.Insert(ImageDataAccess.navimageIds.Count, ImageID.ToString());
+                        if (ImageDataAccess.navimageIdsLoaded) ImageDataAccess.navimageIds.Insert(ImageDataAccess.navimageIds.Count, ImageID.ToString());
                     }
                     else
                     {
-                        ImageDataAccess.iconIds.Insert(ImageDataAccess.iconIds.Count, ImageID.ToString());
+                        if (ImageDataAccess.iconIdsLoaded) ImageDataAccess.iconIds.Insert(ImageDataAccess.iconIds.Count, ImageID.ToString());
                     }
                 }
                 return ImageID;
