@@ -99,6 +99,7 @@ namespace RentaZo.SystemImage
         {
             this.Cursor = Cursors.WaitCursor;
             ultraListView1.Items.Clear();
+            _SelectedImageID = null;
             // Repaints the emptied list before the fetch, which may be slow.
             ultraListView1.Update();
 
@@ -198,7 +199,7 @@ namespace RentaZo.SystemImage
         {
             try
             {
-                // Nothing has been activated yet, so nothing happens and the status is left as it
+                // No image is selected, so nothing happens and the status is left as it
                 // was.
                 if (_SelectedImageID == null)
                     return;
@@ -209,6 +210,7 @@ namespace RentaZo.SystemImage
                 {
                     int itemIndex = ultraListView1.Items[_SelectedImageID.ToString()].Index;
                     ultraListView1.Items.RemoveAt(itemIndex);
+                    _SelectedImageID = null;
                 }
 
                 _CurrentStatus = UIStatus.Completted;
