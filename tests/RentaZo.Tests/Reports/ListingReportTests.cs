@@ -116,6 +116,30 @@ namespace RentaZo.Tests.Reporting
         }
 
         [Fact]
+        public void MeasurementDetailsInADateRangeIncludeTheReadingsOfTheToDate()
+        {
+            TreeNode pump = NewTree();
+            MeasurementNode shaft = Shown(new NodeBusinessLogic().SaveAndRetrieveCategory("Shaft", (int)pump.NodeID, "0x0801", null, null, null, null, null));
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)shaft.NodeID);
+            Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 4, 10, 0, 0), 900, false, true, null));
+            Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 5, 10, 0, 0), 1200, false, true, null));
+            Assert.True(measurements.SaveMeasurement(new DateTime(2024, 3, 6, 10, 0, 0), 1480.5, false, true, null));
+
+            // Date range ticked, from 5 to 6 March: the reading of the 6th, after midnight, is in it.
+            using (MeasurePara form = new MeasurePara())
+            using (frmReportViewer viewer = Report(form, f =>
+            {
+                ((CheckBox)f.Controls.Find("chkDateRange", true).Single()).Checked = true;
+                ((Infragistics.Win.UltraWinEditors.UltraDateTimeEditor)f.Controls.Find("dtpFromDate", true).Single()).Value = new DateTime(2024, 3, 5);
+                ((Infragistics.Win.UltraWinEditors.UltraDateTimeEditor)f.Controls.Find("dtpToDate", true).Single()).Value = new DateTime(2024, 3, 6);
+            }, "cmdView"))
+            {
+                Assert.Equal(new[] { (1200.0).ToString(BLShared.CurrentCulture), (1480.5).ToString(BLShared.CurrentCulture) },
+                    Rows(viewer, "repMeasureDetails", "PrimeValue").Select(r => r[0]));
+            }
+        }
+
+        [Fact]
         public void SurveyListShowsTheRouteAndItsPoints()
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();
