@@ -88,6 +88,32 @@ namespace RentaZo.Tests.Tree
         }
 
         [Fact]
+        public void AManualHumidityMeasurementWithoutDryTemperatureCanBeEdited()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            MeasurementNode point = NewPoint(nodes, out int pumpID);
+
+            // frmMeasurement.CreateHumidity with the dry temperature left empty.
+            HumidityMeasurement entered = new HumidityMeasurement
+            {
+                CategoryID = point.NodeID, IsManuallyEntered = true, MeasuredDateTime = new DateTime(2024, 5, 6, 7, 8, 0),
+                MeasuredRelativeHumidityValue = 55.5,
+                Sensor = new SensorBusinessLogic().RetrieveSensor("0x0501"), Operator = new OperatorBusinessLogic().RetrieveDefaultOperator()
+            };
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)point.NodeID, SensorBusinessLogic.SensorGroups.Humidity_Temperature);
+            Assert.True(measurements.SaveMeasurement(entered));
+
+            // Edited in frmMeasurement: only the humidity changes.
+            HumidityMeasurement stored = measurements.RetrieveHumidityMeasurements().Single();
+            stored.MeasuredRelativeHumidityValue = 60;
+            using (new RentaZo.Tests.Forms.MessageBoxAnswer())
+                Assert.True(measurements.UpdateMeasurement(stored));
+            HumidityMeasurement edited = measurements.RetrieveHumidityMeasurement((int)stored.MeasurementID);
+            Assert.Equal(60, edited.MeasuredRelativeHumidityValue);
+            Assert.Null(edited.MeasuredPrimeValue);
+        }
+
+        [Fact]
         public void ARestoredTreeBackupBringsBackADeletedMachine()
         {
             NodeBusinessLogic nodes = NewPlant();
