@@ -6,9 +6,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
+using RentaZo.Alarm;
 using RentaZo.BackupRestore;
 using RentaZo.Base_Classes;
 using RentaZo.Database;
@@ -21,6 +23,7 @@ using RentaZo.Persistency.Model;
 using RentaZo.Sensor;
 using RentaZo.SystemImage;
 using RentaZo.Tests.Login;
+using RentaZo.Views.Alarm;
 using RentaZo.Views.Measurement;
 using Xunit;
 
@@ -111,6 +114,49 @@ namespace RentaZo.Tests.Tree
             HumidityMeasurement edited = measurements.RetrieveHumidityMeasurement((int)stored.MeasurementID);
             Assert.Equal(60, edited.MeasuredRelativeHumidityValue);
             Assert.Null(edited.MeasuredPrimeValue);
+        }
+
+        [Fact]
+        public void TheAlarmCountOfAHumidityPointCountsItsRelativeHumidityAlarm()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            MeasurementNode point = NewPoint(nodes, out _);
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            Alarm.Alarm humid = new Alarm.Alarm { AlarmName = "Too humid", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity, AlarmSensor = point.CategoryDetail.CategorySensor };
+            humid.AbsoluteModeAlarm = new AbsoluteModeAlarm();
+            humid.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 70 });
+            Assert.True(alarms.AttachAlarm((int)point.NodeID, (int)alarms.SaveAndRetrieveAlarm(humid).AlarmID));
+            List<string> selected = new List<string> { point.NodeID.ToString() };
+
+            // frmCategoryAlarm's alarm-mode count, before the point's first measurement and after a reading of 80 % at 21 degrees.
+            Assert.Equal(0, ((List<AlarmModeCountView>)nodes.GetAlarmLevelCount(selected)[selected[0]]).Single()._AbosluteDangerCnt);
+            HumidityMeasurement reading = new HumidityMeasurement
+            {
+                CategoryID = point.NodeID, IsManuallyEntered = true, MeasuredDateTime = new DateTime(2024, 5, 6, 7, 8, 0),
+                MeasuredRelativeHumidityValue = 80, MeasuredPrimeValue = 21, SensorSerial = 12,
+                Sensor = new SensorBusinessLogic().RetrieveSensor("0x0501"), Operator = new OperatorBusinessLogic().RetrieveDefaultOperator()
+            };
+            Assert.True(new MeasurementBusinessLogic((int)point.NodeID, SensorBusinessLogic.SensorGroups.Humidity_Temperature).SaveMeasurement(reading));
+            Assert.Equal(1, ((List<AlarmModeCountView>)nodes.GetAlarmLevelCount(selected)[selected[0]]).Single()._AbosluteDangerCnt);
+        }
+
+        [Fact]
+        public void APyrometerPointWithAFractionalEmissivityIsSavedInACommaDecimalCulture()
+        {
+            NodeBusinessLogic nodes = NewPlant();
+            int pumpID = (int)nodes.SaveAndRetrieveTreeNode((int)BLShared.CurrentDatabaseID, "Pump 1", "PUMP1", new List<SysImage>(), null).NodeID;
+            CultureInfo windows = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // frmCategory on a German Windows: emissivity 0.95 for the external pyrometer.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                MeasurementNode point = nodes.SaveAndRetrieveCategory("Housing", pumpID, "0x0902", null, null, null, 0.95, null);
+                Assert.Equal(0.95, nodes.RetrieveCategory((int)point.NodeID).CategoryDetail.Emissivity);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = windows;
+            }
         }
 
         [Fact]
