@@ -20,6 +20,8 @@ namespace RentaZo.Device
 
         private string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
 
+        private bool m_importing = false;
+
         private System.Resources.ResourceManager _ResManager = new System.Resources.ResourceManager("RentaZo.Device.DeviceStrings", System.Reflection.Assembly.GetExecutingAssembly());
 
         //Progress form
@@ -130,6 +132,11 @@ namespace RentaZo.Device
         /// </summary>
         private void Import()
         {
+            if (m_importing)
+            {
+                return;
+            }
+            m_importing = true;
             //Check input
             try
             {
@@ -334,6 +341,10 @@ namespace RentaZo.Device
                 MessageBox.Show(_ResManager.GetString("String53", BLShared.CurrentUICulture).Replace("\\n", "\n") + ex.Message, _ResManager.GetString("String54", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 this.Close();
             }
+            finally
+            {
+                m_importing = false;
+            }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -461,7 +472,7 @@ namespace RentaZo.Device
         {
             try
             {
-                if (e.KeyCode == Keys.Escape)
+                if (e.KeyCode == Keys.Escape && !m_importing)
                 {
                     this.Close();
                 }
