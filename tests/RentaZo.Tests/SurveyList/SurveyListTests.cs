@@ -51,6 +51,16 @@ namespace RentaZo.Tests.SurveyLists
             Assert.Equal("PUMP1", surveys.RetrieveSurveyListItems(surveyID).Single().TreeNodeName);
         }
 
+        [Fact]
+        public void ALetterTheDeviceCannotShowIsDroppedFromTheSurveyName()
+        {
+            NewMachine();
+
+            // A Hangul letter (above U+7FFF) is stripped like any other letter outside A-Z, 0-9 and space.
+            int surveyID = SaveInDialog(new frmSurveyList(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO), null, "route 8\uD55C");
+            Assert.Equal("ROUTE 8", new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO).RetrieveSurveyList(surveyID).SurverListName);
+        }
+
         /// <summary>
         /// Types the name into the dialog and presses Save, as the user does; returns LastSavedListID.
         /// </summary>
