@@ -66,6 +66,37 @@ namespace RentaZo.Tests.Graphs
         }
 
         [Fact]
+        public void StaticTrendOfUltrasoundDrawsTheMaxRMSAfterAReadingWithoutOne()
+        {
+            MeasurementNode bearing = NewMeasurementNode("0x0201"); // ultrasound sensor
+            DateTime first = new DateTime(2024, 3, 5, 10, 0, 0);
+            double?[] maxRMS = { 30, null, 34 };
+            MeasurementBusinessLogic measurements = new MeasurementBusinessLogic((int)bearing.NodeID);
+            for (int i = 0; i < maxRMS.Length; i++)
+                Assert.True(measurements.SaveMeasurement(new BasicMeasurement
+                {
+                    CategoryID = bearing.NodeID, Sensor = bearing.CategoryDetail.CategorySensor, IsManuallyEntered = true, MeasuredDateTime = first.AddDays(i),
+                    MeasuredPrimeValue = 20 + i, MeasuredPeakValue = maxRMS[i], Operator = new OperatorBusinessLogic().RetrieveDefaultOperator()
+                }));
+
+            UltraTree mainTree = new UltraTree();
+            mainTree.Nodes.Add(new UltraTreeNode(bearing.ParentID.ToString(), "Pump 1"));
+            mainTree.Nodes[0].Nodes.Add(new UltraTreeNode(bearing.NodeID.ToString(), "Bearing"));
+            BLShared.SetRefutMainTree(ref mainTree);
+            using (frmStaticTrending trend = new frmStaticTrending((int)bearing.NodeID))
+            {
+                typeof(frmStaticTrending).GetMethod("CreateGraph", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(trend, new object[] { true });
+                // One pane a curve: the RMS of every reading, the max RMS of those that have one.
+                List<double[]> curves = ((ZedGraphControl)trend.Controls.Find("zedGraphControl", true).Single()).MasterPane.PaneList
+                    .SelectMany(p => p.CurveList).Select(c => Enumerable.Range(0, c.Points.Count).Select(i => c.Points[i].Y).ToArray()).ToList();
+                Assert.Contains(new[] { 20.0, 21, 22 }, curves);
+                Assert.Contains(new[] { 30.0, 34 }, curves);
+            }
+            mainTree = null;
+            BLShared.SetRefutMainTree(ref mainTree);
+        }
+
+        [Fact]
         public void FrequencyGraphOfAStoredSinePeaksAtItsFrequency()
         {
             MeasurementNode bearing = NewMeasurementNode("0x0301"); // ultrasound recording sensor
