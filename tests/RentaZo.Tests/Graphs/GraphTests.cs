@@ -134,6 +134,41 @@ namespace RentaZo.Tests.Graphs
         }
 
         [Fact]
+        public void AmplifiedPlaybackOfALoudRecordingStopsAtTheSampleRange()
+        {
+            MeasurementNode bearing = NewMeasurementNode("0x0301"); // ultrasound recording sensor
+            // A 1 kHz sine of amplitude 20000 at 8 kHz, 16-bit mono, recorded with a measurement (stored FLAC-compressed).
+            string file = Path.Combine(Path.GetTempPath(), "loud1k.wav");
+            using (BinaryWriter wav = new BinaryWriter(File.Create(file)))
+            {
+                foreach (int word in new[] { 0x46464952, 36 + 1600, 0x45564157, 0x20746d66, 16, 0x10001, 8000, 16000, 0x100002, 0x61746164, 1600 })
+                    wav.Write(word); // RIFF, WAVE, "fmt " (PCM, 1 channel, 8 kHz, 2 bytes a sample), "data"
+                for (int i = 0; i < 800; i++)
+                    wav.Write((short)Math.Round(20000 * Math.Sin(2 * Math.PI * 1000 * i / 8000.0)));
+            }
+            Directory.CreateDirectory(BLShared.TempWavFolder);
+            ExtendedMeasurement recording = new ExtendedMeasurement
+            {
+                CategoryID = bearing.NodeID, Sensor = bearing.CategoryDetail.CategorySensor, IsManuallyEntered = true,
+                MeasuredDateTime = new DateTime(2024, 3, 5, 10, 0, 0), MeasuredPrimeValue = 40,
+                Operator = new OperatorBusinessLogic().RetrieveDefaultOperator(), AttachedWaveFile = new WaveFile(file, (int)bearing.NodeID)
+            };
+            int? id = new MeasurementBusinessLogic((int)bearing.NodeID).SaveMeasurementAndRetrieveLastID(recording, false);
+            Assert.NotNull(id);
+
+            // "Play" builds the louder copy it plays: the crests and troughs stay at the ends of the 16-bit range.
+            WaveFile stored = MeasurementBusinessLogic.RetrieveWaveFile((int)bearing.NodeID, (int)id);
+            using (frmDynamicTrending graph = new frmDynamicTrending(frmDynamicTrending.DynamicMode.TimeDomain, stored, frmDynamicTrending.DisplayMode.Graph, frmDynamicTrending.SpecialFFTFunction.None))
+            {
+                Stream played = (Stream)typeof(frmDynamicTrending).GetMethod("ProcessWavefile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(graph, new object[] { stored });
+                played.Position = 44;
+                BinaryReader samples = new BinaryReader(played);
+                short[] firstPeriod = Enumerable.Range(0, 8).Select(i => samples.ReadInt16()).ToArray();
+                Assert.Equal(new short[] { 0, 32767, 32767, 32767, 0, -32768, -32768, -32768 }, firstPeriod);
+            }
+        }
+
+        [Fact]
         public void MarkerReadOutBoxesKeepTheirWidth()
         {
             // Mono sizes an auto-sized tool strip text box to its text, so the empty marker and peak
