@@ -440,7 +440,9 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                         query += String.Format("and ");
                     }
 
-                    query += String.Format("node_id in ({0}) ", QuoteList(nodeIDListFilter.p_NodeIDList));
+                    // An empty list matches no node, as on the cached path.
+                    if (nodeIDListFilter.p_NodeIDList.Length == 0) { query += "false "; }
+                    else { query += String.Format("node_id in ({0}) ", QuoteList(nodeIDListFilter.p_NodeIDList)); }
                     appendAndRequired = true;
                 }
                 else
