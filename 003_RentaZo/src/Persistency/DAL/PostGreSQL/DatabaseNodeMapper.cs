@@ -622,6 +622,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
             if (databasenode.m_guid == Guid.Empty)
             {
                 databasenode.m_guid = Guid.NewGuid();
+                bool inserted = false;
                 try
                 {
                     string node_name_170 = null;
@@ -637,6 +638,7 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                     // node_name to 50 characters and node_name_170 to 12.
                     query = String.Format(query, m_tableName, databasenode.NodeName.Replace("'", "''"), node_name_170, databasenode.ParentID, (int)databasenode.TreeNodeType, databasenode.NodeOrder, databasenode.m_guid, databasenode.m_isActive);
                     m_dataAccess.ExecuteNonQuery(query, true);
+                    inserted = true;
                     Log.Instance.LogMsg("DatabaseNodeMapper - node inserted to DB " + m_dataAccess.p_Database.DbType + " info " + databasenode.ToString(), Log.Level.Verbose);
 
                     // The row is read back by its new guid to learn the node_id the sequence
@@ -654,6 +656,8 @@ namespace RentaZo.Persistency.DAL.PostGreSQL
                 }
                 catch (Exception e)
                 {
+                    // A failed insert clears the guid again, so the next Set on the object inserts it.
+                    if (!inserted) { databasenode.m_guid = Guid.Empty; }
                     // Only the inner exception's message is kept, joined with the full query text.
                     throw new Exception(String.Format("Exception during query {0}: {1}", query, e.Message));
                 }
