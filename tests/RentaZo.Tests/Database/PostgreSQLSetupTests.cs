@@ -40,6 +40,29 @@ namespace RentaZo.Tests.Database
         }
 
         [Fact]
+        public void ATreeNodeSavedAgainAfterAFailedInsertIsStored()
+        {
+            // Saved before its order was given, the insert fails; saved again once corrected, it must insert.
+            DatabaseNode plant = ProgramDatabase.NewPlant();
+            TreeNode pump = new TreeNode { ParentID = plant.NodeID, NodeName = "Pump 3", NodeName170 = "PUMP3" };
+            PersistenceFacade facade = PersistenceFacade.GetInstance;
+            Assert.ThrowsAny<System.Exception>(() => facade.Set(pump));
+            pump.NodeOrder = 3;
+            facade.Set(pump);
+            facade.ClearCache();
+            Assert.NotNull(pump.NodeID);
+            Assert.Equal("Pump 3", ((TreeNode)facade.Get(new TreeNode { NodeID = pump.NodeID }, TreeNode.className).Single()).NodeName);
+        }
+
+        [Fact]
+        public void NoCategoryIdsGiveNoCategories()
+        {
+            ProgramDatabase.NewPlant();
+            PersistenceFacade.GetInstance.ClearCache(); // ask the table, not the mapper's cache
+            Assert.Empty(new NodeBusinessLogic().RetrieveCategories(new string[0]));
+        }
+
+        [Fact]
         public void ANewSessionOfThePoolReadsTheProgramSchema()
         {
             // Npgsql's pool opens a new physical session after pruning the idle one (or while another
