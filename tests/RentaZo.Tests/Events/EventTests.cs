@@ -39,5 +39,35 @@ namespace RentaZo.Tests.Events
             Assert.Equal(string.Format(BLShared.PCCulture, "{0:d}", when), listed.EventDateTime);
             Assert.Equal(when, new EventBusinessLogic().RetrieveEvent((int)listed.EventID).EventDateTime);
         }
+
+        [Fact]
+        public void AnEventAddedAndEditedInItsFormKeepsTheSecondsOfItsTime()
+        {
+            int plantID = (int)ProgramDatabase.NewPlant().NodeID;
+            int pumpID = (int)new NodeBusinessLogic().SaveAndRetrieveTreeNode(plantID, "Pump 1", "PUMP1", new List<SysImage>(), null).NodeID;
+
+            // Tree context menu "Event": a new event defaults to the current time, seconds included.
+            DateTime added = new DateTime(2024, 4, 2, 14, 30, 25);
+            SaveInEventForm(new frmEvent(BLShared.UIModes.NewEntry, pumpID), added, "Bearing greased");
+            int eventID = (int)new EventBusinessLogic().RetrieveEventViews(pumpID).Single().EventID;
+            Assert.Equal(added, new EventBusinessLogic().RetrieveEvent(eventID).EventDateTime);
+
+            // Event grid "Edit": the time changed and saved again.
+            DateTime edited = new DateTime(2024, 4, 3, 9, 15, 40);
+            SaveInEventForm(new frmEvent(BLShared.UIModes.EditEntry, pumpID, eventID), edited, "Bearing greased again");
+            Assert.Equal(edited, new EventBusinessLogic().RetrieveEvent(eventID).EventDateTime);
+        }
+
+        private static void SaveInEventForm(frmEvent Form, DateTime When, string Description)
+        {
+            using (Form)
+            {
+                Form.Show();
+                ((UltraDateTimeEditor)Form.Controls.Find("dtpEventDate", true).Single()).Value = When;
+                Form.Controls.Find("txtDescription", true).Single().Text = Description;
+                ((Button)Form.Controls.Find("cmdSave", true).Single()).PerformClick();
+                Assert.Equal(BLShared.UIStatus.Completted, Form.CurrentStatus);
+            }
+        }
     }
 }
