@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using RentaZo.Base_Classes;
 using RentaZo.Login;
+using RentaZo.Sensor;
 using RentaZo.SystemConfig;
 using RentaZo.SystemImage;
 using RentaZo.Tests.Forms;
@@ -43,6 +45,35 @@ namespace RentaZo.Tests.Administration
                 // Back to A4 for the other tests' reports.
                 settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.ReportPaperSize, "0"));
                 settings.ReloadDefaultSettings();
+            }
+        }
+
+        [Fact]
+        public void TheDefaultSettingsOpenWhenAnOwnedSensorIsNoLongerListed()
+        {
+            int userID = BLShared.CurrentUser.UserID.Value;
+            LoginUserManager users = new LoginUserManager();
+            SensorBusinessLogic sensors = new SensorBusinessLogic();
+            List<string> basic = sensors.RetrieveBasicSensorViews().Select(v => v.SoftID).ToList();
+            List<string> extended = sensors.RetrieveExtendedSensorViews().Select(v => v.SoftID).ToList();
+            // The owned lists last saved still hold a sensor that the sensor views no longer return.
+            users.SaveUserOwnedSoftIDs(userID, new[] { "0x0D01" }.Concat(basic).ToList(), extended.Concat(new[] { "0x0D02" }).ToList());
+
+            try
+            {
+                // Tools > Default settings, saved again as it opens.
+                using (frmDefaultSettings form = new frmDefaultSettings())
+                {
+                    form.Show();
+                    ((Button)form.Controls.Find("cmdSave", true)[0]).PerformClick();
+                }
+                Assert.Equal(basic, users.UserOwnedBasicSensorSoftIDs(userID));
+                Assert.Equal(extended, users.UserOwnedExtendedSensorSoftIDs(userID));
+            }
+            finally
+            {
+                // Every listed sensor owned, as a save of the settings leaves it for the other tests.
+                users.SaveUserOwnedSoftIDs(userID, basic, extended);
             }
         }
 
