@@ -533,7 +533,7 @@ namespace RentaZo.Node
 
                 if ((this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
                     || (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
-                    || this._Sensor.SensorGroupType == 0)
+                    || this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     this.panel3.Visible = true;
                     this.groupBoxMode.Visible = true;
@@ -560,7 +560,7 @@ namespace RentaZo.Node
                         this.lblOutputBand.Visible = false;
                         this.ucOutputBand.Visible = false;
                     }
-                    else if (this._Sensor.SensorGroupType == 0)
+                    else if (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                     {
                         this.ucOutputBand.ValueMember = "p_FilterOrder";
                         this.ucOutputBand.DisplayMember = "p_FilterName";
@@ -873,7 +873,7 @@ namespace RentaZo.Node
                     this.ucSamplerateList.DataSource = this._samplerateList_US_Raw;
                 }
             }
-            else if (selectedSensor.SensorGroupType == 0)
+            else if (selectedSensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
             { //Basic US
                 this.ucSamplerateList.DataSource = this._samplerateList_US_Het;
             }
@@ -941,7 +941,7 @@ namespace RentaZo.Node
                     _Ext = "(DY-Ht)";
                 }
 
-                if (this._Sensor.SensorGroupType == 0)
+                if (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     FilterBusinessLogic _FilterManager = new FilterBusinessLogic();
                     this.ucOutputBand.Clear();
@@ -974,7 +974,7 @@ namespace RentaZo.Node
                     _Ext = "(DY-Rw)";
                 }
 
-                if (this._Sensor.SensorGroupType == 0)
+                if (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     FilterBusinessLogic _FilterManager = new FilterBusinessLogic();
                     this.ucOutputBand.Clear();
@@ -1000,7 +1000,7 @@ namespace RentaZo.Node
 
                 if ((this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
                     || (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
-                    || this._Sensor.SensorGroupType == 0)
+                    || this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                 {
                     if (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
                     {
@@ -1068,7 +1068,7 @@ namespace RentaZo.Node
             this.ShowDynamicSurveySettings(this._Sensor);
 
             if (this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic || this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic
-                || this._Sensor.SensorGroupType == 0)
+                || this._Sensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
             {
                 this.ucSamplerateList.Rows[0].Selected = true;
             }
