@@ -141,13 +141,13 @@ namespace RentaZo.Measurement
                             {
                                 // The time text is built exactly as in the time stamp column, so a
                                 // filter matches what the user sees.
-                                String _d = String.Format(BLShared.PCCulture, "{0:d}", ExtMeas.MeasuredDateTime);
-                                String _t = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
-                                String __d = _d + " " + _t;
+                                String DateText = String.Format(BLShared.PCCulture, "{0:d}", ExtMeas.MeasuredDateTime);
+                                String TimeText = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
+                                String DateTimeText = DateText + " " + TimeText;
 
                                 // String.Contains compares ordinally and is case-sensitive.
                                 var filterRes = FilterSKeywords.Where(c => ExtMeas.Sensor.SensorName.Contains(c));
-                                var filterRes2 = FilterTSkeywords.Where(c => __d.Contains(c));
+                                var filterRes2 = FilterTSkeywords.Where(c => DateTimeText.Contains(c));
 
                                 if (filterRes.Count() == 0 || filterRes2.Count() == 0) { include = false; }
                             }
@@ -161,11 +161,11 @@ namespace RentaZo.Measurement
                             else if (FilterTSkeywords.Count > 0)
                             {
 
-                                String _d = String.Format(BLShared.PCCulture, "{0:d}", ExtMeas.MeasuredDateTime);
-                                String _t = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
-                                String __d = _d + " " + _t;
+                                String DateText = String.Format(BLShared.PCCulture, "{0:d}", ExtMeas.MeasuredDateTime);
+                                String TimeText = String.Format(BLShared.PCCulture, "{0:t}", ExtMeas.MeasuredDateTime);
+                                String DateTimeText = DateText + " " + TimeText;
 
-                                var filterRes2 = FilterTSkeywords.Where(c => __d.Contains(c));
+                                var filterRes2 = FilterTSkeywords.Where(c => DateTimeText.Contains(c));
                                 if (filterRes2.Count() == 0) { include = false; }
                             }
 
@@ -234,12 +234,12 @@ namespace RentaZo.Measurement
 
                                 if (FilterSKeywords.Count > 0 && FilterTSkeywords.Count > 0)
                                 {
-                                    String _d = String.Format(BLShared.PCCulture, "{0:d}", accDynMeas.MeasuredDateTime);
-                                    String _t = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
-                                    String __d = _d + " " + _t;
+                                    String DateText = String.Format(BLShared.PCCulture, "{0:d}", accDynMeas.MeasuredDateTime);
+                                    String TimeText = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
+                                    String DateTimeText = DateText + " " + TimeText;
 
                                     var filterRes = FilterSKeywords.Where(c => accDynMeas.Sensor.SensorName.Contains(c));
-                                    var filterRes2 = FilterTSkeywords.Where(c => __d.Contains(c));
+                                    var filterRes2 = FilterTSkeywords.Where(c => DateTimeText.Contains(c));
 
                                     if (filterRes.Count() == 0 || filterRes2.Count() == 0) { include = false; }
                                 }
@@ -253,12 +253,12 @@ namespace RentaZo.Measurement
                                 else if (FilterTSkeywords.Count > 0)
                                 {
 
-                                    String _d = String.Format(BLShared.PCCulture, "{0:d}", accDynMeas.MeasuredDateTime);
-                                    String _t = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
-                                    String __d = _d + " " + _t;
+                                    String DateText = String.Format(BLShared.PCCulture, "{0:d}", accDynMeas.MeasuredDateTime);
+                                    String TimeText = String.Format(BLShared.PCCulture, "{0:t}", accDynMeas.MeasuredDateTime);
+                                    String DateTimeText = DateText + " " + TimeText;
 
 
-                                    var filterRes2 = FilterTSkeywords.Where(c => __d.Contains(c));
+                                    var filterRes2 = FilterTSkeywords.Where(c => DateTimeText.Contains(c));
                                     if (filterRes2.Count() == 0) { include = false; }
                                 }
 
