@@ -1647,7 +1647,7 @@ namespace RentaZo.Measurement
                     foreach (MeasurementBase m in _SortMeasurements)
                         Mes.Add(m);
                 }
-                else if (RecordCount != null && RecordCount == 0)//Latest Measurement - Date Wise
+                else if (RecordCount != null && RecordCount == 0)//Oldest Measurement - Date Wise (the starting value)
                 {
                     var _SortMeasurements = from m in _Measurements
                                             where m.CategoryID == MeasureNodeID
