@@ -271,7 +271,6 @@ namespace RentaZo.IXVILIO
             {
                 // Success only means at least one byte reached the file; with no survey lists or
                 // a failed write it stays empty and the result is false.
-
                 if (stream.Length > 0)
                     fileCreatedSuccessfully = true;
                 else
