@@ -56,11 +56,11 @@ namespace RentaZo.Alarm
                 {
                     if (_TriggerField == AlarmBusinessLogic.FieldsOnTrigger.Dry)
                     {
-                        name = "Relative Humidity";
+                        name = "Dry Temperature";
                     }
                     else if (_TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity)
                     {
-                        name = "Dry Temperature";
+                        name = "Relative Humidity";
                     }
                 }
                 else if (_AlarmSensor.SensorGroupType == RentaZo.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Basic)

@@ -253,8 +253,9 @@ namespace RentaZo.IXVILIO
 							break;
 						}
 						string newPointID = value;
-						// As with routes, only the previous row's point ID is compared.
-						if (newPointID != txtMeasurementPointID)
+						// As with routes, only the previous row's IDs are compared; a new route
+						// also gets its own point node.
+						if (newRouteID != txtMeasurementRouteID || newPointID != txtMeasurementPointID)
 						{
 							CatNodeID = CreateNode(newPointID, newPointID, ((int)PointNodeID), trans);
 							if (CatNodeID == null)
@@ -320,7 +321,7 @@ namespace RentaZo.IXVILIO
 							// The date field is read as month/day/year; fewer than three parts or
 							// an out-of-range number throws, which stops the import.
 							DateTime TempDate = new DateTime(Convert.ToInt32(sDateTime[2]), Convert.ToInt32(sDateTime[0]), Convert.ToInt32(sDateTime[1]));
-							txtMeasurementDate = TempDate.ToString("dd/MMM/yyyy");
+							txtMeasurementDate = TempDate.ToString("dd/MMM/yyyy", frompairculture);
 							// Rebuilt with a month name, then parsed with en-US together with the
 							// time field.
 							dtMeasurementdate = Convert.ToDateTime(txtMeasurementDate + " " + txtMeasurementTime, frompairculture);

@@ -27,7 +27,7 @@ namespace RentaZo.SurveyList
         /// reach the IN clause. For example, {"7", " 12", "+3", "007"} gives "7,12,3,7". Leading
         /// and trailing spaces and a sign are accepted. Text that is not a number throws
         /// FormatException, and a value beyond the long range throws OverflowException, both before
-        /// any SQL is built. An empty sequence yields an empty string.
+        /// any SQL is built. An empty sequence yields "null", which no ID matches.
         /// </summary>
         private static string JoinIDs(IEnumerable<string> IDs)
         {
@@ -36,7 +36,7 @@ namespace RentaZo.SurveyList
             {
                 Values.Add(long.Parse(ID, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture));
             }
-            return string.Join(",", Values.ToArray());
+            return Values.Count == 0 ? "null" : string.Join(",", Values.ToArray());
         }
 
         private string CreateList()

@@ -17,7 +17,7 @@ namespace RentaZo.SurveyList
         /// <summary>
         /// Keeps only entries that parse as long and re-emits them in canonical form, so only
         /// digits and a minus sign reach the IN list. Example: {"12", " 7", "abc", "007"} gives
-        /// "12,7,7". A null or fully rejected input gives an empty string.
+        /// "12,7,7". A null or fully rejected input gives "null", which no ID matches.
         /// </summary>
         private static string JoinNumericIDs(IEnumerable<string> ids)
         {
@@ -31,7 +31,7 @@ namespace RentaZo.SurveyList
                     { safeIDs.Add(value.ToString()); }
                 }
             }
-            return string.Join(",", safeIDs.ToArray());
+            return safeIDs.Count == 0 ? "null" : string.Join(",", safeIDs.ToArray());
         }
 
         /// <summary>

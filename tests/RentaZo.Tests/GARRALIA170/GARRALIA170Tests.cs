@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -91,11 +92,14 @@ namespace RentaZo.Tests.GARRALIA170
             ProgramDatabase.Open();
             // Route, order, point, sensor, sensor name, date (month/day/year), time, contact type, value; each
             // field ends with a tab. 22.25 is stored as 22.2: one decimal, rounded half to even.
-            // The last row ends the file (no blank line after it).
+            // The last row ends the file (no blank line after it). The third row's route is new and its
+            // point ID is the one before it: the point is made again under the new route.
             string file = Path.Combine(Path.GetTempPath(), "rentazo_dm.txt");
             File.WriteAllText(file, "R1\t1\tP1\t18\tLow power\t12/01/2025\t10:30:00\t0\t21.5\t\n"
-                + "R1\t2\tP2\t18\tLow power\t12/01/2025\t10:31:00\t0\t22.25\t\n");
+                + "R1\t2\tP2\t18\tLow power\t12/01/2025\t10:31:00\t0\t22.25\t\n"
+                + "R2\t1\tP2\t18\tLow power\t12/01/2025\t10:40:00\t0\t23.5\t\n");
 
+            CultureInfo windows = Thread.CurrentThread.CurrentCulture;
             using (frmImportDMData form = new frmImportDMData())
             {
                 string cancelled = null;
@@ -104,18 +108,28 @@ namespace RentaZo.Tests.GARRALIA170
                 Assert.NotEqual(IntPtr.Zero, form.Handle); // Import reports back through the form's Invoke
                 DAShared.GetDatabase().BeginTransaction();
                 DataManagerBusinessLogic import = new DataManagerBusinessLogic(file, form, new ManualResetEvent(false), new ManualResetEvent(false));
-                Assert.True(import.Import(new FileInfo(file).Length, DAShared.GetDatabase().CurrentTransaction));
+                try
+                {
+                    // On a German Windows the dates read the same: the file's form does not follow the PC's.
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    Assert.True(import.Import(new FileInfo(file).Length, DAShared.GetDatabase().CurrentTransaction));
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = windows;
+                }
                 Assert.Null(cancelled);
             }
             NodeBusinessLogic.IsRescueDBLoaded = false; // as the main window does after an import, before it reloads its tree
 
             NodeBusinessLogic nodes = new NodeBusinessLogic();
-            NodeBase route = nodes.RetrieveEntireNode((int)BLShared.RescueDatabaseID).ChildNodes
-                .Single(n => n.NodeName == BLShared.DMBranchNodeName).ChildNodes.Single().ChildNodes.Single();
-            Assert.Equal("R1", route.NodeName);
-            Dictionary<string, double?> values = route.ChildNodes.ToDictionary(p => p.NodeName,
-                p => new MeasurementBusinessLogic((int)p.ChildNodes.Single().NodeID).RetrieveMeasurements(false, false, false, false).Single().MeasuredPrimeValue);
-            Assert.Equal(new Dictionary<string, double?> { { "P1", 21.5 }, { "P2", 22.2 } }, values);
+            List<NodeBase> routes = nodes.RetrieveEntireNode((int)BLShared.RescueDatabaseID).ChildNodes
+                .Single(n => n.NodeName == BLShared.DMBranchNodeName).ChildNodes.Single().ChildNodes;
+            Dictionary<string, Dictionary<string, double?>> values = routes.ToDictionary(r => r.NodeName, r => r.ChildNodes.ToDictionary(p => p.NodeName,
+                p => new MeasurementBusinessLogic((int)p.ChildNodes.Single().NodeID).RetrieveMeasurements(false, false, false, false).Single().MeasuredPrimeValue));
+            Assert.Equal(new Dictionary<string, Dictionary<string, double?>> {
+                { "R1", new Dictionary<string, double?> { { "P1", 21.5 }, { "P2", 22.2 } } },
+                { "R2", new Dictionary<string, double?> { { "P2", 23.5 } } } }, values);
         }
 
         private static void WaitForTransfer(GARRALIA170Communication ixvilio)

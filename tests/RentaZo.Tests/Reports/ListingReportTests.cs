@@ -72,6 +72,24 @@ namespace RentaZo.Tests.Reporting
         }
 
         [Fact]
+        public void AlarmListNamesTheDryTemperatureTriggerOfAHumidityAlarm()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            MeasurementNode room = Shown(nodes.SaveAndRetrieveCategory("Room", (int)NewTree().NodeID, "0x0501", null, null, null, null, null));
+            AlarmBusinessLogic alarms = new AlarmBusinessLogic();
+            RentaZo.Alarm.Alarm alarm = new RentaZo.Alarm.Alarm { AlarmName = "Listed dry", TriggerField = AlarmBusinessLogic.FieldsOnTrigger.Dry, AlarmSensor = room.CategoryDetail.CategorySensor, AbsoluteModeAlarm = new AbsoluteModeAlarm() };
+            alarm.AbsoluteModeAlarm.AbsoluteLevels.Add(new AbsoluteLevel { AbsoluteAlarmLevel = alarms.RetrieveAlarmLevel(AlarmBusinessLogic.AlarmLevels.Danger), ThresholdValue = 30 });
+            alarms.SaveAndRetrieveAlarm(alarm);
+
+            using (RentaZo.Listings.frmAlarmList form = new RentaZo.Listings.frmAlarmList())
+            {
+                form.Show();
+                form.Controls.Find("textBoxFilter", true).Single().Text = "Listed dry";
+                Assert.EndsWith(@"\Dry Temperature", ((ListView)form.Controls.Find("lstAlarms", true).Single()).Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        [Fact]
         public void MissedMeasurementsListsPointsNeverMeasuredOrOverdueOnly()
         {
             NodeBusinessLogic nodes = new NodeBusinessLogic();

@@ -61,6 +61,14 @@ namespace RentaZo.Tests.SurveyLists
             Assert.Equal("ROUTE 8", new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO).RetrieveSurveyList(surveyID).SurverListName);
         }
 
+        [Fact]
+        public void NoListIDsGiveNoLists()
+        {
+            ProgramDatabase.Open();
+            Assert.Empty(new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270).RetrieveSurveyLists(new string[0]));
+            Assert.Empty(new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_IXVILIO).RetrieveSurveyLists(new string[0]));
+        }
+
         /// <summary>
         /// Types the name into the dialog and presses Save, as the user does; returns LastSavedListID.
         /// </summary>
