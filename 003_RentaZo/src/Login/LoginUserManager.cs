@@ -170,7 +170,7 @@ namespace RentaZo.Login
 			}
             
             #region Valid Username
-            // Runs only for new users and only after the field checks pass. Update skips it.
+            // Runs only for new or renamed users and only after the field checks pass.
             if(_IsNewUser)
 			{
                 if(Ret)
@@ -210,8 +210,10 @@ namespace RentaZo.Login
 
 		private bool Update(LoginUser CurrentUser)
 		{
-			// Cleared before validation so an existing user is not rejected for its own user name.
-			_IsNewUser = false;
+			// Set before validation so the name check runs only for a changed user name; an
+			// existing user is not rejected for its own.
+			LoginUser StoredUser = _daLoginUser.RetrieveLoginUser(Convert.ToInt32(CurrentUser.UserID));
+			_IsNewUser = StoredUser != null && StoredUser.UserName != CurrentUser.UserName;
 			if (ValidateUserInformation(CurrentUser))
 			{
                 if (_daLoginUser.UpdateLoginUser(CurrentUser))

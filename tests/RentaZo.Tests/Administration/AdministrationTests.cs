@@ -113,6 +113,13 @@ namespace RentaZo.Tests.Administration
                 Assert.False(LoginUserManager.AllowToProceed(rita, LoginUserManager.UserRights.Write));
                 Assert.Single(answer.Captions);
 
+                // Renamed to the name of another user: refused with a message, and the user keeps its name.
+                ((ListView)form.Controls.Find("lvUsers", true)[0]).Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "rita").Selected = true;
+                form.Controls.Find("txtUserName", true)[0].Text = BLShared.DefaultUser.UserName;
+                ((Button)form.Controls.Find("cmdSave", true)[0]).PerformClick();
+                Assert.Equal(2, answer.Captions.Count);
+                Assert.NotNull(LoginUserManager.RetrieveLoginUser("rita", "read42"));
+
                 // Deleted (answered Yes): other tests' logins are bypassed only with no user.
                 ((ListView)form.Controls.Find("lvUsers", true)[0]).Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "rita").Selected = true;
                 ((Button)form.Controls.Find("cmdDelete", true)[0]).PerformClick();

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Npgsql;
 using RentaZo.Base_Classes;
+using RentaZo.Base_Classes.XML;
 using RentaZo.Database;
 using RentaZo.DatabaseSetup;
 using RentaZo.Node;
@@ -37,6 +39,19 @@ namespace RentaZo.Tests.Database
             TreeNode back = (TreeNode)facade.Get(new TreeNode { NodeID = fan.NodeID }, TreeNode.className).Single();
             Assert.Equal("Fan 2", back.NodeName);
             Assert.Equal(plant.NodeID, back.ParentID);
+        }
+
+        [Fact]
+        public void ADatabasePasswordWithAnAmpersandIsStoredWithTheSettingsAfterIt()
+        {
+            // As the setup's Apply stores the checked connection: each value of the file, written in turn.
+            string file = Path.Combine(Path.GetTempPath(), "rentazo_appconfig.xml");
+            File.Delete(file);
+            DBConnection applied = new DBConnection { Provider = "PostGreSQL", ServerHost = "localhost", ServerPort = "5432", UserName = "postgres", Password = "Pa&ss<1", Database = "plant", Schema = "_default" };
+            new XMLAppConfig(file).StoreDataBaseParameters(applied);
+            DBConnection stored = new DBConnection();
+            new XMLAppConfig(file).LoadDataBaseParameters(ref stored);
+            Assert.Equal(new[] { "Pa&ss<1", "plant", "_default" }, new[] { stored.Password, stored.Database, stored.Schema });
         }
 
         [Fact]

@@ -47,7 +47,7 @@ namespace RentaZo.Base_Classes.XML
 				db.ServerHost = ReadSubElement(m_databaseElement, m_databaseHost);
 				db.ServerPort = ReadSubElement(m_databaseElement, m_databaseHostPort);
 				db.UserName = ReadSubElement(m_databaseElement, m_databaseUser);
-				db.Password = ReadSubElement(m_databaseElement, m_databasePassword);
+				db.Password = System.Net.WebUtility.HtmlDecode(ReadSubElement(m_databaseElement, m_databasePassword));
 				db.Database = ReadSubElement(m_databaseElement, m_databaseDatabaseName);
 				db.Schema = ReadSubElement(m_databaseElement, m_databaseSchemaName);
 
@@ -73,7 +73,7 @@ namespace RentaZo.Base_Classes.XML
 				WriteSubElement(m_databaseElement, m_databaseHost, db.ServerHost);
 				WriteSubElement(m_databaseElement, m_databaseHostPort, db.ServerPort);
 				WriteSubElement(m_databaseElement, m_databaseUser, db.UserName);
-				WriteSubElement(m_databaseElement, m_databasePassword, db.Password);
+				WriteSubElement(m_databaseElement, m_databasePassword, System.Security.SecurityElement.Escape(db.Password));
 				WriteSubElement(m_databaseElement, m_databaseDatabaseName, db.Database);
 				WriteSubElement(m_databaseElement, m_databaseSchemaName, db.Schema);
 
